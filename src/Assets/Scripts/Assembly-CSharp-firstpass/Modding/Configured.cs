@@ -1,0 +1,109 @@
+using SeltaVel.Core.Id;
+using SeltaVel.Core.Logger;
+using SeltaVel.Core.ResourceAccess;
+using SeltaVel.Core.Threading;
+using SeltaVel.Localisation.Widgets;
+using SeltaVel.Modding.Containers;
+using SeltaVel.Modding.Types;
+using SeltaVel.Modding.Utilities.Flusher;
+using SeltaVel.Profiling;
+using SeltaVel.Ui.Special.Tips;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using UnityEngine;
+
+namespace SeltaVel.Modding {
+  public class Configured : AssetHolder {
+    public static Configured i { get; private set; }
+
+    public Configured() {
+      ConfigureDirectory("");
+      i = this;
+
+      new ModdingEvents().__NewConfigurationBuilt(this);
+    }
+
+    private void TearDown() {
+      i = null;
+    }
+
+    public void RunReplacements(ConfigurationManagerComponentLinker linker) {
+      foreach (IComponentContainer componentContainer in TypeDictionary.Values)
+        componentContainer.RunReplacements(TypeDictionary, linker);
+    }
+
+    public void Connect() {
+      AdvLogger.LogEvent("Connecting mods...");
+      BootProfiler.Add("Add Runtime Ids", true);
+
+      foreach (IComponentContainer componentContainer in TypeDictionary.Values)
+        componentContainer.AddRuntimeIds();
+
+      for (int index = 0; index <= 5; ++index) {
+        BootProfiler.Next($"flush {index}", true);
+
+        if (index == 0) {
+          BootProfiler.Add("Create flush tasks", true);
+
+          List<Task> task1 = new List<Task>();
+          List<Task> task2 = new List<Task>();
+
+          foreach (IComponentContainer componentContainer in TypeDictionary.Values) {
+            if ((int)componentContainer.FlushingRun == index) {
+              if (componentContainer.CanFlushParallel == FlushParallelism.ParallelMustComplete)
+                task1.Add(new Task(componentContainer.Flush));
+              else if (componentContainer.CanFlushParallel == FlushParallelism.ParallelLeaveRunning)
+                task2.Add(new Task(componentContainer.Flush));
+            }
+          }
+
+          BootProfiler.Next("Create thread pool", true);
+          TaskThreadPool taskThreadPool = new TaskThreadPool(task1, false);
+          TaskThreadPool threadPool = new TaskThreadPool(task2, false);
+          BootProfiler.Next("Main thread flush", true);
+
+          foreach (IComponentContainer componentContainer in TypeDictionary.Values) {
+            if ((int)componentContainer.FlushingRun == index && componentContainer.CanFlushParallel == FlushParallelism.MainThread) {
+              BootProfiler.Add(string.Format("{0}", componentContainer.GetType()), true);
+              componentContainer.Flush();
+              BootProfiler.StopLast();
+            }
+          }
+
+          BootProfiler.Next("Complete thread pool", true);
+          taskThreadPool.Complete();
+          BootProfiler.StopLast();
+        }
+        else {
+          foreach (var componentContainer in TypeDictionary.Values) {
+            if ((int)componentContainer.FlushingRun == index)
+              componentContainer.Flush();
+          }
+        }
+      }
+
+      BootProfiler.Next("tips", true);
+      new TipsOfTheDayCollection(i.TipsOfTheDay.Components.SelectMany(t => t.Tips.Tips).ToList());
+      BootProfiler.StopLast();
+    }
+
+    public GameObject GenerateGameObject(Guid meshGuid, Guid materialGuid) {
+      GameObject instantiateACopy = R_Core.EmptyMeshFilterWithRenderer.InstantiateACopy(null);
+      bool found;
+
+      MaterialDefinition resource = TypeDictionary.Get<Materials>().Find(materialGuid, out found);
+
+      if (found)
+        instantiateACopy.GetComponent<MeshRenderer>().sharedMaterial = resource.Material;
+
+      MeshDefinition resource1 = TypeDictionary.Get<Meshes>().Find(meshGuid, out found);
+
+      if (found)
+        instantiateACopy.GetComponent<MeshFilter>().mesh = resource1.SafeMesh.GetMesh();
+
+      return instantiateACopy;
+    }
+  }
+}

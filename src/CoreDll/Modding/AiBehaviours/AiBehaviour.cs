@@ -1,0 +1,14 @@
+using System;
+
+
+namespace SeltaVel.Core.Modding
+{
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+	public sealed class AiBehaviour : AiBaseAttribute
+	{
+		public AiBehaviour(string tagAndKey, string identifier, string name, string description, RoutineUsage usage) : 
+			base(tagAndKey, identifier, name, description, usage)
+		{
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using SeltaVel.Core.FilesAndFolders;
+
+namespace SeltaVel.Modding.FilesAndFolders
+{
+	public sealed class ModFolder : BaseFolder<ModFile>
+	{
+		protected override string FileExtension => ".header";
+
+		protected override ModFile MakeFile(IFileSource path)
+		{
+			return new ModFile(path);
+		}
+
+		protected override BaseFolder<ModFile> MakeAnotherOfUs(IFolderSource folder)
+		{
+			return new ModFolder(folder);
+		}
+
+		public ModFolder(IFolderSource source, bool forceReadOnly = false)
+			: base(source, forceReadOnly)
+		{
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace SeltaVel.Modding
+{
+    public interface GamePlugin_PostLoad : GamePlugin
+    {
+        bool AfterAllPluginsLoaded();
+    }
+}

@@ -1,0 +1,162 @@
+using SeltaVel.Core.Id;
+using SeltaVel.Core.Logger;
+using SeltaVel.Core.Threading.Callbacks;
+using SeltaVel.Core.Timing;
+using SeltaVel.Localisation;
+using SeltaVel.Localisation.Runtime.FileManagers.Files;
+using SeltaVel.Modding.FlushingExtras;
+using SeltaVel.Modding.Types;
+using SeltaVel.Profiling;
+using SeltaVel.Ui.Consoles;
+using SeltaVel.Ui.Tips;
+using UnityEngine;
+
+namespace SeltaVel.Modding.Containers
+{
+	public class Materials : AbstractContainer<MaterialDefinition>
+	{
+		static Materials()
+		{
+			_locFile = Loc.GetFile("Modding_Containers_Materials");
+		}
+
+		public Materials(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
+		{
+			GameEvents.Callbacks.DispatchToMainThread(new Materials.UiCallback
+			{
+				_this = this
+			});
+		}
+
+		protected override string DirName
+		{
+			get
+			{
+				return "Materials";
+			}
+		}
+
+		protected override string FileExtension
+		{
+			get
+			{
+				return ".material";
+			}
+		}
+
+		public override IModComponent AddNew()
+		{
+			MaterialDefinition materialDefinition = new MaterialDefinition
+			{
+				ModDirectoryWithSlash = base.ModDirectoryWithSlash
+			};
+			this.AddComponent(materialDefinition);
+			return materialDefinition;
+		}
+
+		public override FlushingRun FlushingRun
+		{
+			get
+			{
+				return FlushingRun.One;
+			}
+		}
+
+		public override void Flush()
+		{
+			if (base.Components != null)
+			{
+				foreach (MaterialDefinition materialDefinition in base.Components)
+				{
+					if (materialDefinition.Instanced)
+					{
+						materialDefinition.Flush();
+					}
+				}
+				foreach (MaterialDefinition materialDefinition2 in base.Components)
+				{
+					if (!materialDefinition2.Instanced)
+					{
+						materialDefinition2.Flush();
+					}
+				}
+			}
+			else
+			{
+				AdvLogger.LogWarning("Components == null in " + base.GetType().Name + "!", LogOptions.None);
+			}
+			base.MakeTheDictionary();
+		}
+
+		public bool SetMaterialOrDisable(ComponentId id, MeshRenderer MR)
+		{
+			return this.SetMaterialOrDisable(id.RuntimeId, MR);
+		}
+
+		public bool SetMaterialOrDisable(int id, MeshRenderer MR)
+		{
+			MaterialDefinition materialDefinition;
+			bool result;
+			materialDefinition = this.FindUsingTheRuntimeId(id, out result);
+			MaterialDefinition materialDefinition2 = materialDefinition;
+			if (result)
+			{
+				MR.sharedMaterial = materialDefinition2.Material;
+				return materialDefinition2.RemapUvsInChunkMesh;
+			}
+			MR.enabled = false;
+			return false;
+		}
+
+		public void SetMaterialOnAllLevels(GameObject GO, ReferenceToComponentId materialReference, int maxLevels)
+		{
+			if (GO != null)
+			{
+				MaterialDefinition materialDefinition;
+				bool flag;
+				materialDefinition = this.Find(materialReference, out flag);
+				MaterialDefinition materialDefinition2 = materialDefinition;
+				if (flag && materialDefinition2.Material != null)
+				{
+					this.SetMaterialOnLevel(GO.transform, materialDefinition2.Material, 0, maxLevels);
+				}
+			}
+		}
+
+		private void SetMaterialOnLevel(Transform Parent, Material material, int level, int maxLevels)
+		{
+			if (level > maxLevels)
+			{
+				return;
+			}
+			MeshRenderer component = Parent.GetComponent<MeshRenderer>();
+			if (component != null)
+			{
+				component.sharedMaterial = material;
+			}
+			SkinnedMeshRenderer component2 = Parent.GetComponent<SkinnedMeshRenderer>();
+			if (component2 != null)
+			{
+				component2.sharedMaterial = material;
+			}
+			level++;
+			foreach (object obj in Parent)
+			{
+				Transform parent = (Transform)obj;
+				this.SetMaterialOnLevel(parent, material, level, maxLevels);
+			}
+		}
+
+		public static ILocFile _locFile;
+
+		private class UiCallback : ICallback
+		{
+			public void Do()
+			{
+				this._this.UiContent = new Content(Materials._locFile.Get("Section_Materials", "Materials", true), new ToolTip(Materials._locFile.Get("Section_Materials_Tip", "Define a material which is a collection of textures and a shader.", true), 200f));
+			}
+
+			public Materials _this;
+		}
+	}
+}

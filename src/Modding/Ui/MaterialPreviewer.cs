@@ -1,0 +1,69 @@
+using System;
+using SeltaVel.Modding.Containers;
+using SeltaVel.Modding.Types;
+using SeltaVel.Ui.Displayer;
+using SeltaVel.Ui.Displayer.Types;
+using SeltaVel.Ui.Layouts;
+using SeltaVel.Ui.ObjViewer;
+using UnityEngine;
+
+namespace SeltaVel.Modding.Ui
+{
+	public class MaterialPreviewer : ThrowAwayObjectGui<MaterialDefinition>
+	{
+		private GameObject OurItem;
+
+		public override void OnActivateGui()
+		{
+			OurItem = new GameObject();
+			var meshFilter = OurItem.AddComponent<MeshFilter>();
+			var meshRenderer = OurItem.AddComponent<MeshRenderer>();
+			_focus.Flush();
+
+
+			bool G;
+			{
+				var mr = Configured.i.Get<Meshes>().Find(this._focus.PreviewMeshReference.Reference, out G);
+				if (G)
+				{
+					mr.Flush();
+					meshFilter.mesh = mr.SafeMesh.GetMesh();
+
+				}
+				else
+				{
+					var mr2 = Configured.i.Meshes.Components[0];
+					mr2.Flush();
+					meshFilter.mesh = mr2.SafeMesh.GetMesh();
+				}
+			}
+			meshRenderer.sharedMaterial = _focus.Material;
+			ObjViewer.GetSingleton().BeginDisplay(OurItem.transform, new Rect(0f, 0f, 1280f, 800f), () => !MenuActive);
+		}
+
+		public override void OnDeactivateGui()
+		{
+			if ((UnityEngine.Object)OurItem != (UnityEngine.Object)null)
+			{
+				UnityEngine.Object.Destroy((UnityEngine.Object)OurItem);
+			}
+		}
+
+		public override void SetGuiSettings()
+		{
+			this.GuiSettings.ApplyBlur = true;
+		}
+
+		public override void OnGui()
+		{
+			GUILayout.BeginArea(new Rect(10f, 10f, 400f, 300f), GUI.skin.window);
+
+			if (SeltaVel.Ui.Layouts.GuiCommon.DisplayCloseButton())
+			{
+				base.DeactivateGui(GuiDeactivateType.Self);
+			}
+
+			GUILayout.EndArea();
+		}
+	}
+}

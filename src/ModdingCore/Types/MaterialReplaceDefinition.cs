@@ -1,0 +1,20 @@
+using SeltaVel.Core.Id;
+using SeltaVel.Localisation;
+using SeltaVel.Localisation.Runtime.FileManagers.Files;
+using SeltaVel.Ui.Layouts;
+using SeltaVel.Ui.Tips;
+
+namespace SeltaVel.Modding.Types
+{
+  public class MaterialReplaceDefinition : ModComponentReplaceAbstract
+  {
+    public static ILocFile _locFile = Loc.GetFile("Modding_Types_MaterialReplaceDefinition");
+
+    public override void GuiEditor()
+    {
+      MapEditorGuiCommon.GuidDisplayer(MaterialReplaceDefinition._locFile.Get("Display_MaterialToReplace", "Material to replace", true), this.GuidToReplace.Reference, false, (System.Action<ComponentId>) (t => this.GuidToReplace.Reference = t), new ToolTip(MaterialReplaceDefinition._locFile.Get("Display_MaterialToReplace_Tip", "The identifier of the material you want to replace", true), 200f), (System.Action) (() => this.GuidToReplace.ClearReference()));
+      MapEditorGuiCommon.GuidDisplayer(MaterialReplaceDefinition._locFile.Get("Display_MaterialToReplaceWith", "Material to replace it with", true), this.GuidToReplaceWith.Reference, false, (System.Action<ComponentId>) (t => this.GuidToReplaceWith.Reference = t), new ToolTip(MaterialReplaceDefinition._locFile.Get("Display_MaterialToReplaceWith_Tip", "The identifier of the material you want to use as the replacement", true), 200f), (System.Action) (() => this.GuidToReplaceWith.ClearReference()));
+      base.GuiEditor();
+    }
+  }
+}

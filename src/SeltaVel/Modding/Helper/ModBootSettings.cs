@@ -1,0 +1,7 @@
+namespace SeltaVel.Modding.Helper
+{
+	public static class ModBootSettings
+	{
+		public static bool LoadTextures = true;
+	}
+}

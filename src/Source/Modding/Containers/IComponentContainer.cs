@@ -1,0 +1,463 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SeltaVel.Core.Collections;
+using SeltaVel.Core.Constants;
+using SeltaVel.Core.File_Managers.Helpers;
+using SeltaVel.Core.Help;
+using SeltaVel.Core.Id;
+using SeltaVel.Core.Logger;
+using SeltaVel.Core.Serialisation.Parameters.Prototypes;
+using SeltaVel.Core.Threading.Callbacks;
+using SeltaVel.Localisation;
+using SeltaVel.Localisation.Runtime.FileManagers.Files;
+using SeltaVel.Ui.Consoles;
+using SeltaVel.Ui.Special.PopUps;
+using SeltaVel.Ui.Tips;
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace SeltaVel.Modding.Containers
+{
+    public abstract class AbstractContainer<T> : IComponentContainer where T : IModComponent
+    {
+        protected AbstractContainer(string directoryWithTrailingSlash)
+        {
+            this.Components = new List<T>();
+            this.ModDirectoryWithSlash = directoryWithTrailingSlash;
+            this.CreateUiContent(AbstractContainer<T>._locFile.Get("Section_Unnamed", "Unnamed"),
+                AbstractContainer<T>._locFile.Get("Section_Unnamed_Tip", "Undescribed"));
+        }
+
+        public static ILocFile _locFile = Loc.GetFile("Modding_Containers_AbstractContainer");
+
+        protected abstract string DirName { get; }
+
+        protected abstract string FileExtension { get; }
+
+        public abstract IModComponent AddNew();
+
+
+        public Content UiContent { get; protected set; }
+
+
+        public List<T> Components { get; set; }
+
+        public void TagUsedFiles(AssetDeleter deleter)
+        {
+            foreach (var t in this.Components) t.TagUsedFiles(deleter);
+        }
+
+        public void RemoveUnreferencedComponents()
+        {
+            var enumerable = from t in Components
+                where t.ComponentId.NumberOfReferencesToThis == 0
+                select t;
+            foreach (var component in enumerable)
+            {
+                var copy = component;
+                GuiPopUp.Instance.Add(new PopupConfirmation(
+                    _locFile.Format("Popup_Remove", "Remove {0}?", copy.ComponentId.Name),
+                    _locFile.Format("Popup_Remove_Tip",
+                        "Are you sure you want to remove {0} because it has no references to it?", copy.ComponentId.ToString()),
+                    delegate(bool b)
+                    {
+                        if (b) RemoveComponent(copy);
+                    }, _locFile.Get("Popup_Remove_RemoveIt", "Remove it"),
+                    _locFile.Get("Popup_Remove_LeaveIt", "Leave it")));
+            }
+        }
+
+
+        public virtual void OnGuiExtra(IModification selectedMod)
+        {
+        }
+
+        public void AddComponent(T component)
+        {
+            if (this.DictionaryOfComponents != null)
+            {
+                if (this.DictionaryOfComponents.ContainsKey(component.ComponentId.Guid))
+                {
+                    AdvLogger.LogError(string.Format("Key for {0} already exists- returning without adding",
+                            component.ComponentId),
+                        LogOptions.FeedbackLink);
+                    return;
+                }
+
+                this.DictionaryOfComponents.Add(component.ComponentId.Guid, component);
+            }
+
+            this.Components.Add(component);
+        }
+
+
+        public virtual FlushingRun FlushingRun => FlushingRun.Zero;
+
+        public virtual FlushParallelism CanFlushParallel =>
+            FlushParallelism.ParallelMustComplete;
+
+
+        public Dictionary<Guid, T> DictionaryOfComponents = null;
+
+
+        public static T CopiedComponent;
+
+        protected virtual string AltDirName { get; } = "";
+
+        public void CopyAComponent(IModComponent toCopy)
+        {
+            AbstractContainer<T>.CopiedComponent = toCopy.DeepCopy<T>();
+            AbstractContainer<T>.CopiedComponent.ModDirectoryWithSlash = toCopy.ModDirectoryWithSlash;
+        }
+
+        public bool HasACopy()
+        {
+            return AbstractContainer<T>.CopiedComponent != null;
+        }
+
+        public string GetCopiedComponentName()
+        {
+            if (AbstractContainer<T>.CopiedComponent == null)
+            {
+                return null;
+            }
+
+            return AbstractContainer<T>.CopiedComponent.ComponentId.Name;
+        }
+
+        public virtual void PasteTheComponent()
+        {
+            if (this.HasACopy())
+            {
+                var t = AbstractContainer<T>.CopiedComponent.DeepCopy<T>();
+                t.ModDirectoryWithSlash = AbstractContainer<T>.CopiedComponent.ModDirectoryWithSlash;
+                t.ComponentId.Guid = Guid.NewGuid();
+                this.AddComponent(t);
+            }
+        }
+
+
+        protected void CreateUiContent(string name, string toolTip)
+        {
+            new UiCallback(this).Enqueue(name, toolTip);
+        }
+
+        public int ComponentCount => this.Components.Count;
+
+        public List<IModComponent> IComponents =>
+            (from t in this.Components
+                select t as IModComponent).ToList();
+
+        public void RemoveComponent(IModComponent selectedComponent)
+        {
+            this.Components.Remove((T) selectedComponent);
+
+            if (this.DictionaryOfComponents != null)
+                this.DictionaryOfComponents.Remove(selectedComponent.ComponentId.Guid);
+        }
+
+        public void AddRuntimeIds()
+        {
+            for (var i = 0; i < this.Components.Count; i++) this.Components[i].ComponentId.RuntimeId = i;
+        }
+
+        public virtual void PostLoadInitiate(string modDirectory, ConfigurationManagerComponentLinker linker)
+        {
+            this.ModDirectoryWithSlash = modDirectory;
+            this.Components.ForEach(delegate(T t)
+            {
+                t.ModDirectoryWithSlash = modDirectory;
+                t.PostLoadInitiate(linker);
+            });
+        }
+
+        public void SetComponents(IEnumerable<IModComponent> components)
+        {
+            this.Components = components.Cast<T>().ToList<T>();
+        }
+
+        public virtual void RunReplacements(IDictionaryOfTypedTypes<IComponentContainer> types,
+            ConfigurationManagerComponentLinker linker)
+        {
+        }
+
+        public virtual void Flush()
+        {
+            if (this.Components != null)
+                this.Components.ForEach(t => t.Flush());
+            else
+                AdvLogger.LogWarning("Components == null in " + GetType().Name + "!", LogOptions.FeedbackLink);
+
+            MakeTheDictionary();
+        }
+
+        public string ModDirectoryWithSlash { get; set; }
+
+        #region find
+
+        protected void MakeTheDictionary()
+        {
+            this.DictionaryOfComponents = new Dictionary<Guid, T>();
+            for (var i = 0; i < this.ComponentCount; i++)
+                if (this.DictionaryOfComponents.ContainsKey(this.Components[i].ComponentId.Guid))
+                {
+                    var value = this.DictionaryOfComponents[this.Components[i].ComponentId.Guid];
+                    AdvLogger.LogError(
+                        AbstractContainer<T>._locFile.Format("Error_ComponentAlreadyAdded",
+                            "Component {0}({1}) has already been added... it's {2}.", this.Components[i].ComponentId.Name,
+                            this.Components[i].ComponentId.Guid, value.ComponentId.Name),
+                        LogOptions._AlertDevInGame);
+                }
+                else
+                {
+                    this.DictionaryOfComponents.Add(this.Components[i].ComponentId.Guid, this.Components[i]);
+                }
+        }
+
+        public T Find(Guid searchGuid, out bool found)
+        {
+            if (this.DictionaryOfComponents == null) MakeTheDictionary();
+            var result = default(T);
+            found = this.DictionaryOfComponents.TryGetValue(searchGuid, out result);
+            return result;
+        }
+
+        public T Find(Guid searchGuid)
+        {
+            if (this.DictionaryOfComponents == null) MakeTheDictionary();
+            T ret;
+            this.DictionaryOfComponents.TryGetValue(searchGuid, out ret);
+            return ret;
+        }
+
+        public bool Find(Guid searchGuid, out T thing)
+        {
+            if (this.DictionaryOfComponents == null) MakeTheDictionary();
+
+            return this.DictionaryOfComponents.TryGetValue(searchGuid, out thing);
+        }
+
+        public bool Find(ReferenceToComponentId reference, out T thing)
+        {
+            return Find(reference.Reference.Guid, out thing);
+        }
+
+        public bool Find(ComponentId component, out T thing)
+        {
+            return Find(component.Guid, out thing);
+        }
+
+
+        public ComponentId FindComponentId(Guid searchGuid)
+        {
+            bool flag;
+            var t = Find(searchGuid, out flag);
+            if (flag) return t.ComponentId;
+            return new ComponentId();
+        }
+
+        public T Find(string itemName, out bool found)
+        {
+            var flag =
+                this.Components.Any(t => t != null && t.ComponentId != null && t.ComponentId.Name.ToLower() == itemName.ToLower()
+            );
+            if (flag)
+            {
+                found = true;
+                return this.Components.FirstOrDefault(t => t.ComponentId.Name.ToLower() == itemName.ToLower());
+            }
+
+            found = false;
+            return default(T);
+        }
+
+        public int FindTheRuntimeIdOrMinus1(Guid guid)
+        {
+            bool flag;
+            var t = Find(guid, out flag);
+            if (flag) return t.ComponentId.RuntimeId;
+            return -1;
+        }
+
+        public int FindTheRuntimeId(Guid guid, out bool found)
+        {
+            bool flag;
+            var t = Find(guid, out flag);
+            if (flag)
+            {
+                found = true;
+                return t.ComponentId.RuntimeId;
+            }
+
+            found = false;
+            return -1;
+        }
+
+        public bool TryGetValue(string itemName, out T subject)
+        {
+            subject = Find(itemName, out var found);
+            return found;
+        }
+
+        public T Find(ReferenceToComponentId referenceToComponent, out bool found)
+        {
+            return Find(referenceToComponent.Reference.Guid, out found);
+        }
+
+        public T Find(ComponentId searchComponent, out bool found)
+        {
+            return Find(searchComponent.Guid, out found);
+        }
+
+        public T FindUsingTheRuntimeId(int runtimeId, out bool found)
+        {
+            if (runtimeId >= 0 && runtimeId < this.ComponentCount)
+            {
+                found = true;
+                return this.Components[runtimeId];
+            }
+
+            found = false;
+            return default(T);
+        }
+
+        public T FindUsingTheRuntimeId(int runtimeId)
+        {
+            runtimeId = Mathf.Clamp(runtimeId, 0, this.ComponentCount - 1);
+            return this.Components[runtimeId];
+        }
+
+        #endregion
+
+
+        public T Replace(ConfigurationManagerComponentLinker linker, Guid guid, Guid guidToReplaceWith)
+        {
+            var t = Find(guid, out var flag);
+            if (flag)
+            {
+                var t2 = Find(guidToReplaceWith, out flag);
+                if (flag)
+                {
+                    RemoveComponent(t);
+                    var t3 = t2.DeepCopy<T>();
+                    t3.ModDirectoryWithSlash = t2.ModDirectoryWithSlash;
+                    t3.ComponentId = t.ComponentId;
+                    AddComponent(t3);
+                    t3.PostLoadInitiate(linker);
+                    return t3;
+                }
+            }
+            else
+            {
+                var t4 = Find(guidToReplaceWith, out flag);
+                if (flag)
+                {
+                    var t5 = t4.DeepCopy<T>();
+                    t5.ComponentId.Guid = guid;
+                    AddComponent(t5);
+                    t5.PostLoadInitiate(linker);
+                    return t5;
+                }
+            }
+
+            return default(T);
+        }
+
+        public Guid ResolveOrGenGUID(string nameToSaveUnder)
+        {
+            return Guid.NewGuid();
+        }
+
+        public virtual void AddExtraComponentGenerationOptions(IModification selectedMod)
+        {
+        }
+
+        public void Save()
+        {
+            if (this.Components.Count > 0)
+            {
+                var path = System.IO.Path.Combine(ModDirectoryWithSlash, DirName);
+                if (!System.IO.Directory.Exists(path)) System.IO.Directory.CreateDirectory(path);
+                var files = System.IO.Directory.GetFiles(path);
+                foreach (var text in files)
+                    if (text.EndsWith(".tmp"))
+                        System.IO.File.Delete(text);
+
+                var dictionary = new Dictionary<string, string>();
+                foreach (var t in this.Components)
+                {
+                    var text2 = t.ComponentId.Guid.ToString();
+                    text2 = text2.Substring(0, 7);
+                    var text3 = t.ComponentId.Name;
+                    if (text3.Length > 40) text3 = text3.Substring(0, 40);
+                    var text4 = string.Format("{0}_{1}{2}", text3, text2, FileExtension);
+                    text4 = Strings.CleanStringFilename(text4);
+                    var text5 = System.IO.Path.Combine(path, text4);
+                    Core.JsonPlus.Helper.Write(text5 + ".tmp", t, TypeNameHandling.Auto, Formatting.Indented,
+                        PreserveReferencesHandling.None, DefaultValueHandling.Include);
+                    dictionary[text5 + ".tmp"] = text5;
+                }
+
+                var files2 = System.IO.Directory.GetFiles(path);
+                foreach (var text in files2)
+                    if (text.EndsWith(FileExtension))
+                        System.IO.File.Delete(text);
+
+                foreach (var keyValuePair in dictionary) RenameFile(keyValuePair.Key, keyValuePair.Value);
+            }
+        }
+
+        private void RenameFile(string from, string to)
+        {
+            System.IO.File.WriteAllText(to, System.IO.File.ReadAllText(from));
+            System.IO.File.Delete(from);
+        }
+
+        public void Load(string modDirectory)
+        {
+            var path = System.IO.Path.Combine(modDirectory, DirName);
+            if (!System.IO.Directory.Exists(path) && !string.IsNullOrEmpty(AltDirName) &&
+                !string.IsNullOrWhiteSpace(AltDirName))
+                path = System.IO.Path.Combine(modDirectory, AltDirName);
+
+            if (System.IO.Directory.Exists(path))
+            {
+                var files = System.IO.Directory.GetFiles(path, "*" + FileExtension);
+                foreach (var text in files)
+                    try
+                    {
+                        var t = Core.JsonPlus.Helper.Convert<T>(text, TypeNameHandling.Auto,
+                            PreserveReferencesHandling.None,
+                            null);
+                        AddComponent(t);
+                    }
+                    catch (Exception ex)
+                    {
+                        if (Get.IsInGame)
+                            AdvLogger.LogException("Unhandled exception JSON deserializing '" + text + "'", ex,
+                                LogOptions.FeedbackLink);
+                        else
+                            throw;
+                    }
+            }
+
+            this.Components = (from a in this.Components
+                orderby a.ComponentId.Name
+                select a).ToList<T>();
+        }
+
+
+        private class UiCallback : CallbackWithObjects<AbstractContainer<T>, string, string>
+        {
+            public UiCallback(AbstractContainer<T> obj) : base(obj)
+            {
+            }
+
+            protected override void ApplyTo(AbstractContainer<T> obj, string displayName, string toolTip)
+            {
+                obj.UiContent = new Content(_toApply, new ToolTip(_toApply2));
+            }
+        }
+    }
+}
