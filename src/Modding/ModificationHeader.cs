@@ -1,4 +1,4 @@
-using SeltaVel.Core.Constants.Get;
+using static SeltaVel.Core.Constants.Get;
 using SeltaVel.Core.Id;
 using SeltaVel.Localisation;
 using SeltaVel.Localisation.Runtime;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using SeltaVel.Core.Constants;
 using SeltaVel.Core.Logger;
-using SeltaVel.Core.Testing.UnityComponents.TestingHelpers;
 
 namespace SeltaVel.Modding
 {

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using SeltaVel.Core.Constants.Get;
+using static SeltaVel.Core.Constants.Get;
 using SeltaVel.Core.Id;
 using SeltaVel.Modding.Containers;
 using SeltaVel.Modding.Types;

@@ -1,7 +1,6 @@
 using SeltaVel.Core.Logger;
 using SeltaVel.Core.Types;
 using SeltaVel.Core.UiSounds;
-using PlayerProfiles;
 using UnityEngine;
 
 public class BlockDragModelDictionary

@@ -114,7 +114,7 @@ namespace SeltaVel.Modding.Types
             {
                 return;
             }
-            var collection = Configured.i.AudioCollections.Find(AudioCollectionReference, out var found);
+            var collection = Configured.i.AudioCollections.Find(AudioCollectionReference, out bool found);
             if (found)
             {
                 collection.AudioClips.Add(this);

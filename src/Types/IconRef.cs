@@ -36,7 +36,7 @@ namespace SeltaVel.Modding.Types
             get
             {
                 if (_linkedUiElement == null)
-                    _linkedUiElement = Configured.i.Get<UiElements>().Find(IconGuid, out var _);
+                    _linkedUiElement = Configured.i.Get<UiElements>().GetTex(IconGuid);
 
                 return _linkedUiElement;
             }

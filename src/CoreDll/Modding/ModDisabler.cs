@@ -45,7 +45,7 @@ namespace SeltaVel.Modding
             string path = basedir + "/header.header";
 			if (File.Exists(path))
 			{
-                HeaderType headerType = Helper.Convert<HeaderType>(path, TypeNameHandling.None, PreserveReferencesHandling.None, null);
+                HeaderType headerType = Core.JsonPlus.Helper.Convert<HeaderType>(path, TypeNameHandling.None, PreserveReferencesHandling.None, null);
                 modGuid = headerType.ComponentId.Guid;
 				return !ModDisabler.DisabledMods.Contains(headerType.ComponentId.Guid);
 			}

@@ -42,7 +42,7 @@ namespace SeltaVel.Modding
 			return modProblem;
 		}
 
-		public static ModProblem AddModProblem(PluginMeta pluginMeta, string description, bool isError)
+		public static ModProblem AddModProblem(PluginMeta pluginMeta, string description, bool isError = true)
 		{
 			return ModProblems.AddModProblem(pluginMeta.name, pluginMeta.dir, description, isError);
 		}

@@ -2,14 +2,12 @@ using SeltaVel.Core.Id;
 using SeltaVel.Core.Logger;
 using SeltaVel.Core.Threading.Callbacks;
 using SeltaVel.Core.Timing;
-using SeltaVel.Core.Timing.Measures;
 using SeltaVel.Localisation;
 using SeltaVel.Localisation.Runtime.FileManagers.Files;
 using SeltaVel.Modding.Types;
 using SeltaVel.Profiling;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Displayer.Types;
-using SeltaVel.Ui.Displayer.Types.Getters;
 using SeltaVel.Ui.Tips;
 
 namespace SeltaVel.Modding.Containers

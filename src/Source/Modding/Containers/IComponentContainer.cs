@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SeltaVel.Core.Collections;
 using SeltaVel.Core.Constants;
-using SeltaVel.Core.File_Managers.Helpers;
 using SeltaVel.Core.Help;
 using SeltaVel.Core.Id;
 using SeltaVel.Core.Logger;
@@ -333,7 +332,7 @@ namespace SeltaVel.Modding.Containers
 
         public T Replace(ConfigurationManagerComponentLinker linker, Guid guid, Guid guidToReplaceWith)
         {
-            var t = Find(guid, out var flag);
+            var t = Find(guid, out bool flag);
             if (flag)
             {
                 var t2 = Find(guidToReplaceWith, out flag);

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SeltaVel.Core.ImageFinder;
 using SeltaVel.Profiling;
-using SeltaVel.Profiling.Abstract;
 using UnityEngine;
 
 

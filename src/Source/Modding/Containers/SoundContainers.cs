@@ -2,7 +2,6 @@ using SeltaVel.Core.ImageFinder;
 using SeltaVel.Modding.Types;
 using UnityEngine;
 using SeltaVel.Profiling;
-using SeltaVel.Profiling.Abstract;
 using Debug = UnityEngine.Debug;
 
 

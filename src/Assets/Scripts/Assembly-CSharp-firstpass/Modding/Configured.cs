@@ -5,7 +5,6 @@ using SeltaVel.Core.Threading;
 using SeltaVel.Localisation.Widgets;
 using SeltaVel.Modding.Containers;
 using SeltaVel.Modding.Types;
-using SeltaVel.Modding.Utilities.Flusher;
 using SeltaVel.Profiling;
 using SeltaVel.Ui.Special.Tips;
 using System;

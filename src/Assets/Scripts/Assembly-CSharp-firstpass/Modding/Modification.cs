@@ -1,7 +1,6 @@
 using SeltaVel.Core.Id;
 using SeltaVel.Core.JsonPlus;
 using SeltaVel.Modding.Containers;
-using SeltaVel.Modding.Utilities.Flusher;
 using System.IO;
 using Formatting = Newtonsoft.Json.Formatting;
 using PreserveReferencesHandling = Newtonsoft.Json.PreserveReferencesHandling;
@@ -35,7 +34,7 @@ namespace SeltaVel.Modding {
       if (!Directory.Exists(directoryWithSlash))
         Directory.CreateDirectory(directoryWithSlash);
 
-      Helper.Write(fullPath, Header, TypeNameHandling.Auto, Formatting.Indented);
+      Core.JsonPlus.Helper.Write(fullPath, Header, TypeNameHandling.Auto, Formatting.Indented);
 
       foreach (IComponentContainer componentContainer in TypeDictionary.Values)
         componentContainer.Save();

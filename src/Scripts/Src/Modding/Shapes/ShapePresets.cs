@@ -1,15 +1,11 @@
 using System;
 using SeltaVel.Core.Constants;
 using SeltaVel.Core.Id;
-using SeltaVel.Core.Id.Interfaces;
-using SeltaVel.Core.Init;
 using SeltaVel.Core.Logger;
-using SeltaVel.Core.Modding.UGC;
 using SeltaVel.Core.Types;
 using SeltaVel.Core.UiSounds;
 using SeltaVel.Modding;
 using SeltaVel.Modding.Types;
-using SeltaVel.Ui.Displayer.Helper;
 using SeltaVel.Ui.Displayer.Types;
 using UnityEngine;
 

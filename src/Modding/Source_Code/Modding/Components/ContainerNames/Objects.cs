@@ -2,7 +2,6 @@ using SeltaVel.Core.Threading.Callbacks;
 using SeltaVel.Core.Timing;
 using SeltaVel.Localisation;
 using SeltaVel.Localisation.Runtime.FileManagers.Files;
-using SeltaVel.Modding.FlushingExtras;
 using SeltaVel.Modding.Types;
 using SeltaVel.Ui.Consoles;
 using SeltaVel.Ui.Tips;

@@ -7,7 +7,6 @@ using SeltaVel.Core.Threading.Callbacks;
 using SeltaVel.Core.Timing;
 using SeltaVel.Localisation;
 using SeltaVel.Localisation.Runtime.FileManagers.Files;
-using SeltaVel.Modding.FlushingExtras;
 using SeltaVel.Modding.Types;
 using SeltaVel.Profiling;
 using SeltaVel.Ui.Consoles;

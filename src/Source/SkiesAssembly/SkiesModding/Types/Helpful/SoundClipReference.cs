@@ -8,7 +8,6 @@ using SeltaVel.Effects.SoundSystem;
 using SeltaVel.Localisation;
 using SeltaVel.Localisation.Runtime.FileManagers.Files;
 using SeltaVel.Modding.Helper;
-using SeltaVel.SaveLoadManagement.Save;
 using SeltaVel.Ui.Layouts;
 using SeltaVel.Ui.Tips;
 using UnityEngine;

@@ -1,0 +1,8 @@
+namespace SeltaVel.Core.Enumerations
+{
+    public enum ImageSource
+    {
+        LocalGameResource,
+        WebSource
+    }
+}

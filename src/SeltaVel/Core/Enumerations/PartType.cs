@@ -1,0 +1,10 @@
+namespace SeltaVel.Core.Enumerations
+{
+    public enum PartType
+    {
+        regularBlock,
+        rotatingBlock,
+        movableBlock,
+        plate
+    }
+}

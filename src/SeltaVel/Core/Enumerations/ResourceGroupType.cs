@@ -1,0 +1,9 @@
+namespace SeltaVel.Core.Enumerations
+{
+    public enum ResourceGroupType
+    {
+        Misc,
+        Ammo,
+        Fuel
+    }
+}

@@ -1,0 +1,10 @@
+namespace SeltaVel.Core.Enumerations
+{
+    public enum ResourceType
+    {
+        Raw,
+        Processed,
+        Ammunition,
+        Fuel
+    }
+}

@@ -1,0 +1,12 @@
+namespace SeltaVel.Core.Enumerations
+{
+    public enum ResourceUnit
+    {
+        unit,
+        Kg,
+        metre,
+        litre,
+        cubicMetre,
+        metreSquared
+    }
+}

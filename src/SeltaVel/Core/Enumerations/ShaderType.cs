@@ -1,0 +1,12 @@
+namespace SeltaVel.Core.Enumerations
+{
+    public enum ShaderType
+    {
+        matDef,
+        normalLit,
+        FullBlock,
+        SimpleBlock,
+        GlassBlock,
+        Glass
+    }
+}

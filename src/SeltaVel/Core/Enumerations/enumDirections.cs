@@ -1,0 +1,12 @@
+namespace SeltaVel.Core.Enumerations
+{
+    public enum enumDirections
+    {
+        Forwards,
+        Aftwards,
+        Port,
+        Starboard,
+        Up,
+        Down
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeltaVel.Core.FilesAndFolders
+{
+    public interface IFolderSource
+    {
+        string FolderPath { get; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace SeltaVel.Core.Help.Api
+{
+    /// <summary>
+    /// Shared helpers.
+    /// </summary>
+    public static class Aux
+    {
+        /// <summary>
+        /// A random number source safe to use from any thread.
+        /// </summary>
+        public static Random Rnd
+        {
+            get { return Random.Shared; }
+        }
+    }
+}

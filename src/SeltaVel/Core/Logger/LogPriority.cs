@@ -1,0 +1,10 @@
+namespace SeltaVel.Core.Logger
+{
+    public enum LogPriority
+    {
+        Event,
+        Info,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+namespace SeltaVel.Core.ResourceAccess
+{
+    /// <summary>
+    /// The core resources.
+    /// </summary>
+    public static class R_Core
+    {
+        /// <summary>
+        /// An empty object with a MeshFilter and a MeshRenderer, ready for a mesh and a material.
+        /// </summary>
+        public static PrefabLoader EmptyMeshFilterWithRenderer = new PrefabLoader(() =>
+        {
+            GameObject gameObject = new GameObject();
+            gameObject.AddComponent<MeshFilter>();
+            gameObject.AddComponent<MeshRenderer>();
+            return gameObject;
+        });
+    }
+}

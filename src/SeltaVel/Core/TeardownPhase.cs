@@ -1,0 +1,7 @@
+namespace SeltaVel.Core
+{
+    public enum TeardownPhase
+    {
+        Destroy
+    }
+}

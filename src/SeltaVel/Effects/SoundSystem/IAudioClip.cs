@@ -1,0 +1,9 @@
+namespace SeltaVel.Effects.SoundSystem
+{
+    /// <summary>
+    /// A sound clip the sound system can play (AudioClipDefinition is one).
+    /// </summary>
+    public interface IAudioClip
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SeltaVel.Modding
+{
+    /// <summary>
+    /// Marker for a module of the main construct.
+    /// </summary>
+    public interface IMain
+    {
+    }
+}
