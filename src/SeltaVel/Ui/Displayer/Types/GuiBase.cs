@@ -24,6 +24,7 @@ namespace SeltaVel.Ui.Displayer.Types
             GuiSettings = new GuiSettings();
             SetGuiSettings();
             GuiDisplayer.Add(this, type);
+            Core.TestTearDown.RegisterForSingletonTeardown(Core.TeardownPhase.Destroy, () => DeactivateGui());
             OnActivateGui();
         }
 

@@ -16,6 +16,11 @@ namespace SeltaVel.Ui.Special.PopUps
             get { return _instance ?? (_instance = new GuiPopUp()); }
         }
 
+        private GuiPopUp()
+        {
+            Core.TestTearDown.RegisterForSingletonTeardown(Core.TeardownPhase.Destroy, () => _instance = null);
+        }
+
         public void Add(IPopup popup)
         {
             _popups.Add(popup);
