@@ -46,7 +46,7 @@ namespace SeltaVel.Modding
 					'\\',
 					'/'
 				}, startIndex - 1);
-				string name = filename.Substring(startIndex2 + 1, startIndex - startIndex2);
+				string name = filename.Substring(startIndex2 + 1, startIndex - startIndex2 - 1);
 				ModProblems.AddModProblem(name, Path.GetDirectoryName(filename), "Missing key in 'plugin.json'", true);
 			}
 			return result;

@@ -9,16 +9,20 @@ namespace SeltaVel.Core.Help
     public static class PathCaseSensitivity
     {
         /// <summary>
-        /// True when the path exists with exactly this spelling.
+        /// True when the path exists with exactly this spelling; otherwise the result is Partial (another spelling, or missing).
         /// </summary>
         public static bool HasExactPathName(string path, out CaseCheckReturn result)
         {
             GetExactPathName(path, out result);
+            if (result == CaseCheckReturn.Error)
+            {
+                result = CaseCheckReturn.Partial;
+            }
             return result == CaseCheckReturn.Exact;
         }
 
         /// <summary>
-        /// The path as it is spelled on disk (null when nothing matches it).
+        /// The path as it is spelled on disk: Partial when that spelling differs; Error and null when nothing matches it.
         /// </summary>
         public static string GetExactPathName(string path, out CaseCheckReturn result)
         {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Special.PopUps;
+using UnityEngine;
 
 namespace SeltaVel.Ui.Displayer
 {
@@ -16,10 +17,12 @@ namespace SeltaVel.Ui.Displayer
         /// <summary>
         /// Call once per frame from the engine's GUI pass: lets the object viewer drop a finished preview, draws
         /// the GUIs of the top layer in the order they were opened, then the current pop-up on top of them.
+        /// A pop-up is modal: while one waits for an answer, the GUIs beneath it are drawn but take no input.
         /// </summary>
         public static void DrawAll()
         {
             SeltaVel.Ui.ObjViewer.ObjViewer.GetSingleton().CheckStop();
+            GUI.enabled = !GuiPopUp.Instance.Showing;
             if (_layers.Count > 0)
             {
                 foreach (GuiBase gui in _layers[_layers.Count - 1].ToList())
@@ -31,6 +34,7 @@ namespace SeltaVel.Ui.Displayer
                     }
                 }
             }
+            GUI.enabled = true;
             GuiPopUp.Instance.OnGui();
         }
 

@@ -21,6 +21,14 @@ namespace SeltaVel.Ui.Special.PopUps
             Core.TestTearDown.RegisterForSingletonTeardown(Core.TeardownPhase.Destroy, () => _instance = null);
         }
 
+        /// <summary>
+        /// True while a pop-up waits for an answer.
+        /// </summary>
+        internal bool Showing
+        {
+            get { return _popups.Count > 0; }
+        }
+
         public void Add(IPopup popup)
         {
             _popups.Add(popup);
