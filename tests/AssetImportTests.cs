@@ -14,6 +14,7 @@ using SeltaVel.Modding.UrlLoading;
 using SeltaVel.PlayerProfiles;
 using UnityEngine;
 using Xunit;
+using static SeltaVel.Modding.Tests.TestData;
 
 namespace SeltaVel.Modding.Tests
 {
@@ -22,11 +23,6 @@ namespace SeltaVel.Modding.Tests
         private static readonly Guid CuboidGuid = new Guid("0351e648-f409-430d-b45f-ec58f7b1623f");
         private static readonly Guid DownSlopeGuid = new Guid("23876c97-1486-4b4b-8911-2e88b8584b5f");
 
-        // A valid 1x1 RGBA PNG.
-        private static readonly byte[] Png = Convert.FromBase64String(
-            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
-
-        private const string Triangle = "v 0 0 0\nv 1 0 0\nv 0 1 0\nf 1 2 3\n";
 
         [Fact]
         public void ModMeshFlushesScaledAndOffsetAndReloadReadsTheFileAgain()
@@ -41,7 +37,7 @@ namespace SeltaVel.Modding.Tests
                     mesh.XImportScaleFactor = 2f;
                     mesh.YOffset = 0.5f;
                 }).Meshes.Components.Single().ComponentId.Guid;
-                WriteAsset(game.ModsDir, "Shapes", "tri.obj", Triangle);
+                WriteAsset(Path.Combine(game.ModsDir, "Shapes"), "tri.obj", Triangle);
                 game.Boot();
 
                 MeshDefinition loaded = LoadedMesh(guid);
@@ -49,7 +45,7 @@ namespace SeltaVel.Modding.Tests
                     loaded.SafeMesh.GetMesh().vertices);
                 Assert.Equal("Tri", loaded.SafeMesh.GetMesh().name);
 
-                WriteAsset(game.ModsDir, "Shapes", "tri.obj", "v 0 0 0\nv 1 0 0\nv 1 1 0\nv 0 1 0\nf 1 2 3 4\n");
+                WriteAsset(Path.Combine(game.ModsDir, "Shapes"), "tri.obj", "v 0 0 0\nv 1 0 0\nv 1 1 0\nv 0 1 0\nf 1 2 3 4\n");
                 List<string> drawn = game.Frames("click Shapes", "click Meshes", "click Tri", "click Reload");
                 Assert.Contains("box: Vertex count: 4", drawn);
                 Assert.Equal(new Vector3(2f, 1.5f, 0f), loaded.SafeMesh.GetMesh().vertices[2]);
@@ -69,10 +65,10 @@ namespace SeltaVel.Modding.Tests
                 });
                 Directory.Move(Path.Combine(game.ModsDir, "Core"), Path.Combine(game.CoreModsDir, "Core"));
                 const string corners = "v -.5 -.5 -.5\nv .5 -.5 -.5\nv .5 -.5 .5\nv -.5 -.5 .5\n";
-                WriteAsset(game.CoreModsDir, "Core", "cube.obj", corners + "v -.5 .5 -.5\nv .5 .5 -.5\nv .5 .5 .5\nv -.5 .5 .5\n"
+                WriteAsset(Path.Combine(game.CoreModsDir, "Core"), "cube.obj", corners + "v -.5 .5 -.5\nv .5 .5 -.5\nv .5 .5 .5\nv -.5 .5 .5\n"
                     + "f 1 2 3 4\nf 5 6 7 8\nf 1 2 6 5\nf 4 3 7 8\nf 1 4 8 5\nf 2 3 7 6\n");
                 // top edge at the back, sloping down to the front (+z)
-                WriteAsset(game.CoreModsDir, "Core", "slope.obj", corners + "v -.5 .5 -.5\nv .5 .5 -.5\n"
+                WriteAsset(Path.Combine(game.CoreModsDir, "Core"), "slope.obj", corners + "v -.5 .5 -.5\nv .5 .5 -.5\n"
                     + "f 1 2 3 4\nf 1 2 6 5\nf 5 6 3 4\nf 1 4 5\nf 2 3 6\n");
                 game.Boot();
 
@@ -113,7 +109,7 @@ namespace SeltaVel.Modding.Tests
                     material.ColorTextureReference.Reference = texture.ComponentId;
                     material.DamageTextureReference.Reference = texture.ComponentId;
                 });
-                WriteAsset(game.ModsDir, "Paint", "stone.png", Png);
+                WriteAsset(Path.Combine(game.ModsDir, "Paint"), "stone.png", Png(1, 1));
                 game.Boot();
 
                 material = Configured.i.Materials.Find(material.ComponentId.Guid);
@@ -154,8 +150,8 @@ namespace SeltaVel.Modding.Tests
                     clip.FilenameOrUrl = "bang.wav";
                     clip.HashTag = "Bang";
                 });
-                WriteAsset(game.ModsDir, "Tags", "map.png", Png);
-                WriteAsset(game.ModsDir, "Tags", "bang.wav", Wav(400));
+                WriteAsset(Path.Combine(game.ModsDir, "Tags"), "map.png", Png(1, 1));
+                WriteAsset(Path.Combine(game.ModsDir, "Tags"), "bang.wav", Wav(8000, 400));
                 game.Boot();
                 game.Frames("");
 
@@ -184,8 +180,8 @@ namespace SeltaVel.Modding.Tests
                     clip.FilenameOrUrl = "bang.wav";
                     clip.HashTag = "Bang";
                 });
-                string png = WriteAsset(game.ModsDir, "Urls", "map.png", Png);
-                string wav = WriteAsset(game.ModsDir, "Urls", "bang.wav", Wav(400));
+                string png = WriteAsset(Path.Combine(game.ModsDir, "Urls"), "map.png", Png(1, 1));
+                string wav = WriteAsset(Path.Combine(game.ModsDir, "Urls"), "bang.wav", Wav(8000, 400));
                 game.Boot();
                 game.Frames("");
                 TextureDefinition map = Configured.i.Textures.Components.Single();
@@ -236,7 +232,7 @@ namespace SeltaVel.Modding.Tests
                     clip.FilenameOrUrl = "boom.wav";
                     clip.AudioCollectionReference.Reference = booms.ComponentId;
                 });
-                WriteAsset(game.ModsDir, "Sounds", "boom.wav", Wav(400));
+                WriteAsset(Path.Combine(game.ModsDir, "Sounds"), "boom.wav", Wav(8000, 400));
                 game.Boot();
                 game.Frames("");
 
@@ -270,7 +266,7 @@ namespace SeltaVel.Modding.Tests
                     meshGuid = mesh.ComponentId.Guid;
                     materialGuid = material.ComponentId.Guid;
                 });
-                WriteAsset(game.ModsDir, "Things", "tri.obj", Triangle);
+                WriteAsset(Path.Combine(game.ModsDir, "Things"), "tri.obj", Triangle);
                 game.Boot();
                 Mesh mesh = LoadedMesh(meshGuid).SafeMesh.GetMesh();
                 MaterialDefinition red = Configured.i.Materials.Find(materialGuid);
@@ -318,46 +314,7 @@ namespace SeltaVel.Modding.Tests
             return component;
         }
 
-        private static string WriteAsset(string modsDir, string mod, string file, object content)
-        {
-            string path = Path.Combine(modsDir, mod, "Assets", file);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            if (content is byte[] bytes)
-            {
-                File.WriteAllBytes(path, bytes);
-            }
-            else
-            {
-                File.WriteAllText(path, (string)content);
-            }
-            return path;
-        }
 
-        // A mono 16-bit PCM WAV at 8000 Hz.
-        private static byte[] Wav(int samples)
-        {
-            var stream = new MemoryStream();
-            using (var writer = new BinaryWriter(stream))
-            {
-                writer.Write("RIFF".ToCharArray());
-                writer.Write(36 + samples * 2);
-                writer.Write("WAVEfmt ".ToCharArray());
-                writer.Write(16);
-                writer.Write((short)1);
-                writer.Write((short)1);
-                writer.Write(8000);
-                writer.Write(16000);
-                writer.Write((short)2);
-                writer.Write((short)16);
-                writer.Write("data".ToCharArray());
-                writer.Write(samples * 2);
-                for (int i = 0; i < samples; i++)
-                {
-                    writer.Write((short)(i * 50));
-                }
-            }
-            return stream.ToArray();
-        }
 
         // Meshes are read on worker threads that the boot does not wait for.
         private static MeshDefinition LoadedMesh(Guid guid)

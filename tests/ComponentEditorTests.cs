@@ -8,17 +8,13 @@ using SeltaVel.Modding.Types;
 using SeltaVel.Modding.Types.BuildGuides;
 using UnityEngine;
 using Xunit;
+using static SeltaVel.Modding.Tests.TestData;
 
 namespace SeltaVel.Modding.Tests
 {
     // Each component editor driven frame by frame as the start does: the edits must reach the component's fields.
     public class ComponentEditorTests
     {
-        // a 3 x 2 PNG
-        private const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAIAAAASFvFNAAAAEElEQVR4nGP4z8AAQQxwFgBB0gX7h/C5SAAAAABJRU5ErkJggg==";
-
-        private const string Triangle = "v 0 0 0\nv 1 0 0\nv 0 1 0\nf 1 2 3\n";
-
         [Fact]
         public void TextureEditorTakesSourceFileNameAndHashTagAndFlushLoadsTheImage()
         {
@@ -26,7 +22,7 @@ namespace SeltaVel.Modding.Tests
             {
                 game.Boot();
                 game.SaveNewMod("Sparrow", mod => Name(mod.Textures.AddNew(), "Chart", (TextureDefinition t) => t.Source = ModSource.Resources));
-                File.WriteAllBytes(Asset(game, "chart.png"), Convert.FromBase64String(Png));
+                WriteAsset(Path.Combine(game.ModsDir, "Sparrow"), "chart.png", Png(3, 2));
                 game.Boot();
                 TextureDefinition chart = Configured.i.Textures.Components.Single();
 
@@ -55,8 +51,8 @@ namespace SeltaVel.Modding.Tests
                     Name(mod.Meshes.AddNew(), "Hull", (MeshDefinition m) => m.FilenameOrUrl = "hull.obj");
                     Name(mod.Materials.AddNew(), "Steel", (MaterialDefinition m) => { });
                 });
-                File.WriteAllBytes(Asset(game, "chart.png"), Convert.FromBase64String(Png));
-                File.WriteAllText(Asset(game, "hull.obj"), Triangle);
+                WriteAsset(Path.Combine(game.ModsDir, "Sparrow"), "chart.png", Png(3, 2));
+                WriteAsset(Path.Combine(game.ModsDir, "Sparrow"), "hull.obj", Triangle);
                 game.Boot();
                 TextureDefinition chart = Configured.i.Textures.Components.Single();
                 MeshDefinition hull = Configured.i.Meshes.Components.Single();
@@ -89,7 +85,7 @@ namespace SeltaVel.Modding.Tests
             {
                 game.Boot();
                 game.SaveNewMod("Sparrow", mod => Name(mod.Meshes.AddNew(), "Hull", (MeshDefinition m) => { }));
-                File.WriteAllText(Asset(game, "hull.obj"), Triangle);
+                WriteAsset(Path.Combine(game.ModsDir, "Sparrow"), "hull.obj", Triangle);
                 game.Boot();
                 MeshDefinition hull = Configured.i.Meshes.Components.Single();
 
@@ -118,7 +114,7 @@ namespace SeltaVel.Modding.Tests
                     Name(mod.AudioClips.AddNew(), "Bang", (AudioClipDefinition a) => { });
                     Name(mod.AudioCollections.AddNew(), "Explosions", (AudioCollectionDefinition c) => { });
                 });
-                WriteWav(Asset(game, "bang.wav"), 8000, 4000);
+                WriteAsset(Path.Combine(game.ModsDir, "Sparrow"), "bang.wav", Wav(8000, 4000));
                 game.Boot();
                 AudioClipDefinition bang = Configured.i.AudioClips.Components.Single();
                 AudioCollectionDefinition explosions = Configured.i.AudioCollections.Components.Single();
@@ -254,30 +250,6 @@ namespace SeltaVel.Modding.Tests
             fill((T)component);
         }
 
-        private static string Asset(TestGame game, string file)
-        {
-            return Path.Combine(Directory.CreateDirectory(Path.Combine(game.ModsDir, "Sparrow", "Assets")).FullName, file);
-        }
 
-        // A silent 16-bit mono WAV.
-        private static void WriteWav(string path, int frequency, int samples)
-        {
-            using (var writer = new BinaryWriter(File.Create(path)))
-            {
-                writer.Write("RIFF".ToCharArray());
-                writer.Write(36 + samples * 2);
-                writer.Write("WAVEfmt ".ToCharArray());
-                writer.Write(16);
-                writer.Write((short)1);
-                writer.Write((short)1);
-                writer.Write(frequency);
-                writer.Write(frequency * 2);
-                writer.Write((short)2);
-                writer.Write((short)16);
-                writer.Write("data".ToCharArray());
-                writer.Write(samples * 2);
-                writer.Write(new byte[samples * 2]);
-            }
-        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -12,6 +11,7 @@ using SeltaVel.Modding.Types;
 using SeltaVel.Modding.Types.BuildGuides;
 using UnityEngine;
 using Xunit;
+using static SeltaVel.Modding.Tests.TestData;
 
 namespace SeltaVel.Modding.Tests
 {
@@ -276,22 +276,7 @@ namespace SeltaVel.Modding.Tests
             return texture;
         }
 
-        // A PNG's signature and size header: all that the engine stand-in reads of an image.
-        private static byte[] Png(int width, int height)
-        {
-            var png = new byte[24];
-            new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R' }.CopyTo(png, 0);
-            BinaryPrimitives.WriteInt32BigEndian(png.AsSpan(16), width);
-            BinaryPrimitives.WriteInt32BigEndian(png.AsSpan(20), height);
-            return png;
-        }
 
-        private static void WriteAsset(string modDir, string file, byte[] bytes)
-        {
-            string path = Path.Combine(modDir, "Assets", file);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllBytes(path, bytes);
-        }
 
         private static string Meta(string name, string gameVersion = "3.0.0", string depends = "", string filename = "TestPlugin.dll")
         {

@@ -7,6 +7,7 @@ using SeltaVel.Core.Types;
 using SeltaVel.Modding.Types;
 using UnityEngine;
 using Xunit;
+using static SeltaVel.Modding.Tests.TestData;
 
 namespace SeltaVel.Modding.Tests
 {
@@ -159,7 +160,7 @@ namespace SeltaVel.Modding.Tests
                     hull.ComponentId.Name = "Hull";
                     hull.FilenameOrUrl = "Hull.OBJ";
                 });
-                File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(game.ModsDir, "Sparrow", "Assets")).FullName, "hull.obj"), "v 0 0 0\n");
+                WriteAsset(Path.Combine(game.ModsDir, "Sparrow"), "hull.obj", "v 0 0 0\n");
                 game.Boot();
 
                 const string warning = "box: <color=red>Filename incorrect or file missing (filenames are case sensitive).</color>\n"

@@ -11,13 +11,12 @@ using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.ObjViewer;
 using UnityEngine;
 using Xunit;
+using static SeltaVel.Modding.Tests.TestData;
 
 namespace SeltaVel.Modding.Tests
 {
     public class PreviewAndEmbeddedEditorTests
     {
-        private const string Triangle = "v 0 0 0\nv 1 0 0\nv 0 1 0\nf 1 2 3\n";
-
         [Fact]
         public void DeleteUnusedAssetsOffersOnlyUnreferencedFilesAndDeletesOnlyConfirmedOnes()
         {
@@ -71,7 +70,7 @@ namespace SeltaVel.Modding.Tests
                     steel.ComponentId.Name = "Steel";
                     steel.PreviewMeshReference.Reference = hull.ComponentId;
                 });
-                File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(game.ModsDir, "Sparrow", "Assets")).FullName, "hull.obj"), Triangle);
+                WriteAsset(Path.Combine(game.ModsDir, "Sparrow"), "hull.obj", Triangle);
                 game.Boot();
                 ObjViewer viewer = ObjViewer.GetSingleton();
                 MaterialDefinition steelShown = Configured.i.Materials.Components.Single(m => m.ComponentId.Name == "Steel");
