@@ -140,19 +140,7 @@ namespace SeltaVel.Modding.Tests
         {
             using (var game = new TestGame())
             {
-                game.Boot();
-                game.SaveNewMod("Tags", mod =>
-                {
-                    var texture = New<TextureDefinition, Textures>(mod, "Map");
-                    texture.FilenameOrUrl = "map.png";
-                    texture.HashTag = "MapOfNeter";
-                    var clip = New<AudioClipDefinition, AudioClips>(mod, "Bang");
-                    clip.FilenameOrUrl = "bang.wav";
-                    clip.HashTag = "Bang";
-                });
-                WriteAsset(Path.Combine(game.ModsDir, "Tags"), "map.png", Png(1, 1));
-                WriteAsset(Path.Combine(game.ModsDir, "Tags"), "bang.wav", Wav(8000, 400));
-                game.Boot();
+                BootWithTaggedMapAndBang(game, out _, out _);
                 game.Frames("");
 
                 Assert.True(ImageFinder.GetImage("#MapOfNeter", out Texture2D map, false));
@@ -170,19 +158,7 @@ namespace SeltaVel.Modding.Tests
         {
             using (var game = new TestGame())
             {
-                game.Boot();
-                game.SaveNewMod("Urls", mod =>
-                {
-                    var texture = New<TextureDefinition, Textures>(mod, "Map");
-                    texture.FilenameOrUrl = "map.png";
-                    texture.HashTag = "MapOfNeter";
-                    var clip = New<AudioClipDefinition, AudioClips>(mod, "Bang");
-                    clip.FilenameOrUrl = "bang.wav";
-                    clip.HashTag = "Bang";
-                });
-                string png = WriteAsset(Path.Combine(game.ModsDir, "Urls"), "map.png", Png(1, 1));
-                string wav = WriteAsset(Path.Combine(game.ModsDir, "Urls"), "bang.wav", Wav(8000, 400));
-                game.Boot();
+                BootWithTaggedMapAndBang(game, out string png, out string wav);
                 game.Frames("");
                 TextureDefinition map = Configured.i.Textures.Components.Single();
                 AudioClipDefinition bang = Configured.i.AudioClips.Components.Single();
@@ -299,6 +275,24 @@ namespace SeltaVel.Modding.Tests
                 Configured.i.Materials.SetMaterialOnAllLevels(root, new ReferenceToComponentId(materialGuid), 1);
                 Assert.Equal(new[] { red.Material, red.Material, null }, renderers.Select(r => r.sharedMaterial));
             }
+        }
+
+        // A mod "Tags" with a texture tagged MapOfNeter (map.png) and a clip tagged Bang (bang.wav), booted from disk.
+        private static void BootWithTaggedMapAndBang(TestGame game, out string png, out string wav)
+        {
+            game.Boot();
+            game.SaveNewMod("Tags", mod =>
+            {
+                var texture = New<TextureDefinition, Textures>(mod, "Map");
+                texture.FilenameOrUrl = "map.png";
+                texture.HashTag = "MapOfNeter";
+                var clip = New<AudioClipDefinition, AudioClips>(mod, "Bang");
+                clip.FilenameOrUrl = "bang.wav";
+                clip.HashTag = "Bang";
+            });
+            png = WriteAsset(Path.Combine(game.ModsDir, "Tags"), "map.png", Png(1, 1));
+            wav = WriteAsset(Path.Combine(game.ModsDir, "Tags"), "bang.wav", Wav(8000, 400));
+            game.Boot();
         }
 
         // A new component of the mod's container, named (and given a Guid) by the test.
