@@ -259,10 +259,6 @@ namespace SeltaVel.Modding.Tests
                 Assert.Same(red.Material, made.GetComponent<MeshRenderer>().sharedMaterial);
                 Assert.Same(made.GetComponent<MeshFilter>().sharedMesh, toPaint.Single());
                 Assert.Equal(mesh.vertices, toPaint.Single().vertices);
-                // a mesh not loaded yet is loaded for the object
-                Configured.i.Meshes.Components.Single().SafeMesh = new SafeMeshEmpty();
-                Mesh loadedNow = Configured.i.Objects.Components.Single().CreateObject(null).GetComponent<MeshFilter>().sharedMesh;
-                Assert.Equal(mesh.vertices, loadedNow.vertices);
 
                 var renderer = new GameObject().AddComponent<MeshRenderer>();
                 Assert.True(Configured.i.Materials.SetMaterialOrDisable(red.ComponentId, renderer));

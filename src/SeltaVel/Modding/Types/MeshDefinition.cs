@@ -109,13 +109,6 @@ namespace SeltaVel.Modding.Types
 			}
 		}
 
-		public override void Flush()
-		{
-			List<Task> list = new List<Task>();
-			this.Flush(list);
-			new TaskThreadPool(list, true);
-		}
-
 		public void Flush(List<Task> tasks)
 		{
 			string path = Path.Combine(this.AssetsFolderWithSlash, this.FilenameOrUrl);
