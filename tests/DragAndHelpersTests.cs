@@ -123,11 +123,9 @@ namespace SeltaVel.Modding.Tests
                     Add("NoMesh", "[ShapeButton 4] [CustomShellModel 14]", false, true);
                     Add("Plain", "No id here", true, true);
                 });
-                // building the configuration flushes the meshes, which starts both inits on the thread pool
+                // building the configuration flushes the meshes, which runs both inits on the thread pool
                 game.Boot();
                 Assert.True(SpinWait.SpinUntil(() => ButtonShape.AllButtonShapesItems.Count == 2 && CustomShellModel.NbCustomShellModels == 2, 5000));
-                ButtonShape.ForceInit();
-                CustomShellModel.ForceInit();
 
                 Assert.Equal(new[] { 3, 9 }, ButtonShape.AllButtonShapes.Select(s => s.Id));
                 Assert.Equal(new[] { "Arrow", "Nine" }, ButtonShape.AllButtonShapesItems.Select(i => i.Name));

@@ -1,5 +1,4 @@
 // Plain stand-in for the Unity engine (UnityEngine): AssetBundle. Bundle files are recognised but hold no loadable assets here.
-using System;
 using System.IO;
 
 namespace UnityEngine
@@ -13,12 +12,5 @@ namespace UnityEngine
 
         // A bundle when the file exists, otherwise null.
         public static AssetBundle LoadFromFile(string path) => File.Exists(path) ? new AssetBundle(path) : null;
-
-        // The stand-in cannot unpack Unity's bundle format, so nothing is found.
-        public T[] LoadAllAssets<T>() where T : Object => Array.Empty<T>();
-
-        public T LoadAsset<T>(string name) where T : Object => null;
-
-        public void Unload(bool unloadAllLoadedObjects) => DestroyImmediate(this);
     }
 }

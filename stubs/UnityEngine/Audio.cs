@@ -1,36 +1,26 @@
-// Plain stand-in for the Unity engine (UnityEngine): AudioClip, AudioSource and AudioType. Sound data is measured, never played.
+// Plain stand-in for the Unity engine (UnityEngine): AudioClip and AudioSource. Sound data is measured, never played.
 using System;
 using System.Buffers.Binary;
 using System.Text;
 
 namespace UnityEngine
 {
-    public enum AudioType
-    {
-        UNKNOWN = 0,
-        MPEG = 13,
-        OGGVORBIS = 14,
-        WAV = 20
-    }
-
     public sealed class AudioClip : Object
     {
-        private AudioClip(string name, int samples, int channels, int frequency)
+        private AudioClip(string name, int samples, int frequency)
         {
             this.name = name;
             this.samples = samples;
-            this.channels = channels;
             this.frequency = frequency;
         }
 
         // Samples per channel.
         public int samples { get; }
-        public int channels { get; }
         public int frequency { get; }
         public float length => frequency > 0 ? (float)samples / frequency : 0f;
 
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
-            new AudioClip(name, lengthSamples, channels, frequency);
+            new AudioClip(name, lengthSamples, frequency);
 
         // Stand-in only: a clip measured from WAV file bytes (RIFF "fmt " and "data" chunks); null when the bytes are not WAV.
         public static AudioClip FromWav(string name, byte[] bytes)
@@ -40,7 +30,6 @@ namespace UnityEngine
             {
                 return null;
             }
-            int channels = 0;
             int frequency = 0;
             int blockAlign = 0;
             int position = 12;
@@ -50,14 +39,13 @@ namespace UnityEngine
                 int size = BinaryPrimitives.ReadInt32LittleEndian(bytes.AsSpan(position + 4));
                 if (id == "fmt " && position + 22 <= bytes.Length)
                 {
-                    channels = BinaryPrimitives.ReadUInt16LittleEndian(bytes.AsSpan(position + 10));
                     frequency = BinaryPrimitives.ReadInt32LittleEndian(bytes.AsSpan(position + 12));
                     blockAlign = BinaryPrimitives.ReadUInt16LittleEndian(bytes.AsSpan(position + 20));
                 }
                 else if (id == "data" && blockAlign > 0)
                 {
                     int dataSize = Math.Min(size, bytes.Length - position - 8);
-                    return new AudioClip(name, dataSize / blockAlign, channels, frequency);
+                    return new AudioClip(name, dataSize / blockAlign, frequency);
                 }
                 position += 8 + size + (size & 1);
             }
@@ -65,24 +53,13 @@ namespace UnityEngine
         }
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
-        private float _startTime;
-        private bool _playing;
-
         public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1f;
-        public float spatialBlend { get; set; }
 
-        // Playing from Play() until the clip's length has passed (or Stop()).
-        public bool isPlaying => _playing && clip != null && Time.time - _startTime < clip.length;
-
+        // Nothing is played here.
         public void Play()
         {
-            _playing = true;
-            _startTime = Time.time;
         }
-
-        public void Stop() => _playing = false;
     }
 }

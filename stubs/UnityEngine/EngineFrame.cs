@@ -16,32 +16,26 @@ namespace UnityEngine
         private static readonly List<(string Label, string Text)> _typing = new List<(string Label, string Text)>();
         private static readonly List<Routine> _routines = new List<Routine>();
         private static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
-        private static readonly List<(Object Target, float Due)> _destroyLater = new List<(Object Target, float Due)>();
         private static readonly Dictionary<(Type, string), MethodInfo> _messages = new Dictionary<(Type, string), MethodInfo>();
         private static List<string> _drawn;
         private static string _lastLabel;
 
-        // This frame, the first button, toggle or selection item whose text equals text is clicked.
+        // This frame, the first button or toggle whose text equals text is clicked.
         public static void QueueClick(string text) => _clicks.Add(text);
 
         // This frame, the first text field drawn after a label whose text equals label returns text.
         public static void QueueTyping(string label, string text) => _typing.Add((label, text));
 
-        // One frame: advances Time, destroys what is due, steps each coroutine, calls Update of live behaviours, then runs
+        // One frame: advances Time, steps each coroutine, calls Update of live behaviours, then runs
         // one IMGUI pass through onGui. Returns the controls drawn, one "<kind>: <text>" each; unconsumed input is dropped.
         public static List<string> RunFrame(Action onGui)
         {
-            Time.frameCount++;
             Time.deltaTime = FrameSeconds;
-            Time.time += FrameSeconds;
-            DestroyDue();
             StepCoroutines();
             CallUpdates();
 
             _drawn = new List<string>();
             _lastLabel = null;
-            Event.current = new Event { type = EventType.Repaint };
-            GUI.changed = false;
             try
             {
                 onGui?.Invoke();
@@ -58,39 +52,19 @@ namespace UnityEngine
         }
 
         // Runs the routine now up to its first yield (as Unity does), then resumes it once a frame when what it yielded is done.
-        public static Coroutine StartCoroutine(IEnumerator routine) => StartCoroutine(routine, null);
-
-        internal static Coroutine StartCoroutine(IEnumerator routine, MonoBehaviour owner)
+        public static void StartCoroutine(IEnumerator routine)
         {
-            var started = new Routine(routine, owner);
+            var started = new Routine(routine);
             if (!started.Advance())
             {
                 _routines.Add(started);
             }
-            return started.Handle;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Routine routine in _routines.Where(r => ReferenceEquals(r.Owner, owner)).ToList())
-            {
-                routine.Handle.Finished = true;
-                _routines.Remove(routine);
-            }
-        }
-
-        // A new behaviour: Awake and OnEnable now, Start before its first Update.
-        internal static void Register(MonoBehaviour behaviour)
-        {
-            _behaviours.Add(behaviour);
-            CallMessage(behaviour, "Awake");
-            CallMessage(behaviour, "OnEnable");
-        }
-
-        internal static void DestroyLater(Object target, float seconds) => _destroyLater.Add((target, Time.time + seconds));
+        // A new behaviour: its Update is called once a frame.
+        internal static void Register(MonoBehaviour behaviour) => _behaviours.Add(behaviour);
 
         // Calls the parameterless method of that name (any access, declared on the type or a base), as Unity's messages do.
-        // A method returning IEnumerator on a MonoBehaviour (e.g. Start) is run as a coroutine.
         internal static void CallMessage(Object target, string methodName)
         {
             Type type = target.GetType();
@@ -109,11 +83,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = method.Invoke(target, null);
-                if (result is IEnumerator routine && target is MonoBehaviour owner)
-                {
-                    StartCoroutine(routine, owner);
-                }
+                method.Invoke(target, null);
             }
             catch (TargetInvocationException e)
             {
@@ -148,24 +118,11 @@ namespace UnityEngine
             return index >= 0;
         }
 
-        private static void DestroyDue()
-        {
-            foreach (var due in _destroyLater.Where(d => d.Due <= Time.time).ToList())
-            {
-                _destroyLater.Remove(due);
-                Object.DestroyImmediate(due.Target);
-            }
-        }
-
         private static void StepCoroutines()
         {
             foreach (Routine routine in _routines.ToList())
             {
-                if (routine.Owner is not null && !routine.Owner.IsAlive)
-                {
-                    _routines.Remove(routine);
-                }
-                else if (!routine.IsWaiting && routine.Advance())
+                if (!routine.IsWaiting && routine.Advance())
                 {
                     _routines.Remove(routine);
                 }
@@ -177,15 +134,6 @@ namespace UnityEngine
             _behaviours.RemoveAll(b => !b.IsAlive);
             foreach (MonoBehaviour behaviour in _behaviours.ToList())
             {
-                if (!behaviour.IsAlive || !behaviour.isActiveAndEnabled)
-                {
-                    continue;
-                }
-                if (!behaviour.Started)
-                {
-                    behaviour.Started = true;
-                    CallMessage(behaviour, "Start");
-                }
                 if (behaviour.IsAlive)
                 {
                     CallMessage(behaviour, "Update");
@@ -198,23 +146,16 @@ namespace UnityEngine
         {
             private readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
             private object _waitingOn;
-            private float _resumeAt;
 
-            public Routine(IEnumerator routine, MonoBehaviour owner)
+            public Routine(IEnumerator routine)
             {
                 _stack.Push(routine);
-                Owner = owner;
             }
 
-            public MonoBehaviour Owner { get; }
-            public Coroutine Handle { get; } = new Coroutine();
-
-            // null, WaitForEndOfFrame and anything else wait one frame.
+            // null and anything else wait one frame.
             public bool IsWaiting => _waitingOn switch
             {
-                WaitForSeconds _ => Time.time < _resumeAt,
                 AsyncOperation operation => !operation.isDone,
-                Coroutine other => !other.Finished,
                 _ => false
             };
 
@@ -244,10 +185,8 @@ namespace UnityEngine
                         continue;
                     }
                     _waitingOn = top.Current;
-                    _resumeAt = _waitingOn is WaitForSeconds wait ? Time.time + wait.Seconds : 0f;
                     return false;
                 }
-                Handle.Finished = true;
                 return true;
             }
         }

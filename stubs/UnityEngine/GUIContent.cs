@@ -3,43 +3,24 @@ namespace UnityEngine
 {
     public class GUIContent
     {
-        public GUIContent()
-        {
-        }
-
         public GUIContent(string text)
-            : this(text, null, "")
         {
+            this.text = text;
         }
 
+        // There is no mouse, so the tooltip is never shown.
         public GUIContent(string text, string tooltip)
-            : this(text, null, tooltip)
+            : this(text)
         {
         }
 
         public GUIContent(string text, Texture image)
-            : this(text, image, "")
+            : this(text)
         {
-        }
-
-        public GUIContent(Texture image)
-            : this("", image, "")
-        {
-        }
-
-        public GUIContent(string text, Texture image, string tooltip)
-        {
-            this.text = text;
             this.image = image;
-            this.tooltip = tooltip;
         }
 
-        public static GUIContent none => new GUIContent("");
-
-        public string text { get; set; } = "";
-        public Texture image { get; set; }
-        public string tooltip { get; set; } = "";
-
-        public override string ToString() => text;
+        public string text { get; }
+        public Texture image { get; }
     }
 }

@@ -16,18 +16,8 @@ namespace UnityEngine
 
         internal bool IsAlive => !_destroyed;
 
-        // Destroyed at once; with a delay, at the first frame after t seconds.
-        public static void Destroy(Object obj, float t = 0f)
-        {
-            if (t > 0f)
-            {
-                EngineFrame.DestroyLater(obj, t);
-                return;
-            }
-            DestroyImmediate(obj);
-        }
-
-        public static void DestroyImmediate(Object obj)
+        // Destroyed at once.
+        public static void Destroy(Object obj)
         {
             if (obj is null || obj._destroyed)
             {
@@ -37,12 +27,10 @@ namespace UnityEngine
             obj.OnDestroyed();
         }
 
-        // What destroying this object also ends (components, children, coroutines).
+        // What destroying this object also ends (components, children).
         internal virtual void OnDestroyed()
         {
         }
-
-        public static implicit operator bool(Object obj) => obj is not null && !obj._destroyed;
 
         public static bool operator ==(Object a, Object b)
         {
@@ -59,6 +47,5 @@ namespace UnityEngine
 
         public override bool Equals(object other) => other is Object o ? this == o : other is null && _destroyed;
         public override int GetHashCode() => _id;
-        public override string ToString() => $"{name} ({GetType().FullName})";
     }
 }

@@ -1,6 +1,5 @@
 // Plain stand-in for the Unity engine (UnityEngine): Quaternion, real rotations via System.Numerics (Unity's Z, X, Y Euler order). Nothing is rendered.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -27,11 +26,6 @@ namespace UnityEngine
         // Rotates z degrees around z, then x degrees around x, then y degrees around y (as Unity does).
         public static Quaternion Euler(float x, float y, float z) =>
             From(System.Numerics.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad));
-
-        public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
-
-        public static Quaternion AngleAxis(float angle, Vector3 axis) =>
-            From(System.Numerics.Quaternion.CreateFromAxisAngle(axis.normalized.ToNumerics(), angle * Mathf.Deg2Rad));
 
         public static Quaternion Inverse(Quaternion rotation) => From(System.Numerics.Quaternion.Inverse(rotation.ToNumerics()));
 
@@ -93,7 +87,6 @@ namespace UnityEngine
                 }
                 return new Vector3(Wrap(ax), Wrap(ay), Wrap(az));
             }
-            set => this = Euler(value);
         }
 
         private static float Wrap(double radians)
@@ -122,6 +115,5 @@ namespace UnityEngine
         public bool Equals(Quaternion other) => x == other.x && y == other.y && z == other.z && w == other.w;
         public override bool Equals(object obj) => obj is Quaternion q && Equals(q);
         public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
     }
 }

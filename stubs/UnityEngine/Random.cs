@@ -5,14 +5,8 @@ namespace UnityEngine
     {
         private static readonly System.Random _random = new System.Random();
 
-        public static float value => (float)_random.NextDouble();
-
         // Max is exclusive, as in Unity.
         public static int Range(int minInclusive, int maxExclusive) =>
             maxExclusive > minInclusive ? _random.Next(minInclusive, maxExclusive) : minInclusive;
-
-        // Both ends inclusive, as in Unity.
-        public static float Range(float minInclusive, float maxInclusive) =>
-            minInclusive + (maxInclusive - minInclusive) * (float)_random.NextDouble();
     }
 }

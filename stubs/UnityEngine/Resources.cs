@@ -3,10 +3,9 @@ using System;
 
 namespace UnityEngine
 {
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
     }
 
     public class ResourceRequest : AsyncOperation
@@ -35,6 +34,6 @@ namespace UnityEngine
             new ResourceRequest { asset = Load(path, typeof(T)), isDone = true };
 
         // Frees a loaded asset.
-        public static void UnloadAsset(Object assetToUnload) => Object.DestroyImmediate(assetToUnload);
+        public static void UnloadAsset(Object assetToUnload) => Object.Destroy(assetToUnload);
     }
 }

@@ -1,19 +1,9 @@
-// Plain stand-in for the Unity engine (UnityEngine): Texture, Texture2D and TextureFormat. Images are kept as bytes; nothing is rendered.
+// Plain stand-in for the Unity engine (UnityEngine): Texture and Texture2D. Only an image's size is read; nothing is rendered.
 using System;
 using System.Buffers.Binary;
 
 namespace UnityEngine
 {
-    public enum TextureFormat
-    {
-        Alpha8 = 1,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5,
-        DXT1 = 10,
-        DXT5 = 12
-    }
-
     public class Texture : Object
     {
         public virtual int width { get; set; }
@@ -22,48 +12,22 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        private byte[] _encoded;
-        private Color[] _pixels;
-
         public Texture2D(int width, int height)
-            : this(width, height, TextureFormat.RGBA32, true)
-        {
-        }
-
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
             this.width = width;
             this.height = height;
-            format = textureFormat;
-            _pixels = new Color[width * height];
         }
 
-        public TextureFormat format { get; private set; }
-
-        // Keeps the file's bytes and takes the size from the PNG or JPEG header; false when the bytes are neither.
+        // Takes the size from the PNG or JPEG header; false when the bytes are neither.
         public bool LoadImage(byte[] data)
         {
             if (!TryReadSize(data, out int w, out int h))
             {
                 return false;
             }
-            _encoded = (byte[])data.Clone();
             width = w;
             height = h;
-            format = TextureFormat.RGBA32;
-            _pixels = new Color[w * h];
             return true;
-        }
-
-        // The bytes given to LoadImage (the stand-in does not decode or re-encode pixels).
-        public byte[] EncodeToPNG() => _encoded is null ? null : (byte[])_encoded.Clone();
-
-        public Color GetPixel(int x, int y) => _pixels[Math.Clamp(y, 0, height - 1) * width + Math.Clamp(x, 0, width - 1)];
-
-        public void SetPixel(int x, int y, Color color) => _pixels[y * width + x] = color;
-
-        public void Apply()
-        {
         }
 
         private static bool TryReadSize(byte[] data, out int width, out int height)

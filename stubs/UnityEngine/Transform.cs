@@ -11,25 +11,16 @@ namespace UnityEngine
 
         public Vector3 localPosition { get; set; } = Vector3.zero;
         public Quaternion localRotation { get; set; } = Quaternion.identity;
-        public Vector3 localScale { get; set; } = Vector3.one;
 
-        public Transform parent
-        {
-            get => _parent;
-            set => SetParent(value);
-        }
-
-        public int childCount => _children.Count;
+        public Transform parent => _parent;
 
         internal IReadOnlyList<Transform> Children => _children;
-
-        public Transform GetChild(int index) => _children[index];
 
         public Matrix4x4 localToWorldMatrix
         {
             get
             {
-                Matrix4x4 local = Matrix4x4.TRS(localPosition, localRotation, localScale);
+                Matrix4x4 local = Matrix4x4.TRS(localPosition, localRotation, Vector3.one);
                 return parent is null ? local : parent.localToWorldMatrix * local;
             }
         }

@@ -29,14 +29,12 @@ namespace UnityEngine
         }
 
         public string url { get; }
-        public bool isDone => true;
         public override bool keepWaiting => false;
 
         // Null when the fetch worked.
         public string error { get; }
 
         public byte[] bytes => _bytes ?? Array.Empty<byte>();
-        public string text => System.Text.Encoding.UTF8.GetString(bytes);
 
         // A new texture from the bytes each time (as in Unity); the size comes from the image header.
         public Texture2D texture
@@ -51,11 +49,9 @@ namespace UnityEngine
 
         public AudioClip GetAudioClip() => GetAudioClip(true);
 
-        public AudioClip GetAudioClip(bool threeD) => GetAudioClip(threeD, false);
-
         // A clip measured from WAV bytes; anything else gives an empty clip (length 0), as a failed load does in Unity.
-        public AudioClip GetAudioClip(bool threeD, bool stream) =>
-            AudioClip.FromWav(FileName, bytes) ?? AudioClip.Create(FileName, 0, 1, 44100, stream);
+        public AudioClip GetAudioClip(bool threeD) =>
+            AudioClip.FromWav(FileName, bytes) ?? AudioClip.Create(FileName, 0, 1, 44100, false);
 
         private string FileName => Path.GetFileNameWithoutExtension(url);
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace SeltaVel.Core
 {
@@ -9,23 +8,26 @@ namespace SeltaVel.Core
     /// </summary>
     public static class TestTearDown
     {
-        private static readonly List<(TeardownPhase Phase, Action TearDown)> _registered = new List<(TeardownPhase, Action)>();
+        private static readonly List<Action> _registered = new List<Action>();
 
+        /// <summary>
+        /// Destroy is the only phase, so the teardowns run in the order they were registered.
+        /// </summary>
         public static void RegisterForSingletonTeardown(TeardownPhase phase, Action fnTearDown)
         {
-            _registered.Add((phase, fnTearDown));
+            _registered.Add(fnTearDown);
         }
 
         /// <summary>
-        /// Runs every registered teardown, phase by phase, and forgets them (singletons register again when re-created).
+        /// Runs every registered teardown and forgets them (singletons register again when re-created).
         /// </summary>
         public static void TearDownAll()
         {
-            var toRun = _registered.OrderBy(t => t.Phase).ToList();
+            var toRun = new List<Action>(_registered);
             _registered.Clear();
-            foreach (var registration in toRun)
+            foreach (Action tearDown in toRun)
             {
-                registration.TearDown();
+                tearDown();
             }
         }
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using SeltaVel.Core.Logger;
@@ -6,13 +5,11 @@ using SeltaVel.Core.Logger;
 namespace SeltaVel.Profiling
 {
     /// <summary>
-    /// Times the nested sections of the boot. Each section's time is added to Timings under its name.
+    /// Times the nested sections of the boot; a section started with log writes its time when it ends.
     /// </summary>
     public static class BootProfiler
     {
         private static readonly Stack<(string Name, bool Log, Stopwatch Watch)> _open = new Stack<(string, bool, Stopwatch)>();
-
-        public static Dictionary<string, TimeSpan> Timings { get; } = new Dictionary<string, TimeSpan>();
 
         /// <summary>
         /// Starts a section inside the current one. log: also log its time when it ends.
@@ -42,8 +39,6 @@ namespace SeltaVel.Profiling
             }
 
             section.Watch.Stop();
-            Timings.TryGetValue(section.Name, out TimeSpan total);
-            Timings[section.Name] = total + section.Watch.Elapsed;
             if (section.Log)
             {
                 AdvLogger.LogInfo($"Boot: {section.Name} took {section.Watch.Elapsed.TotalMilliseconds:F1} ms");

@@ -1,13 +1,9 @@
-using System.Collections.Generic;
-using SeltaVel.Profiling.ProfileTypes;
-
 namespace SeltaVel.Profiling
 {
     /// <summary>
-    /// Profile groupings, by name.
+    /// Where the profiling modules add their profiles.
     /// </summary>
     public interface IProfileCollection
     {
-        Dictionary<string, Grouping> Groupings { get; }
     }
 }

@@ -11,14 +11,11 @@ namespace SeltaVel.Core.ImageFinder
 
         public static void AddSource(TSource source)
         {
-            lock (_sources)
+            if (source.IsSingleton)
             {
-                if (source.IsSingleton)
-                {
-                    _sources.RemoveAll(s => s.GetType() == source.GetType());
-                }
-                _sources.Add(source);
+                _sources.RemoveAll(s => s.GetType() == source.GetType());
             }
+            _sources.Add(source);
         }
 
         /// <summary>
@@ -29,14 +26,11 @@ namespace SeltaVel.Core.ImageFinder
         {
             string tag = hashTag.TrimStart('#');
             List<TAsset> results = new List<TAsset>();
-            lock (_sources)
+            foreach (TSource source in _sources)
             {
-                foreach (TSource source in _sources)
+                if (!(notPersonal && source.IsPersonal))
                 {
-                    if (!(notPersonal && source.IsPersonal))
-                    {
-                        source.GetAssets(tag, results);
-                    }
+                    source.GetAssets(tag, results);
                 }
             }
             return results;

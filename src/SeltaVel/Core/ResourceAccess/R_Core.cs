@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace SeltaVel.Core.ResourceAccess
 {
-    /// <summary>
-    /// The core resources.
-    /// </summary>
     public static class R_Core
     {
         /// <summary>

@@ -24,9 +24,6 @@ namespace SeltaVel.Core.Threading
             }
         }
 
-        /// <summary>
-        /// Waits until every task has finished.
-        /// </summary>
         public void Complete()
         {
             Task.WaitAll(_tasks.ToArray());

@@ -11,9 +11,6 @@ namespace SeltaVel.Core.Timing
             _handlers += fn;
         }
 
-        /// <summary>
-        /// Calls every registered handler.
-        /// </summary>
         public void Raise()
         {
             _handlers?.Invoke();

@@ -7,7 +7,7 @@ namespace SeltaVel.Core.Types
     /// <summary>
     /// A whole-number position or direction in the block grid (x right, y up, z forward, as in Unity).
     /// </summary>
-    public struct Vector3i : IEquatable<Vector3i>
+    public struct Vector3i
     {
         public int x;
         public int y;
@@ -77,11 +77,6 @@ namespace SeltaVel.Core.Types
         public static explicit operator Vector3i(Vector3 v)
         {
             return new Vector3i((int)Math.Round(v.x), (int)Math.Round(v.y), (int)Math.Round(v.z));
-        }
-
-        public bool Equals(Vector3i other)
-        {
-            return this == other;
         }
 
         public override bool Equals(object obj)

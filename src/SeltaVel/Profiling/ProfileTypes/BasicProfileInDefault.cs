@@ -4,7 +4,7 @@ using System.Diagnostics;
 namespace SeltaVel.Profiling.ProfileTypes
 {
     /// <summary>
-    /// Times a section of code: how often it ran and for how long in total. Kept in its grouping by name.
+    /// Times a section of code: how often it ran and for how long in total.
     /// </summary>
     public class BasicProfileInDefault : IProfile
     {
@@ -12,11 +12,7 @@ namespace SeltaVel.Profiling.ProfileTypes
 
         public BasicProfileInDefault(IProfileCollection collection, Grouping parent, string name)
         {
-            Name = name;
-            parent.Profiles[name] = this;
         }
-
-        public string Name { get; }
 
         public int Count { get; private set; }
 

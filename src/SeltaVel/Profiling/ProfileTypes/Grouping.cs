@@ -1,20 +1,12 @@
-using System.Collections.Generic;
-
 namespace SeltaVel.Profiling.ProfileTypes
 {
     /// <summary>
-    /// A named group of profiles, kept in the collection by name.
+    /// A named group of profiles.
     /// </summary>
     public class Grouping
     {
         public Grouping(IProfileCollection collection, string name)
         {
-            Name = name;
-            collection.Groupings[name] = this;
         }
-
-        public string Name { get; }
-
-        public Dictionary<string, IProfile> Profiles { get; } = new Dictionary<string, IProfile>();
     }
 }

@@ -23,12 +23,9 @@ namespace SeltaVel.Ui.ObjViewer
         /// </summary>
         public Transform Target { get; private set; }
 
-        public Rect Area { get; private set; }
-
         public void BeginDisplay(Transform target, Rect area, Func<bool> fnStop)
         {
             Target = target;
-            Area = area;
             _fnStop = fnStop;
         }
 
@@ -40,7 +37,6 @@ namespace SeltaVel.Ui.ObjViewer
             if (_fnStop != null && _fnStop())
             {
                 Target = null;
-                Area = default;
                 _fnStop = null;
             }
         }

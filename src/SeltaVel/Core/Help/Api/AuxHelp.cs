@@ -2,9 +2,6 @@ using System;
 
 namespace SeltaVel.Core.Help.Api
 {
-    /// <summary>
-    /// Shared helpers.
-    /// </summary>
     public static class Aux
     {
         /// <summary>

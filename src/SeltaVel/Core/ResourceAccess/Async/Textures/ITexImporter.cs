@@ -12,9 +12,6 @@ namespace SeltaVel.Core.ResourceAccess.Async.Textures
         /// </summary>
         Texture2D GetTexture();
 
-        /// <summary>
-        /// Frees the texture.
-        /// </summary>
         void Destroy();
     }
 }
