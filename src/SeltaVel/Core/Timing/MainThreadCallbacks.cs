@@ -5,20 +5,30 @@ using SeltaVel.Core.Threading.Callbacks;
 namespace SeltaVel.Core.Timing
 {
     /// <summary>
-    /// A queue of work for the main thread. Any thread may add to it; the main thread runs it.
+    /// Work for the main thread (the thread that runs the callbacks). Work from other threads waits in a queue that the
+    /// main thread runs; work dispatched on the main thread itself runs at once.
     /// </summary>
     public class MainThreadCallbacks
     {
         private readonly ConcurrentQueue<Action> _queue = new ConcurrentQueue<Action>();
 
+        private int _mainThreadId = -1;
+
         public void DispatchToMainThread(ICallback cb)
         {
-            _queue.Enqueue(cb.Do);
+            DispatchToMainThread(cb.Do);
         }
 
         public void DispatchToMainThread(Action fn)
         {
-            _queue.Enqueue(fn);
+            if (Environment.CurrentManagedThreadId == _mainThreadId)
+            {
+                fn();
+            }
+            else
+            {
+                _queue.Enqueue(fn);
+            }
         }
 
         /// <summary>
@@ -26,6 +36,7 @@ namespace SeltaVel.Core.Timing
         /// </summary>
         public void RunMainThreadCallbacks()
         {
+            _mainThreadId = Environment.CurrentManagedThreadId;
             while (_queue.TryDequeue(out Action fn))
             {
                 fn();
