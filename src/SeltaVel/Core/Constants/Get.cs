@@ -6,7 +6,7 @@ namespace SeltaVel.Core.Constants
     public static class Get
     {
         /// <summary>
-        /// The game folder. Core mods, player mods, streaming assets and the profile live under it. Set by the start.
+        /// The game folder. Core mods, player mods and streaming assets live under it. Set by the start.
         /// </summary>
         public static string GameFolder { get; set; }
 
