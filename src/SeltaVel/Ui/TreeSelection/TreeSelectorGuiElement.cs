@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 namespace SeltaVel.Ui.TreeSelection
@@ -81,8 +80,9 @@ namespace SeltaVel.Ui.TreeSelection
             }
             else
             {
-                _openFolders.RemoveWhere(p => p == toggled.Path || p.StartsWith(toggled.Path + "/"));
-                if (_currentPath == toggled.Path || _currentPath.StartsWith(toggled.Path + "/"))
+                bool Within(string path) => (path + "/").StartsWith(toggled.Path + "/");
+                _openFolders.RemoveWhere(Within);
+                if (Within(_currentPath))
                 {
                     _currentPath = toggled.Path.Substring(0, toggled.Path.LastIndexOf('/'));
                 }
@@ -92,7 +92,7 @@ namespace SeltaVel.Ui.TreeSelection
 
         private Node Read(TFolder folder, string path, ref bool found)
         {
-            var node = new Node(path);
+            var node = new Node(folder, path);
             if (path.Length > 0 && !_openFolders.Contains(path))
             {
                 return node;
@@ -104,9 +104,7 @@ namespace SeltaVel.Ui.TreeSelection
             }
             foreach (TFolder sub in _fnFolders(folder))
             {
-                Node child = Read(sub, path + "/" + _fnFolderLabel(sub), ref found);
-                child.Folder = sub;
-                node.Folders.Add(child);
+                node.Folders.Add(Read(sub, path + "/" + _fnFolderLabel(sub), ref found));
             }
             node.Files.AddRange(_fnFiles(folder));
             _fnSort(node.Files);
@@ -142,14 +140,15 @@ namespace SeltaVel.Ui.TreeSelection
         // A folder as last read: its sub-folders and sorted files, read only while it is open.
         private sealed class Node
         {
-            public Node(string path)
+            public Node(TFolder folder, string path)
             {
+                Folder = folder;
                 Path = path;
             }
 
-            public string Path { get; }
+            public TFolder Folder { get; }
 
-            public TFolder Folder { get; set; }
+            public string Path { get; }
 
             public List<Node> Folders { get; } = new List<Node>();
 
