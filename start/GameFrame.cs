@@ -32,10 +32,10 @@ namespace SeltaVel.Modding.Start
             }
             Get.GameFolder = System.IO.Path.GetFullPath(gameFolder);
             AdvLogger.LogInfo("Booting on game folder " + Get.GameFolder);
+            Get.IsInGame = true;
             var plugins = PluginLoader.Instance;
             var configuration = ConfigurationManager.Instance;
             _booted = true;
-            Get.IsInGame = true;
             RestartRequested = false;
             ModdingGui.Instance.ActivateGui();
         }

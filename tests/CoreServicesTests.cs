@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using SeltaVel.Core.Constants;
+using SeltaVel.Core.Id;
 using SeltaVel.Core.Types;
 using SeltaVel.Modding.Containers;
 using SeltaVel.Modding.Managing;
@@ -24,6 +26,7 @@ namespace SeltaVel.Modding.Tests
         {
             using (var game = new TestGame())
             {
+                Guid ghost = Guid.NewGuid();
                 game.Boot();
                 TextureDefinition stone = null;
                 TextureDefinition moss = null;
@@ -42,10 +45,17 @@ namespace SeltaVel.Modding.Tests
                     var swap = (TextureReplaceDefinition)mod.Get<TextureReplaces>().AddNew();
                     swap.GuidToReplace.Set(stone.ComponentId);
                     swap.GuidToReplaceWith.Set(moss.ComponentId);
+                    var ghostSwap = (TextureReplaceDefinition)mod.Get<TextureReplaces>().AddNew();
+                    ghostSwap.GuidToReplace.Set(new ComponentId(ghost, "Ghost"));
+                    ghostSwap.GuidToReplaceWith.Set(moss.ComponentId);
                 });
+                string tips = Directory.CreateDirectory(Path.Combine(game.ModsDir, "Sparrow", "TipOfTheDay")).FullName;
+                File.WriteAllText(Path.Combine(tips, "Bad_1234567.tipoftheday"), "{ \"Tips\": [ broken");
                 Modification wren = game.SaveNewMod("Wren", mod => NewTexture(mod, "Ghost", "stone.png"));
                 File.WriteAllText(Path.Combine(game.ModsDir, "disabled.json"), $"[\"{wren.Header.ComponentId.Guid}\"]");
 
+                // the game's first boot: a broken component file is logged and skipped, not thrown
+                Get.IsInGame = false;
                 game.Boot();
 
                 Assert.Equal(new[] { "Base", "Sparrow", "Wren" }, TestGame.Manager.Modifications.Select(m => m.Header.ComponentId.Name).OrderBy(n => n));
@@ -53,7 +63,7 @@ namespace SeltaVel.Modding.Tests
                 Assert.True(game.Mod("Wren").Header.Disabled);
                 Assert.DoesNotContain(game.Mod("Wren"), ((ConfigurationManager)TestGame.Manager).EnabledMods);
                 Textures textures = Configured.i.Textures;
-                Assert.Equal(new[] { "Moss", "Stone" }, textures.Components.Select(t => t.ComponentId.Name).OrderBy(n => n));
+                Assert.Equal(new[] { "Moss", "Moss", "Stone" }, textures.Components.Select(t => t.ComponentId.Name).OrderBy(n => n));
 
                 // the material's reference is linked to Stone's id, counted once; the replacement gave Stone Moss's image
                 MaterialDefinition wall = Configured.i.Materials.Components.Single();
@@ -66,6 +76,9 @@ namespace SeltaVel.Modding.Tests
                 Assert.Equal(Enumerable.Range(0, textures.ComponentCount), textures.Components.Select(t => t.ComponentId.RuntimeId));
                 Assert.Same(replaced.Texture.GetTexture(), wall.Material.GetTexture("_MainTex"));
                 Assert.Equal(5, wall.Material.GetTexture("_MainTex").width);
+
+                // a replacement whose target no mod holds adds the replacement under the target's Guid, from its own mod folder
+                Assert.Equal(7, textures.Find(ghost).Texture.GetTexture().height);
             }
         }
 

@@ -161,7 +161,7 @@ namespace SeltaVel.Modding.Tests
                 WriteAsset(Path.Combine(game.ModsDir, "Sparrow"), "hull.obj", "v 0 0 0\n");
                 game.Boot();
 
-                const string warning = "box: <color=red>Filename incorrect or file missing (filenames are case sensitive).</color>\n"
+                const string warning = "box: <color=red>Filename incorrect or file missing (filenames are case sensitive).</color>\\n"
                     + "Is \"<color=green>hull.obj</color>\" the correct filename?";
                 Assert.Contains(warning, game.Frames("click Sparrow", "click Meshes", "click Hull"));
                 game.Frames("type Mesh filename = hull.obj");

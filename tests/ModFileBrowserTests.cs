@@ -60,8 +60,14 @@ namespace SeltaVel.Modding.Tests
                 Assert.Contains("toggle: [ ] Drafts", Draw(browser));
                 Assert.Equal("Sparrow", browser.CurrentSource.Name);
 
+                Directory.CreateDirectory(Path.Combine(game.CoreModsDir, "Base"));
                 var readOnly = ModUtil.GetFileBrowserFor(new ModFolder(new DiskFolderSource(game.CoreModsDir), true));
                 Assert.DoesNotContain("button: New Folder", Draw(readOnly));
+                // nor in a folder opened within it
+                Draw(readOnly, "Base");
+                drawn = Draw(readOnly);
+                Assert.Contains("toggle: [x] Base", drawn);
+                Assert.DoesNotContain("button: New Folder", drawn);
             }
         }
 

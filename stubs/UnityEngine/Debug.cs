@@ -8,6 +8,8 @@ namespace UnityEngine
         // A development build, as in the editor.
         public static bool isDebugBuild => true;
 
+        public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
+
         public static void LogException(Exception exception) => Console.Error.WriteLine("Exception: " + exception);
     }
 }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -12,22 +13,34 @@ namespace UnityEngine
     {
         private const float FrameSeconds = 1f / 60f;
 
-        private static readonly List<string> _clicks = new List<string>();
-        private static readonly List<(string Label, string Text)> _typing = new List<(string Label, string Text)>();
+        private static readonly List<(string Input, string Text, int Nth)> _clicks = new List<(string Input, string Text, int Nth)>();
+        private static readonly List<(string Input, string Label, int Nth, string Text)> _typing = new List<(string Input, string Label, int Nth, string Text)>();
+        private static readonly Dictionary<string, int> _clickablesDrawn = new Dictionary<string, int>();
+        private static readonly Dictionary<string, int> _labelsDrawn = new Dictionary<string, int>();
         private static readonly List<Routine> _routines = new List<Routine>();
         private static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
         private static readonly Dictionary<(Type, string), MethodInfo> _messages = new Dictionary<(Type, string), MethodInfo>();
         private static List<string> _drawn;
         private static string _lastLabel;
+        private static int _lastLabelNth;
 
-        // This frame, the first button or toggle whose text equals text is clicked.
-        public static void QueueClick(string text) => _clicks.Add(text);
+        // This frame, the first button or toggle whose text equals text is clicked; "<text> @N", the Nth drawn with that text.
+        public static void QueueClick(string text)
+        {
+            (string clickable, int nth) = SplitNth(text);
+            _clicks.Add(("click " + text, clickable, nth));
+        }
 
-        // This frame, the first text field drawn after a label whose text equals label returns text.
-        public static void QueueTyping(string label, string text) => _typing.Add((label, text));
+        // This frame, the first text field drawn after a label whose text equals label returns text; "<label> @N", the field
+        // after the Nth label drawn with that text.
+        public static void QueueTyping(string label, string text)
+        {
+            (string labelText, int nth) = SplitNth(label);
+            _typing.Add(("type " + label + " = " + text, labelText, nth, text));
+        }
 
         // One frame: advances Time, steps each coroutine, calls Update of live behaviours, then runs
-        // one IMGUI pass through onGui. Returns the controls drawn, one "<kind>: <text>" each; unconsumed input is dropped.
+        // one IMGUI pass through onGui. Returns the controls drawn, one "<kind>: <text>" each; unconsumed input is warned of and dropped.
         public static List<string> RunFrame(Action onGui)
         {
             Time.deltaTime = FrameSeconds;
@@ -36,6 +49,8 @@ namespace UnityEngine
 
             _drawn = new List<string>();
             _lastLabel = null;
+            _clickablesDrawn.Clear();
+            _labelsDrawn.Clear();
             try
             {
                 onGui?.Invoke();
@@ -46,6 +61,10 @@ namespace UnityEngine
             }
             List<string> drawn = _drawn;
             _drawn = null;
+            foreach (string input in _clicks.Select(c => c.Input).Concat(_typing.Select(t => t.Input)))
+            {
+                Debug.LogWarning("No control drawn in this frame took the input: " + input);
+            }
             _clicks.Clear();
             _typing.Clear();
             return drawn;
@@ -91,24 +110,36 @@ namespace UnityEngine
             }
         }
 
-        internal static void Record(string kind, string text) => _drawn?.Add(kind + ": " + text);
+        // One control a line: line breaks in its text are printed as \n.
+        internal static void Record(string kind, string text) =>
+            _drawn?.Add(kind + ": " + text?.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", "\\n"));
 
-        internal static void NoteLabel(string text) => _lastLabel = text;
-
-        // Consumes the first queued click on this text (controls take none while GUI.enabled is false).
-        internal static bool TakeClick(string text)
+        internal static void NoteLabel(string text)
         {
-            if (!GUI.enabled)
-            {
-                return false;
-            }
-            return _clicks.Remove(text);
+            _lastLabel = text;
+            _lastLabelNth = CountDrawn(_labelsDrawn, text);
         }
 
-        // Consumes the first queued typing whose label is the last label drawn; only the first field after a label can take it.
+        // Consumes the first queued click on this text that asks for no Nth or for this one, counted among the buttons and
+        // toggles drawn with this text (controls take none while GUI.enabled is false).
+        internal static bool TakeClick(string text)
+        {
+            int nth = CountDrawn(_clickablesDrawn, text);
+            int index = GUI.enabled ? _clicks.FindIndex(c => c.Text == text && (c.Nth == 0 || c.Nth == nth)) : -1;
+            if (index >= 0)
+            {
+                _clicks.RemoveAt(index);
+            }
+            return index >= 0;
+        }
+
+        // Consumes the first queued typing whose label is the last label drawn (with no Nth or with that label's);
+        // only the first field after a label can take it.
         internal static bool TakeTyping(out string text)
         {
-            int index = GUI.enabled && _lastLabel != null ? _typing.FindIndex(t => t.Label == _lastLabel) : -1;
+            int index = GUI.enabled && _lastLabel != null
+                ? _typing.FindIndex(t => t.Label == _lastLabel && (t.Nth == 0 || t.Nth == _lastLabelNth))
+                : -1;
             _lastLabel = null;
             text = index >= 0 ? _typing[index].Text : null;
             if (index >= 0)
@@ -117,6 +148,19 @@ namespace UnityEngine
             }
             return index >= 0;
         }
+
+        // "<text> @N" (N from 1) is the text and N; any other text is itself and 0, any control of that text.
+        private static (string Text, int Nth) SplitNth(string text)
+        {
+            int at = text.LastIndexOf(" @", StringComparison.Ordinal);
+            return at >= 0 && int.TryParse(text.Substring(at + 2), NumberStyles.None, CultureInfo.InvariantCulture, out int nth) && nth > 0
+                ? (text.Substring(0, at), nth)
+                : (text, 0);
+        }
+
+        // Counts one more control drawn with this text in this frame and gives its number (from 1).
+        private static int CountDrawn(Dictionary<string, int> drawn, string text) =>
+            drawn[text] = drawn.GetValueOrDefault(text) + 1;
 
         private static void StepCoroutines()
         {

@@ -24,7 +24,7 @@ namespace SeltaVel.Core.FilesAndFolders
 
         public string Name => Path.GetFileName(_source.FolderPath.TrimEnd('/', '\\'));
 
-        public bool IsReadOnly { get; }
+        public bool IsReadOnly { get; private set; }
 
         public List<TFile> GetFiles()
         {
@@ -42,8 +42,11 @@ namespace SeltaVel.Core.FilesAndFolders
             {
                 return new List<BaseFolder<TFile>>();
             }
-            return Directory.GetDirectories(_source.FolderPath).OrderBy(d => d)
+            List<BaseFolder<TFile>> folders = Directory.GetDirectories(_source.FolderPath).OrderBy(d => d)
                 .Select(d => MakeAnotherOfUs(new DiskFolderSource(d))).ToList();
+            // a read-only folder's sub-folders are read-only too
+            folders.ForEach(folder => folder.IsReadOnly |= IsReadOnly);
+            return folders;
         }
 
         public void CreateFolder(string name)

@@ -353,6 +353,7 @@ namespace SeltaVel.Modding.Containers
                 if (flag)
                 {
                     var t5 = t4.DeepCopy<T>();
+                    t5.ModDirectoryWithSlash = t4.ModDirectoryWithSlash;
                     t5.ComponentId.Guid = guid;
                     AddComponent(t5);
                     t5.PostLoadInitiate(linker);
