@@ -123,7 +123,9 @@ namespace SeltaVel.Modding.Tests
                     Add("NoMesh", "[ShapeButton 4] [CustomShellModel 14]", false, true);
                     Add("Plain", "No id here", true, true);
                 });
-                // building the configuration flushes the meshes, which runs both inits on the thread pool
+                // the inits that earlier boots left on the thread pool run before this boot starts its own; building the
+                // configuration flushes the meshes, which runs both inits on the thread pool
+                Assert.True(SpinWait.SpinUntil(() => ThreadPool.PendingWorkItemCount == 0, 5000));
                 game.Boot();
                 Assert.True(SpinWait.SpinUntil(() => ButtonShape.AllButtonShapesItems.Count == 2 && CustomShellModel.NbCustomShellModels == 2, 5000));
 
