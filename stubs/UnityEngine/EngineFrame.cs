@@ -22,7 +22,6 @@ namespace UnityEngine
         private static readonly Dictionary<(Type, string), MethodInfo> _messages = new Dictionary<(Type, string), MethodInfo>();
         private static List<string> _drawn;
         private static string _lastLabel;
-        private static int _lastLabelNth;
 
         // This frame, the first button or toggle whose text equals text is clicked; "<text> @N", the Nth drawn with that text.
         public static void QueueClick(string text)
@@ -117,7 +116,7 @@ namespace UnityEngine
         internal static void NoteLabel(string text)
         {
             _lastLabel = text;
-            _lastLabelNth = CountDrawn(_labelsDrawn, text);
+            CountDrawn(_labelsDrawn, text);
         }
 
         // Consumes the first queued click on this text that asks for no Nth or for this one, counted among the buttons and
@@ -133,12 +132,12 @@ namespace UnityEngine
             return index >= 0;
         }
 
-        // Consumes the first queued typing whose label is the last label drawn (with no Nth or with that label's);
-        // only the first field after a label can take it.
+        // Consumes the first queued typing whose label is the last label drawn (with no Nth or with that label's: the count of
+        // its text so far); only the first field after a label can take it.
         internal static bool TakeTyping(out string text)
         {
             int index = GUI.enabled && _lastLabel != null
-                ? _typing.FindIndex(t => t.Label == _lastLabel && (t.Nth == 0 || t.Nth == _lastLabelNth))
+                ? _typing.FindIndex(t => t.Label == _lastLabel && (t.Nth == 0 || t.Nth == _labelsDrawn[_lastLabel]))
                 : -1;
             _lastLabel = null;
             text = index >= 0 ? _typing[index].Text : null;
