@@ -24,6 +24,7 @@ namespace SeltaVel.Modding.Managing
 
         public void TearDown()
         {
+            GameEvents.RebuildMaterials.UnRegWithEvent(RebuildMaterials);
             _instance = null;
         }
 

@@ -17,7 +17,12 @@ public static class Strings
     public static bool ExtractData(string text, ref int value, string tag)
     {
         Match match = Regex.Match(text, @"\[" + Regex.Escape(tag) + @"\s+(-?[0-9]+)\s*\]");
-        return match.Success && int.TryParse(match.Groups[1].Value, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value);
+        if (!match.Success || !int.TryParse(match.Groups[1].Value, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int found))
+        {
+            return false;
+        }
+        value = found;
+        return true;
     }
 
     /// <summary>

@@ -47,7 +47,7 @@ namespace SeltaVel.Modding.Start
             {
                 EngineFrame.QueueClick(input.Substring(6));
             }
-            else if (input.StartsWith("type ") && input.Contains(" = "))
+            else if (input.StartsWith("type ") && input.IndexOf(" = ", StringComparison.Ordinal) >= 5)
             {
                 int split = input.IndexOf(" = ", StringComparison.Ordinal);
                 EngineFrame.QueueTyping(input.Substring(5, split - 5), input.Substring(split + 3));

@@ -49,6 +49,12 @@ namespace SeltaVel.Modding.Tests
                 List<string> drawn = game.Frames("click Shapes", "click Meshes", "click Tri", "click Reload");
                 Assert.Contains("box: Vertex count: 4", drawn);
                 Assert.Equal(new Vector3(2f, 1.5f, 0f), loaded.SafeMesh.GetMesh().vertices[2]);
+
+                // more corners than 16-bit indices reach: the mesh takes 32-bit indices and keeps them all
+                const int corners = 3 * 21846;
+                WriteAsset(Path.Combine(game.ModsDir, "Shapes"), "tri.obj", string.Concat(Enumerable.Range(0, corners).Select(i => $"v {i} 0 0\n"))
+                    + string.Concat(Enumerable.Range(0, corners / 3).Select(i => $"f {3 * i + 1} {3 * i + 2} {3 * i + 3}\n")));
+                Assert.Contains("box: Vertex count: " + corners, game.Frames("click Reload"));
             }
         }
 
@@ -259,6 +265,10 @@ namespace SeltaVel.Modding.Tests
                 Assert.Same(red.Material, made.GetComponent<MeshRenderer>().sharedMaterial);
                 Assert.Same(made.GetComponent<MeshFilter>().sharedMesh, toPaint.Single());
                 Assert.Equal(mesh.vertices, toPaint.Single().vertices);
+                // a mesh not loaded yet is loaded for the object
+                LoadedMesh(meshGuid).SafeMesh = new SafeMeshEmpty();
+                Mesh loadedNow = Configured.i.Objects.Components.Single().CreateObject(null).GetComponent<MeshFilter>().sharedMesh;
+                Assert.Equal(mesh.vertices, loadedNow.vertices);
 
                 var renderer = new GameObject().AddComponent<MeshRenderer>();
                 Assert.True(Configured.i.Materials.SetMaterialOrDisable(red.ComponentId, renderer));

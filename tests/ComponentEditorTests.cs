@@ -119,7 +119,11 @@ namespace SeltaVel.Modding.Tests
                 AudioClipDefinition bang = Configured.i.AudioClips.Components.Single();
                 AudioCollectionDefinition explosions = Configured.i.AudioCollections.Components.Single();
 
-                game.Frames("click Sparrow", "click Audio", "click Bang", "type Filename&Extension or Url = bang.wav",
+                // a clip not loaded yet is not played, and the editor draws on
+                Assert.Contains("label: Time before restart allowed [s]",
+                    game.Frames("click Sparrow", "click Audio", "click Add a new component", "click Test the sound"));
+
+                game.Frames("click Bang", "type Filename&Extension or Url = bang.wav",
                     "type Audio Collection Reference = " + explosions.ComponentId.Guid, "click The sound is 3D", "type HashTag = Bang",
                     "type Time before restart allowed [s] = 90", "click Reload the sound from disk", "");
 

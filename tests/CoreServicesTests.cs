@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using SeltaVel.Core.Constants;
 using SeltaVel.Core.Id;
+using SeltaVel.Core.Threading.Callbacks;
+using SeltaVel.Core.Timing;
 using SeltaVel.Core.Types;
 using SeltaVel.Modding.Containers;
 using SeltaVel.Modding.Managing;
@@ -148,14 +151,21 @@ namespace SeltaVel.Modding.Tests
             using (var game = new TestGame())
             {
                 game.Boot();
-                game.SaveNewMod("Alpha");
-                game.SaveNewMod("Beta");
-                Install(game, "Beta", Meta("Beta", gameVersion: "2.5", depends: "\"Alpha\""));
+                // the chain of depends sets the order; two plugins of BadLoad throw in OnLoad, two of BadPostLoad fail after
+                // loading: each such mod is dropped once, with its other plugins, and every other mod is called once
+                foreach (string mod in new[] { "Alpha", "BadLoad", "BadPostLoad", "Beta" })
+                {
+                    game.SaveNewMod(mod);
+                }
+                Install(game, "Beta", Meta("Beta", gameVersion: "2.5", depends: "\"BadPostLoad\""));
+                Install(game, "BadPostLoad", Meta("BadPostLoad", depends: "\"BadLoad\""));
+                Install(game, "BadLoad", Meta("BadLoad", depends: "\"Alpha\""));
                 Install(game, "Alpha", Meta("Alpha"));
 
                 RunStart(game);
 
-                Assert.Equal("Alpha OnLoad\nBeta OnLoad\nAlpha AfterAllPluginsLoaded\nBeta AfterAllPluginsLoaded\n",
+                Assert.Equal("Alpha OnLoad\nBadLoad OnLoad\nBadPostLoad OnLoad\nBeta OnLoad\n"
+                    + "Alpha AfterAllPluginsLoaded\nBadPostLoad AfterAllPluginsLoaded\nBeta AfterAllPluginsLoaded\n",
                     File.ReadAllText(Path.Combine(game.ModsDir, "calls.txt")));
             }
         }
@@ -262,6 +272,37 @@ namespace SeltaVel.Modding.Tests
                 game.Boot();
                 Assert.False(game.Mod("Sparrow").Header.Disabled);
                 Assert.True(ModProblems.AllModProblems.ContainsKey(folder));
+            }
+        }
+
+        [Fact]
+        public void ValuesQueuedTwiceForTheMainThreadFromAWorkerAreEachApplied()
+        {
+            var applied = new List<string>();
+            var callback = new Recorder(applied);
+            GameEvents.Callbacks.RunMainThreadCallbacks();
+            var worker = new Thread(() =>
+            {
+                callback.Enqueue("Stone", 1);
+                callback.Enqueue("Marble", 2);
+            });
+            worker.Start();
+            worker.Join();
+            Assert.Empty(applied);
+
+            GameEvents.Callbacks.RunMainThreadCallbacks();
+            Assert.Equal(new[] { "Stone 1", "Marble 2" }, applied);
+        }
+
+        private sealed class Recorder : CallbackWithObjects<List<string>, string, int>
+        {
+            public Recorder(List<string> applied) : base(applied)
+            {
+            }
+
+            protected override void ApplyTo(List<string> applied, string name, int count)
+            {
+                applied.Add(name + " " + count);
             }
         }
 

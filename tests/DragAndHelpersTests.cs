@@ -29,6 +29,11 @@ namespace SeltaVel.Modding.Tests
             Assert.Equal("\nDrag reduced to:\n<b>0.132</b> front \nClearance needed:\n<b>up</b> <b>forwards</b> ",
                 drag.GetDragDescription());
 
+            // the flat 1m plate drags across its face (y) as the other flat plates do; its preset replaces the clearances
+            drag.SetDragModel(BlockGeometry.Plate_FlatPlate1m);
+            Assert.Equal((new Vector3(0f, 1f, 0f), new Vector3(0f, 1f, 0f)), (drag.DragFactorPos, drag.DragFactorNeg));
+            Assert.Empty(drag.DragClearancePositions);
+
             // a custom geometry has no preset: an error is logged and the drag stays at one, with no clearance
             TextWriter stderr = Console.Error;
             var log = new StringWriter();
@@ -56,11 +61,11 @@ namespace SeltaVel.Modding.Tests
             var neg = new Vector3(0.3f, 0.6f, 0.9f);
             Quaternion turned = Quaternion.Euler(0f, 90f, 0f);
 
-            // the factors turn with the block: (x, y, z) becomes (z, y, -x)
+            // the factors turn with the block: (x, y, z) becomes (z, y, -x); port is the negative x side, starboard the positive
             Assert.Equal(-0.2f, BlockDragModels.CalcDrag(pos, neg, turned, enumDirections.Forwards), 4);
             Assert.Equal(-0.3f, BlockDragModels.CalcDrag(pos, neg, turned, enumDirections.Aftwards), 4);
-            Assert.Equal(0.8f, BlockDragModels.CalcDrag(pos, neg, turned, enumDirections.Port), 4);
-            Assert.Equal(0.9f, BlockDragModels.CalcDrag(pos, neg, turned, enumDirections.Starboard), 4);
+            Assert.Equal(0.9f, BlockDragModels.CalcDrag(pos, neg, turned, enumDirections.Port), 4);
+            Assert.Equal(0.8f, BlockDragModels.CalcDrag(pos, neg, turned, enumDirections.Starboard), 4);
             Assert.Equal(0.5f, BlockDragModels.CalcDrag(pos, neg, turned, enumDirections.Up), 4);
             Assert.Equal(0.6f, BlockDragModels.CalcDrag(pos, neg, turned, enumDirections.Down), 4);
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using SeltaVel.Core.UiSounds;
 using SeltaVel.Modding.Containers;
 using SeltaVel.Modding.Managing;
 using SeltaVel.Modding.Start;
@@ -9,6 +11,7 @@ using SeltaVel.Modding.Types;
 using SeltaVel.Modding.Types.BuildGuides;
 using SeltaVel.Modding.Ui;
 using SeltaVel.Ui.Displayer;
+using UnityEngine;
 using Xunit;
 
 namespace SeltaVel.Modding.Tests
@@ -71,6 +74,12 @@ namespace SeltaVel.Modding.Tests
                 game.Frames("click Stone", "click Delete selected component permanently");
                 Assert.Equal(new[] { "Pebble" }, Textures(game.Mod("Wren")).Select(t => t.ComponentId.Name));
                 Assert.Single(Textures(game.Mod("Sparrow")));
+
+                // a mod saved with its last component deleted loads again without it
+                game.Frames("click Sparrow", "click Save Sparrow to disk", "click Stone", "click Delete selected component permanently",
+                    "click Save Sparrow to disk");
+                game.Boot();
+                Assert.Empty(Textures(game.Mod("Sparrow")));
             }
         }
 
@@ -207,6 +216,13 @@ namespace SeltaVel.Modding.Tests
                 game.Frames("click Close");
                 Assert.False(ModdingGui.Instance.MenuActive);
                 Assert.DoesNotContain("area: Options", game.Frames(""));
+                // closing beeps: a clip of sound, not silence
+                var source = (AudioSource)typeof(GUISoundManager).GetField("_source", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(GUISoundManager.GetSingleton());
+                var samples = new float[source.clip.samples];
+                source.clip.GetData(samples, 0);
+                Assert.Equal("Beep", source.clip.name);
+                Assert.Equal(0.5f, samples.Max(), 3);
 
                 ModdingGui.Instance.ActivateGui();
                 game.Frames("click Exit this menu");

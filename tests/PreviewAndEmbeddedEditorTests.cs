@@ -130,8 +130,7 @@ namespace SeltaVel.Modding.Tests
             Assert.True(drag.DragStopper);
             Assert.Equal(new Vector3(1f, 0.4f, 0.4f), drag.DragFactorPos);
             Assert.Equal(Vector3.one, drag.DragFactorNeg);
-            Assert.Contains(Vector3i.up, drag.DragClearancePositions);
-            Assert.Contains(Vector3i.forward, drag.DragClearancePositions);
+            Assert.Equal(new[] { Vector3i.up, Vector3i.forward }, drag.DragClearancePositions);
         }
 
         [Fact]

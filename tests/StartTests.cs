@@ -37,9 +37,10 @@ namespace SeltaVel.Modding.Tests
                 var errors = new StringWriter();
                 try
                 {
-                    // the second of two "Hints" and the field after its second "Tip"; a click that nothing takes is warned of
+                    // the second of two "Hints" and the field after its second "Tip"; a click that nothing takes and typing
+                    // with no label are warned of
                     Console.SetIn(new StringReader("click Sparrow\nclick Tips of the day\nclick Hints @2\ntype Tip @2 = Build low\n" +
-                        "click Nowhere\nclick Save Sparrow to disk\n"));
+                        "click Nowhere\ntype = Fly low\nclick Save Sparrow to disk\n"));
                     Console.SetOut(output);
                     Console.SetError(errors);
                     Assert.Equal(0, Program.Main(new[] { game.Folder }));
@@ -55,6 +56,7 @@ namespace SeltaVel.Modding.Tests
                 Assert.Contains("button: Save Sparrow to disk", output.ToString());
                 Assert.Contains("\nfield: Two\\nlines\n", output.ToString().Replace("\r\n", "\n"));
                 Assert.Contains("click Nowhere", errors.ToString());
+                Assert.Contains("Input not understood, running the frame without it: type = Fly low", errors.ToString());
                 Assert.Contains("\n  \"Authors\": \"Written by", File.ReadAllText(header));
                 var tips = ((Modification)game.Mod("Sparrow")).TipsOfTheDay.Components.Select(t => t.Tips.Tips.Select(tip => tip.ScrapableEnglish));
                 Assert.Equal(new[] { new[] { "Keep low", "Fly high" }, new[] { "Keep low", "Build low" } }, tips);

@@ -204,7 +204,7 @@ namespace SeltaVel.Modding
 
                         foreach (Type type in types)
                         {
-                            if (typeof(GamePlugin).IsAssignableFrom(type))
+                            if (typeof(GamePlugin).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(new Type[] { }) != null)
                             {
                                 GamePlugin plugin =
                                     (GamePlugin)type.GetConstructor(new Type[] { }).Invoke(null);
@@ -286,6 +286,7 @@ namespace SeltaVel.Modding
                         length--;
 
                         validPlugins.Remove(meta);
+                        break;
                     }
                 }
             }
@@ -319,6 +320,8 @@ namespace SeltaVel.Modding
 
                                 i--;
                                 length--;
+                                m_PluginCurrentlyLoading = string.Empty;
+                                break;
                             }
 
                             m_PluginCurrentlyLoading = string.Empty;
@@ -337,6 +340,7 @@ namespace SeltaVel.Modding
 
                             i--;
                             length--;
+                            break;
                         }
                     }
                 }

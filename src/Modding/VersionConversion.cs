@@ -13,7 +13,7 @@ namespace SeltaVel.Modding
             string[] portions = VersionString.TrimStart('v','V').Split('.');
             for (int i = 0; i < 4; i++)
             {
-                if (i < portions.Length && portions[i].All(char.IsDigit))
+                if (i < portions.Length && portions[i].Length > 0 && portions[i].All(char.IsDigit))
                     builder += portions[i] + ".";
                 else
                     builder += "0.";

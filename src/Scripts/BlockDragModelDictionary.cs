@@ -428,8 +428,8 @@ public class BlockDragModelDictionary
 				break;
 
 			case BlockGeometry.Plate_FlatPlate1m:
-				neg = new Vector3(0, 0, 1f);
-				pos = new Vector3(0, 0, 1f);
+				neg = new Vector3(0, 1f, 0);
+				pos = new Vector3(0, 1f, 0);
 				break;
 			case BlockGeometry.Plate_FlatPlate2m:
 				neg = new Vector3(0, 1f, 0);

@@ -97,6 +97,10 @@ namespace SeltaVel.Modding.Types
 
         private void TestPlay()
         {
+            if (AudioClip == null)
+            {
+                return;
+            }
             GameObject gameObject = new GameObject();
             gameObject.transform.position = Get.CamData.Position;
             AudioSource audioSource = gameObject.AddComponent<AudioSource>();
@@ -115,7 +119,7 @@ namespace SeltaVel.Modding.Types
                 return;
             }
             var collection = Configured.i.AudioCollections.Find(AudioCollectionReference, out bool found);
-            if (found)
+            if (found && !collection.AudioClips.Contains(this))
             {
                 collection.AudioClips.Add(this);
             }
@@ -123,7 +127,7 @@ namespace SeltaVel.Modding.Types
 
         private System.Collections.IEnumerator LOAD()
         {
-            using (var www = new WWW("file://" + AssetsFolderWithSlash + FilenameOrUrl))
+            using (var www = new WWW(Source == ModSource.Url ? FilenameOrUrl : "file://" + AssetsFolderWithSlash + FilenameOrUrl))
             {
                 yield return www;
                 AudioClip = www.GetAudioClip(ThreeDSound);

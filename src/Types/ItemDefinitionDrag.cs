@@ -189,6 +189,7 @@ namespace SeltaVel.Modding.Types
             DragFactorPos = dragPos;
             DragFactorNeg = dragNeg;
             DragStopper = dragStopper;
+            DragClearancePositions.Clear();
             DragClearancePositionOne = clearanceOne;
             DragClearancePositionTwo = clearanceTwo;
             Geometry = geometry;

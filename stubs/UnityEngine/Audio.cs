@@ -22,6 +22,25 @@ namespace UnityEngine
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
             new AudioClip(name, lengthSamples, frequency);
 
+        // The sample data set through SetData (silence until then); kept, never played.
+        private float[] _data;
+
+        public bool SetData(float[] data, int offsetSamples)
+        {
+            _data ??= new float[samples];
+            Array.Copy(data, 0, _data, offsetSamples, Math.Min(data.Length, samples - offsetSamples));
+            return true;
+        }
+
+        public bool GetData(float[] data, int offsetSamples)
+        {
+            if (_data != null)
+            {
+                Array.Copy(_data, offsetSamples, data, 0, Math.Min(data.Length, samples - offsetSamples));
+            }
+            return true;
+        }
+
         // Stand-in only: a clip measured from WAV file bytes (RIFF "fmt " and "data" chunks); null when the bytes are not WAV.
         public static AudioClip FromWav(string name, byte[] bytes)
         {

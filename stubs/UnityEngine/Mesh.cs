@@ -1,5 +1,15 @@
 // Plain stand-in for the Unity engine (UnityEngine): Mesh, vertex and triangle data with real normals. Nothing is rendered.
 using System.Linq;
+using UnityEngine.Rendering;
+
+namespace UnityEngine.Rendering
+{
+    public enum IndexFormat
+    {
+        UInt16,
+        UInt32
+    }
+}
 
 namespace UnityEngine
 {
@@ -11,11 +21,23 @@ namespace UnityEngine
         private Vector2[] _uv = new Vector2[0];
         private int[] _triangles = new int[0];
 
-        // As in Unity, the arrays are copied in and out: change one and set it back.
+        // As in Unity, 16-bit indices reach 65535 vertices at most.
+        public IndexFormat indexFormat { get; set; }
+
+        // As in Unity, the arrays are copied in and out: change one and set it back. Too many vertices for the index format
+        // are refused.
         public Vector3[] vertices
         {
             get => (Vector3[])_vertices.Clone();
-            set => _vertices = (Vector3[])value.Clone();
+            set
+            {
+                if (indexFormat == IndexFormat.UInt16 && value.Length > 65535)
+                {
+                    Debug.LogWarning("Mesh.vertices is too large. A mesh may not have more than 65535 vertices.");
+                    return;
+                }
+                _vertices = (Vector3[])value.Clone();
+            }
         }
 
         public Vector3[] normals
@@ -62,6 +84,7 @@ namespace UnityEngine
         internal Mesh Copy() => new Mesh
         {
             name = name,
+            indexFormat = indexFormat,
             _vertices = _vertices,
             _normals = _normals,
             _tangents = _tangents,

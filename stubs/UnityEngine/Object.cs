@@ -27,6 +27,11 @@ namespace UnityEngine
             obj.OnDestroyed();
         }
 
+        // There are no scenes here, so no scene change to keep an object through.
+        public static void DontDestroyOnLoad(Object target)
+        {
+        }
+
         // What destroying this object also ends (components, children).
         internal virtual void OnDestroyed()
         {

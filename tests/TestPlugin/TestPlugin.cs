@@ -35,6 +35,37 @@ namespace SeltaVel.Modding.TestPlugin
         }
     }
 
+    // Two more plugins of the DLL, quiet but in a mod folder named BadLoad (OnLoad throws) or BadPostLoad (post-load fails).
+    public class Fuse : GamePlugin_PostLoad
+    {
+        public string name => GetType().Name;
+
+        public Version version => new Version(1, 0);
+
+        public void OnLoad()
+        {
+            if (Folder == "BadLoad")
+            {
+                throw new InvalidOperationException(name + " blew");
+            }
+        }
+
+        public bool AfterAllPluginsLoaded()
+        {
+            return Folder != "BadPostLoad";
+        }
+
+        public void OnSave()
+        {
+        }
+
+        private static string Folder => Path.GetFileName(Path.GetDirectoryName(typeof(Fuse).Assembly.Location));
+    }
+
+    public class SecondFuse : Fuse
+    {
+    }
+
     // A virtual mod: a material made of six textures from Mods/Lantern/Assets/Glass/, customised.
     public class Lantern : VirtualMod
     {

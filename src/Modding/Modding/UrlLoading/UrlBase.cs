@@ -144,11 +144,15 @@ namespace SeltaVel.Modding.UrlLoading
                 }
                 if (www != null)
                 {
-                    yield return www;
-                    if (www.error == null)
+                    using (www)
                     {
-                        IsFound = true;
-                        this.Asset = this.ProcessWWW(www);
+                        yield return www;
+                        if (url != this.Url) yield break;
+                        if (www.error == null)
+                        {
+                            IsFound = true;
+                            this.Asset = this.ProcessWWW(www);
+                        }
                     }
                 }
 
@@ -164,11 +168,15 @@ namespace SeltaVel.Modding.UrlLoading
                     }
                     if (www != null)
                     {
-                        yield return www;
-                        if (www.error == null)
+                        using (www)
                         {
-                            this.Asset = this.ProcessWWW(www);
-                            IsFound = true;
+                            yield return www;
+                            if (url != this.Url) yield break;
+                            if (www.error == null)
+                            {
+                                this.Asset = this.ProcessWWW(www);
+                                IsFound = true;
+                            }
                         }
                     }
                 }

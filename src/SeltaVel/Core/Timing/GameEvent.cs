@@ -11,6 +11,11 @@ namespace SeltaVel.Core.Timing
             _handlers += fn;
         }
 
+        public void UnRegWithEvent(Action fn)
+        {
+            _handlers -= fn;
+        }
+
         public void Raise()
         {
             _handlers?.Invoke();

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using SeltaVel.Core.Id;
 using SeltaVel.Core.ResourceAccess;
+using SeltaVel.Core.Threading;
 using SeltaVel.Localisation.Runtime.FileManagers.Files;
 using SeltaVel.Localisation.Widgets;
 using SeltaVel.Ui.Layouts;
@@ -80,7 +82,9 @@ namespace SeltaVel.Modding.Types
 			{
 				if (meshDefinition.SafeMesh.GetMesh() == null)
 				{
-					meshDefinition.Flush();
+					List<Task> list = new List<Task>();
+					meshDefinition.Flush(list);
+					new TaskThreadPool(list, true);
 				}
 				meshFilter.sharedMesh = meshDefinition.SafeMesh.GetMesh();
 			}

@@ -8,8 +8,11 @@ namespace SeltaVel.Ui.Tips
         public ToolTip(string text, float width = 200f)
         {
             Text = text;
+            Width = width;
         }
 
         public string Text { get; }
+
+        public float Width { get; }
     }
 }

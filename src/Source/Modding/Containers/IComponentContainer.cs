@@ -323,6 +323,10 @@ namespace SeltaVel.Modding.Containers
 
         public T FindUsingTheRuntimeId(int runtimeId)
         {
+            if (this.ComponentCount == 0)
+            {
+                return default(T);
+            }
             runtimeId = Mathf.Clamp(runtimeId, 0, this.ComponentCount - 1);
             return this.Components[runtimeId];
         }
@@ -375,7 +379,7 @@ namespace SeltaVel.Modding.Containers
 
         public void Save()
         {
-            if (this.Components.Count > 0)
+            if (this.Components.Count > 0 || System.IO.Directory.Exists(System.IO.Path.Combine(ModDirectoryWithSlash, DirName)))
             {
                 var path = System.IO.Path.Combine(ModDirectoryWithSlash, DirName);
                 if (!System.IO.Directory.Exists(path)) System.IO.Directory.CreateDirectory(path);

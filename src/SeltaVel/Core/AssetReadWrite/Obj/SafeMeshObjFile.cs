@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.Rendering;
 
 namespace SeltaVel.Core.AssetReadWrite.Obj
 {
@@ -52,6 +53,10 @@ namespace SeltaVel.Core.AssetReadWrite.Obj
                 {
                     Mesh mesh = new Mesh();
                     mesh.name = _meshName;
+                    if (_vertices.Length > 65535)
+                    {
+                        mesh.indexFormat = IndexFormat.UInt32;
+                    }
                     mesh.vertices = _vertices;
                     if (_uvs != null)
                     {

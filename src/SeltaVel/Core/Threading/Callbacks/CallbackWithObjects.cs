@@ -21,13 +21,16 @@ namespace SeltaVel.Core.Threading.Callbacks
         protected abstract void ApplyTo(TObj obj, T1 a, T2 b);
 
         /// <summary>
-        /// Keeps the values and queues this callback for the main thread.
+        /// Queues these values for the main thread, which keeps and applies them in turn.
         /// </summary>
         public void Enqueue(T1 a, T2 b)
         {
-            _toApply = a;
-            _toApply2 = b;
-            GameEvents.Callbacks.DispatchToMainThread(this);
+            GameEvents.Callbacks.DispatchToMainThread(delegate
+            {
+                _toApply = a;
+                _toApply2 = b;
+                Do();
+            });
         }
 
         public void Do()

@@ -36,8 +36,8 @@ namespace SeltaVel.Modding.Types.BuildGuides
 				ToolTip = _locFile.Get("DropDown_AllSubsequentSteps_Tip", "The addition of this entry will add this block to this step and all subsequent steps (unless it is later removed)")
 			}, new DropDownMenuAltItem<GuideElement.GuideChangeType>
 			{
-				ObjectForAction = GuideElement.GuideChangeType.None,
-				Name = _locFile.Get("DropDown_ThisStepOnly", "This step only"),
+				ObjectForAction = GuideElement.GuideChangeType.Remove,
+				Name = _locFile.Get("DropDown_RemoveAllSubsequentSteps", "Remove from this and all subsequent steps"),
 				ToolTip = _locFile.Get("DropDown_ThisStepOnly_Tip2", "The addition of this entry will remove this block from this step and all subsequent steps (allowing something else to be added here later)")
 			});
 		}

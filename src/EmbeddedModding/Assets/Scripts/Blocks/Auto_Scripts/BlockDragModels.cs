@@ -29,10 +29,10 @@ public static class BlockDragModels
                 drag = localDirectionInNegativeDrag.z;
                 break;
             case enumDirections.Port:
-                drag = localDirectionInPositiveDrag.x;
+                drag = localDirectionInNegativeDrag.x;
                 break;
             case enumDirections.Starboard:
-                drag = localDirectionInNegativeDrag.x;
+                drag = localDirectionInPositiveDrag.x;
                 break;
             case enumDirections.Up:
                 drag = localDirectionInPositiveDrag.y;
