@@ -14,9 +14,9 @@ namespace SeltaVel.Core.FilesAndFolders
 
         public bool Exists => File.Exists(FilePath);
 
-        public T LoadData<T>(PreserveReferencesHandling prh)
+        public T LoadData<T>(PreserveReferencesHandling referenceHandling)
         {
-            return JsonPlus.Helper.Convert<T>(FilePath, TypeNameHandling.Auto, prh);
+            return JsonPlus.Helper.Convert<T>(FilePath, TypeNameHandling.Auto, referenceHandling);
         }
     }
 

@@ -8,6 +8,6 @@ namespace SeltaVel.Core.FilesAndFolders
 
         bool Exists { get; }
 
-        T LoadData<T>(PreserveReferencesHandling prh);
+        T LoadData<T>(PreserveReferencesHandling referenceHandling);
     }
 }

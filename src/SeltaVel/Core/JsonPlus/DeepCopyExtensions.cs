@@ -9,12 +9,12 @@ namespace SeltaVel.Core.JsonPlus
         /// <summary>
         /// A deep copy made by writing obj to JSON and reading it back.
         /// </summary>
-        public static T UseJsonToDeepCopy<T>(this T obj, PreserveReferencesHandling prh)
+        public static T UseJsonToDeepCopy<T>(this T obj, PreserveReferencesHandling referenceHandling)
         {
             var settings = new JsonSerializerSettings
             {
                 TypeNameHandling = TypeNameHandling.Auto,
-                PreserveReferencesHandling = prh,
+                PreserveReferencesHandling = referenceHandling,
                 Converters = new List<JsonConverter>(JsonConverters.Converters)
             };
             return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(obj, typeof(T), settings), settings);

@@ -10,16 +10,16 @@ namespace SeltaVel.Core.JsonPlus
     /// </summary>
     public static class Helper
     {
-        public static void Write(string path, object obj, TypeNameHandling tnh, Formatting formatting,
-            PreserveReferencesHandling prh = PreserveReferencesHandling.None,
-            DefaultValueHandling dvh = DefaultValueHandling.Include)
+        public static void Write(string path, object obj, TypeNameHandling typeNameHandling, Formatting formatting,
+            PreserveReferencesHandling referenceHandling = PreserveReferencesHandling.None,
+            DefaultValueHandling defaultValueHandling = DefaultValueHandling.Include)
         {
             var settings = new JsonSerializerSettings
             {
-                TypeNameHandling = tnh,
+                TypeNameHandling = typeNameHandling,
                 Formatting = formatting,
-                PreserveReferencesHandling = prh,
-                DefaultValueHandling = dvh,
+                PreserveReferencesHandling = referenceHandling,
+                DefaultValueHandling = defaultValueHandling,
                 Converters = new List<JsonConverter>(JsonConverters.Converters)
             };
             File.WriteAllText(path, JsonConvert.SerializeObject(obj, settings));
@@ -28,13 +28,13 @@ namespace SeltaVel.Core.JsonPlus
         /// <summary>
         /// Reads the file at path as a T. converters: the converters to use; null means JsonConverters.Converters.
         /// </summary>
-        public static T Convert<T>(string path, TypeNameHandling tnh,
-            PreserveReferencesHandling prh = PreserveReferencesHandling.None, JsonConverter[] converters = null)
+        public static T Convert<T>(string path, TypeNameHandling typeNameHandling,
+            PreserveReferencesHandling referenceHandling = PreserveReferencesHandling.None, JsonConverter[] converters = null)
         {
             var settings = new JsonSerializerSettings
             {
-                TypeNameHandling = tnh,
-                PreserveReferencesHandling = prh,
+                TypeNameHandling = typeNameHandling,
+                PreserveReferencesHandling = referenceHandling,
                 Converters = new List<JsonConverter>(converters ?? JsonConverters.Converters)
             };
             return JsonConvert.DeserializeObject<T>(File.ReadAllText(path), settings);
