@@ -10,12 +10,12 @@ namespace SeltaVel.Core.CSharp
         /// <summary>
         /// The types of the assembly that could be loaded. hadProblems is true when some types failed to load.
         /// </summary>
-        public static IEnumerable<Type> GetLoadableTypes(this Assembly asm, out bool hadProblems)
+        public static IEnumerable<Type> GetLoadableTypes(this Assembly assembly, out bool hadProblems)
         {
             try
             {
                 hadProblems = false;
-                return asm.GetTypes();
+                return assembly.GetTypes();
             }
             catch (ReflectionTypeLoadException e)
             {

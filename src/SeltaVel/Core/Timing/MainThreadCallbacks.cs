@@ -14,9 +14,9 @@ namespace SeltaVel.Core.Timing
 
         private int _mainThreadId = -1;
 
-        public void DispatchToMainThread(ICallback cb)
+        public void DispatchToMainThread(ICallback callback)
         {
-            DispatchToMainThread(cb.Do);
+            DispatchToMainThread(callback.Do);
         }
 
         public void DispatchToMainThread(Action fn)

@@ -15,8 +15,8 @@ namespace SeltaVel.Core.JsonPlus.Converters
 
         public override Vector3 ReadJson(JsonReader reader, Type objectType, Vector3 existingValue, bool hasExistingValue, JsonSerializer serializer)
         {
-            var o = JObject.Load(reader);
-            return new Vector3((float)o["x"], (float)o["y"], (float)o["z"]);
+            var json = JObject.Load(reader);
+            return new Vector3((float)json["x"], (float)json["y"], (float)json["z"]);
         }
     }
 
@@ -29,8 +29,8 @@ namespace SeltaVel.Core.JsonPlus.Converters
 
         public override Quaternion ReadJson(JsonReader reader, Type objectType, Quaternion existingValue, bool hasExistingValue, JsonSerializer serializer)
         {
-            var o = JObject.Load(reader);
-            return new Quaternion((float)o["x"], (float)o["y"], (float)o["z"], (float)o["w"]);
+            var json = JObject.Load(reader);
+            return new Quaternion((float)json["x"], (float)json["y"], (float)json["z"], (float)json["w"]);
         }
     }
 
@@ -43,8 +43,8 @@ namespace SeltaVel.Core.JsonPlus.Converters
 
         public override Color ReadJson(JsonReader reader, Type objectType, Color existingValue, bool hasExistingValue, JsonSerializer serializer)
         {
-            var o = JObject.Load(reader);
-            return new Color((float)o["r"], (float)o["g"], (float)o["b"], (float)o["a"]);
+            var json = JObject.Load(reader);
+            return new Color((float)json["r"], (float)json["g"], (float)json["b"], (float)json["a"]);
         }
     }
 
@@ -57,8 +57,8 @@ namespace SeltaVel.Core.JsonPlus.Converters
 
         public override Vector3i ReadJson(JsonReader reader, Type objectType, Vector3i existingValue, bool hasExistingValue, JsonSerializer serializer)
         {
-            var o = JObject.Load(reader);
-            return new Vector3i((int)o["x"], (int)o["y"], (int)o["z"]);
+            var json = JObject.Load(reader);
+            return new Vector3i((int)json["x"], (int)json["y"], (int)json["z"]);
         }
     }
 }
