@@ -9,9 +9,9 @@ namespace SeltaVel.Ftd.Maps.Editors
     {
         public static float Scale { get; set; } = 1f;
 
-        public static Rect Unscale(this Rect r)
+        public static Rect Unscale(this Rect rect)
         {
-            return new Rect(r.x / Scale, r.y / Scale, r.width / Scale, r.height / Scale);
+            return new Rect(rect.x / Scale, rect.y / Scale, rect.width / Scale, rect.height / Scale);
         }
     }
 }

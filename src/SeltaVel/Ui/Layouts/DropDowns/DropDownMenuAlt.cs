@@ -31,7 +31,7 @@ namespace SeltaVel.Ui.Layouts.DropDowns
         {
             // GUI.skin can only be read while the GUI is drawn, so the style is made on first use.
             _style ??= new GUIStyle(GUI.skin.button) { alignment = _anchor };
-            DropDownMenuAltItem<T> selected = Array.Find(_items, t => fnIsSelected(t.ObjectForAction));
+            DropDownMenuAltItem<T> selected = Array.Find(_items, item => fnIsSelected(item.ObjectForAction));
             string shown = selected != null ? selected.Name : "Select";
             if (GUILayout.Button(new GUIContent(shown, selected?.ToolTip), _style, options))
             {
