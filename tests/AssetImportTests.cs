@@ -23,7 +23,6 @@ namespace SeltaVel.Modding.Tests
         private static readonly Guid CuboidGuid = new Guid("0351e648-f409-430d-b45f-ec58f7b1623f");
         private static readonly Guid DownSlopeGuid = new Guid("23876c97-1486-4b4b-8911-2e88b8584b5f");
 
-
         [Fact]
         public void ModMeshFlushesScaledAndOffsetAndReloadReadsTheFileAgain()
         {
@@ -317,8 +316,6 @@ namespace SeltaVel.Modding.Tests
             }
             return component;
         }
-
-
 
         // Meshes are read on worker threads that the boot does not wait for.
         private static MeshDefinition LoadedMesh(Guid guid)

@@ -253,7 +253,5 @@ namespace SeltaVel.Modding.Tests
             component.ComponentId.Name = name;
             fill((T)component);
         }
-
-
     }
 }

@@ -330,8 +330,6 @@ namespace SeltaVel.Modding.Tests
             return texture;
         }
 
-
-
         private static string Meta(string name, string gameVersion = "3.0.0", string depends = "", string filename = "TestPlugin.dll")
         {
             return $"{{ \"name\": \"{name}\", \"version\": \"1.0\", \"depends\": [{depends}], \"conflicts\": [], \"filename\": \"{filename}\", \"gameversion\": \"{gameVersion}\" }}";
