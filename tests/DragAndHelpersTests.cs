@@ -108,16 +108,16 @@ namespace SeltaVel.Modding.Tests
                     var material = (MaterialDefinition)mod.Materials.AddNew();
                     void Add(string name, string description, bool hasMesh, bool hasMaterial)
                     {
-                        var obj = (ObjectDefinition)mod.Objects.AddNew();
-                        obj.ComponentId.Name = name;
-                        obj.Description.ScrapableEnglish = description;
+                        var objectDef = (ObjectDefinition)mod.Objects.AddNew();
+                        objectDef.ComponentId.Name = name;
+                        objectDef.Description.ScrapableEnglish = description;
                         if (hasMesh)
                         {
-                            obj.MeshReference.Reference = mesh.ComponentId;
+                            objectDef.MeshReference.Reference = mesh.ComponentId;
                         }
                         if (hasMaterial)
                         {
-                            obj.MaterialReference.Reference = material.ComponentId;
+                            objectDef.MaterialReference.Reference = material.ComponentId;
                         }
                     }
                     Add("Arrow", "An arrow [ShapeButton 3] [CustomShellModel 12]", true, true);

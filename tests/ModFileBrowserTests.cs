@@ -54,7 +54,7 @@ namespace SeltaVel.Modding.Tests
 
                 Draw(browser, "Sparrow", "New Folder");
                 EngineFrame.QueueTyping("New Folder", "Drafts");
-                List<string> drawn = Draw(browser, "OK");
+                Draw(browser, "OK");
 
                 Assert.True(Directory.Exists(Path.Combine(game.ModsDir, "Sparrow", "Drafts")));
                 Assert.Contains("toggle: [ ] Drafts", Draw(browser));
@@ -65,7 +65,7 @@ namespace SeltaVel.Modding.Tests
                 Assert.DoesNotContain("button: New Folder", Draw(readOnly));
                 // nor in a folder opened within it
                 Draw(readOnly, "Base");
-                drawn = Draw(readOnly);
+                List<string> drawn = Draw(readOnly);
                 Assert.Contains("toggle: [x] Base", drawn);
                 Assert.DoesNotContain("button: New Folder", drawn);
             }
