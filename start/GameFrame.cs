@@ -33,8 +33,9 @@ namespace SeltaVel.Modding.Start
             Get.GameFolder = System.IO.Path.GetFullPath(gameFolder);
             AdvLogger.LogInfo("Booting on game folder " + Get.GameFolder);
             Get.IsInGame = true;
-            var plugins = PluginLoader.Instance;
-            var configuration = ConfigurationManager.Instance;
+            // made on first use: the loader loads the plugins, the manager the mods and the configuration
+            _ = PluginLoader.Instance;
+            _ = ConfigurationManager.Instance;
             _booted = true;
             RestartRequested = false;
             ModdingGui.Instance.ActivateGui();
