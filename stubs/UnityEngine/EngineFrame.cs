@@ -1,5 +1,5 @@
-// Plain stand-in for the Unity engine (UnityEngine): EngineFrame, stand-in only — drives the engine frame by frame (time, coroutines,
-// Update, one IMGUI pass) and holds the frame's queued input and drawn controls. Nothing is rendered.
+// Plain stand-in for the Unity engine (UnityEngine): EngineFrame, the stand-in's own (not in Unity) — drives the engine frame by
+// frame (time, coroutines, Update, one IMGUI pass) and holds the frame's queued input and drawn controls. Nothing is rendered.
 using System;
 using System.Collections;
 using System.Collections.Generic;
