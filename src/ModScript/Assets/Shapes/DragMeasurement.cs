@@ -115,10 +115,10 @@ namespace SeltaVel.Modding.Shapes
         {
             ReferenceToComponentId visual = new ReferenceToComponentId();
             ItemDefinitionDrag drag = new ItemDefinitionDrag();
-            float drags;
-            string volume;
+            float volume;
+            string className;
 
-            new ShapePresets().ApplyPreset(geometry, visual, drag, out sizePos, out sizeNeg, out drags, out volume);
+            new ShapePresets().ApplyPreset(geometry, visual, drag, out sizePos, out sizeNeg, out volume, out className);
 
             return visual.Reference;
         }
