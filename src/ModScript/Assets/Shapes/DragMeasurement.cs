@@ -13,7 +13,7 @@ namespace SeltaVel.Modding.Shapes
         public GeometryStore MeasureAllDrags()
         {
             GeometryStore store = new GeometryStore();
-            for (int i = 0; i < 248; i++)
+            for (int i = 0; i < (int)BlockGeometry.NumberOfEntries; i++)
             {
                 BlockGeometry geometry = (BlockGeometry)i;
 
