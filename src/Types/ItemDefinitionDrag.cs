@@ -128,42 +128,42 @@ namespace SeltaVel.Modding.Types
             {
                 text += _locFile.Format("String_Left", "<b>{0}</b> left ", DragFactorNeg.x);
             }
-            bool flag = false;
+            bool needsClearance = false;
             foreach (Vector3i position in DragClearancePositions)
             {
                 if (position.normalized != Vector3i.zero)
                 {
-                    flag = true;
+                    needsClearance = true;
                     break;
                 }
             }
-            if (flag)
+            if (needsClearance)
             {
                 text += _locFile.Get("String_Clearance", "\nClearance needed:\n");
                 foreach (Vector3i position in DragClearancePositions)
                 {
-                    Vector3i vector3i = position.normalized;
-                    if (vector3i == Vector3i.forward)
+                    Vector3i direction = position.normalized;
+                    if (direction == Vector3i.forward)
                     {
                         text += _locFile.Get("String_ClearanceForwards", "<b>forwards</b> ");
                     }
-                    else if (vector3i == Vector3i.back)
+                    else if (direction == Vector3i.back)
                     {
                         text += _locFile.Get("String_ClearanceBackwards", "<b>backwards</b> ");
                     }
-                    else if (vector3i == Vector3i.right)
+                    else if (direction == Vector3i.right)
                     {
                         text += _locFile.Get("String_ClearanceRight", "<b>right</b> ");
                     }
-                    else if (vector3i == Vector3i.left)
+                    else if (direction == Vector3i.left)
                     {
                         text += _locFile.Get("String_ClearanceLeft", "<b>left</b> ");
                     }
-                    else if (vector3i == Vector3i.up)
+                    else if (direction == Vector3i.up)
                     {
                         text += _locFile.Get("String_ClearanceUp", "<b>up</b> ");
                     }
-                    else if (vector3i == Vector3i.down)
+                    else if (direction == Vector3i.down)
                     {
                         text += _locFile.Get("String_ClearanceDown", "<b>down</b> ");
                     }
