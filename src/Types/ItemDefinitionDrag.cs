@@ -275,13 +275,13 @@ namespace SeltaVel.Modding.Types
                 }
                 if (MapEditorGuiCommon.NewButton(_locFile.Get("Button_RemoveUselessBlockers", "Remove useless blockers"), new ToolTip(_locFile.Get("Button_RemoveUselessBlockers_Tip", "Remove zeros and duplicates"), 200f)))
                 {
-                    DragClearancePositions = DragClearancePositions.Distinct<Vector3i>().Where((Vector3i x) => x != Vector3i.zero).ToList<Vector3i>();
+                    DragClearancePositions = DragClearancePositions.Distinct().Where(x => x != Vector3i.zero).ToList();
                 }
             }
             ModdingDropDowns.DDM_BlockGeometry.List((BlockGeometry t) => Geometry == t, delegate(BlockGeometry t)
             {
                 Geometry = t;
-            }, new GUILayoutOption[0]);
+            });
             if (MapEditorGuiCommon.StandardButton(_locFile.Format("Button_ApplyDefaultDrag", "Apply default drag for the {0} Geometry profile", new object[]{Geometry.ToString()}), new ToolTip("Apply a standard drag configuration as per those used in the base game.", 200f)))
             {
                 SetDragModel(Geometry);
