@@ -40,51 +40,51 @@ namespace SeltaVel.Modding
 
 		static ClassHolder()
 		{
-			ClassHolder.IntenseLoging = false;
+			IntenseLoging = false;
 			_locFile = Loc.GetFile("Modding_ClassHolder");
 		}
 
 		internal bool PreloadTypes(Assembly asm)
 		{
             AdvLogger.LogInfo("Loading types from " + asm.FullName + "...", LogOptions.None);
-			bool result;
-			IEnumerable<Type> loadableTypes = asm.GetLoadableTypes(out result);
-			if (!result)
+			bool hadProblems;
+			IEnumerable<Type> loadableTypes = asm.GetLoadableTypes(out hadProblems);
+			if (!hadProblems)
 			{
                 foreach (Type type in loadableTypes)
 				{
-					bool flag = false;
+					bool isAssembly = false;
 					if (typeof(IBlockAssembly).IsAssignableFrom(type))
 					{
                         Blocks[type.Name] = type;
-						flag = true;
+						isAssembly = true;
 					}
 					else if (typeof(IItemAssembly).IsAssignableFrom(type))
 					{
                         CharacterItems[type.Name] = type;
-						flag = true;
+						isAssembly = true;
 					}
                     AllTypes[type.Name] = type;
-					if (flag)
+					if (isAssembly)
 					{
 						RuntimeHelpers.RunClassConstructor(type.TypeHandle);
 					}
 					this.IntegrateModule(type);
 				}
 			}
-			return result;
+			return hadProblems;
 		}
 
 		private void IntegrateModule(Type theType)
 		{
 			object[] customAttributes = theType.GetCustomAttributes(false);
-			foreach (object obj in customAttributes)
+			foreach (object attribute in customAttributes)
 			{
 				ConstructModuleAttribute constructModuleAttribute;
 				AiBehaviour aiBehaviour;
 				AiManoeuvre aiManoeuvre;
 				AiAdditional aiAdditional;
-				if ((constructModuleAttribute = (obj as ConstructModuleAttribute)) != null)
+				if ((constructModuleAttribute = (attribute as ConstructModuleAttribute)) != null)
 				{
 					if (theType.IsAbstract)
 					{
@@ -108,7 +108,7 @@ namespace SeltaVel.Modding
 						AdvLogger.LogWarning(_locFile.Format("Error_TypeOfModuleInterface", "The type '{0}' has a {1} but does not inherit from either type of module interface ({2} or {3})", theType.FullName, "ConstructModuleAttribute", "IMain", "IAll"), LogOptions.PauseGame | LogOptions.LogToFile);
 					}
 				}
-				else if ((aiBehaviour = (obj as AiBehaviour)) != null)
+				else if ((aiBehaviour = (attribute as AiBehaviour)) != null)
 				{
 					if (theType.IsAbstract)
 					{
@@ -117,7 +117,7 @@ namespace SeltaVel.Modding
                     AiBehaviours.Add(aiBehaviour);
 					aiBehaviour.TheType = theType;
 				}
-				else if ((aiManoeuvre = (obj as AiManoeuvre)) != null)
+				else if ((aiManoeuvre = (attribute as AiManoeuvre)) != null)
 				{
 					if (theType.IsAbstract)
 					{
@@ -126,7 +126,7 @@ namespace SeltaVel.Modding
                     AiManoeuvres.Add(aiManoeuvre);
 					aiManoeuvre.TheType = theType;
 				}
-				else if ((aiAdditional = (obj as AiAdditional)) != null)
+				else if ((aiAdditional = (attribute as AiAdditional)) != null)
 				{
 					if (theType.IsAbstract)
 					{
