@@ -25,18 +25,18 @@ namespace SeltaVel.Modding
 		{
 			get
 			{
-				if (ModDisabler._disabledMods == null)
+				if (_disabledMods == null)
 				{
-					if (File.Exists(ModDisabler.DisablerPath))
+					if (File.Exists(DisablerPath))
 					{
-						ModDisabler._disabledMods = JsonConvert.DeserializeObject<List<Guid>>(File.ReadAllText(ModDisabler.DisablerPath));
+						_disabledMods = JsonConvert.DeserializeObject<List<Guid>>(File.ReadAllText(DisablerPath));
 					}
 					else
 					{
-						ModDisabler._disabledMods = new List<Guid>();
+						_disabledMods = new List<Guid>();
 					}
 				}
-				return ModDisabler._disabledMods;
+				return _disabledMods;
 			}
 		}
 
@@ -47,7 +47,7 @@ namespace SeltaVel.Modding
 			{
                 HeaderType headerType = Core.JsonPlus.Helper.Convert<HeaderType>(path, TypeNameHandling.None, PreserveReferencesHandling.None, null);
                 modGuid = headerType.ComponentId.Guid;
-				return !ModDisabler.DisabledMods.Contains(headerType.ComponentId.Guid);
+				return !DisabledMods.Contains(headerType.ComponentId.Guid);
 			}
 			modGuid = Guid.Empty;
             AdvLogger.LogWarning("Header file did not exist for " + basedir + ". Ignoring the mod.", LogOptions.None);
@@ -56,7 +56,7 @@ namespace SeltaVel.Modding
 
 		public static void WriteDisabledMods()
 		{
-            File.WriteAllText(ModDisabler.DisablerPath, JsonConvert.SerializeObject(ModDisabler._disabledMods));
+            File.WriteAllText(DisablerPath, JsonConvert.SerializeObject(_disabledMods));
 		}
 
         public class HeaderType
