@@ -11,14 +11,14 @@ namespace SeltaVel.Modding
 		{
 			get
 			{
-				return ModProblems.AllModProblems.Count;
+				return AllModProblems.Count;
 			}
 		}
 
 		public static bool IsPathError(string pathToCheck)
 		{
 			ModProblem modProblem;
-			return ModProblems.AllModProblems.TryGetValue(pathToCheck.TrimEnd(new char[]
+			return AllModProblems.TryGetValue(pathToCheck.TrimEnd(new char[]
 			{
 				'\\',
 				'/'
@@ -28,23 +28,22 @@ namespace SeltaVel.Modding
 		public static ModProblem AddModProblem(string name, string path, string description, bool isError)
 		{
 			ModProblem modProblem = new ModProblem(name, path, description, isError);
-			ModProblem modProblem2;
-			if (ModProblems.AllModProblems.TryGetValue(modProblem.Path, out modProblem2) && (modProblem2.IsError || !modProblem.IsError))
+			ModProblem existing;
+			if (AllModProblems.TryGetValue(modProblem.Path, out existing) && (existing.IsError || !modProblem.IsError))
 			{
-				return modProblem2;
+				return existing;
 			}
-			ModProblems.AllModProblems[modProblem.Path] = modProblem;
+			AllModProblems[modProblem.Path] = modProblem;
 			if (isError)
 			{
-				int errorsCount = ModProblems.ErrorsCount;
-				ModProblems.ErrorsCount = errorsCount + 1;
+				ErrorsCount++;
 			}
 			return modProblem;
 		}
 
 		public static ModProblem AddModProblem(PluginMeta pluginMeta, string description, bool isError = true)
 		{
-			return ModProblems.AddModProblem(pluginMeta.name, pluginMeta.dir, description, isError);
+			return AddModProblem(pluginMeta.name, pluginMeta.dir, description, isError);
 		}
 
 		public static int ErrorsCount { get; private set; } = 0;
