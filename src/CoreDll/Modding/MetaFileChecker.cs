@@ -14,7 +14,7 @@ namespace SeltaVel.Modding
 
 		public static bool AssertKeysExist(string filename)
 		{
-			string[] array = new string[]
+			string[] keys = new string[]
 			{
 				"name",
 				"version",
@@ -24,13 +24,13 @@ namespace SeltaVel.Modding
 				"gameversion"
 			};
 			bool result = true;
-			string value = File.ReadAllText(filename);
-			JObject jobject = JObject.Parse(value);
-			foreach (string text in array)
+			string json = File.ReadAllText(filename);
+			JObject jobject = JObject.Parse(json);
+			foreach (string key in keys)
 			{
-				if (jobject[text] == null)
+				if (jobject[key] == null)
 				{
-					AdvLogger.LogError(string.Format("{0} is missing key {1}!", filename, text), LogOptions.PauseGame | LogOptions.LogToFile);
+					AdvLogger.LogError(string.Format("{0} is missing key {1}!", filename, key), LogOptions.PauseGame | LogOptions.LogToFile);
 					result = false;
 				}
 			}
@@ -63,12 +63,12 @@ namespace SeltaVel.Modding
 			}));
 			if (!File.Exists(path))
 			{
-				if (MetaFileChecker.IntenseLogging) AdvLogger.LogInfo(moddir + " is missing plugin.json.", LogOptions.None);
+				if (IntenseLogging) AdvLogger.LogInfo(moddir + " is missing plugin.json.", LogOptions.None);
 				return false;
 			}
 			try
 			{
-				if (!MetaFileChecker.AssertKeysExist(path))
+				if (!AssertKeysExist(path))
 				{
 					return false;
 				}
@@ -84,10 +84,10 @@ namespace SeltaVel.Modding
 				meta = JsonConvert.DeserializeObject<PluginMeta>(File.ReadAllText(path));
 				meta.TidyUp(moddir);
 			}
-			catch (Exception e2)
+			catch (Exception e)
 			{
                 ModProblems.AddModProblem(fileName, moddir, "Fatal error loading 'plugin.json' file. The JSON syntax must be incorrect.", false);
-				AdvLogger.LogException("Exception while parsing json file '" + path + "'", e2, LogOptions.PauseGame | LogOptions.LogToFile | LogOptions.ShowInGui);
+				AdvLogger.LogException("Exception while parsing json file '" + path + "'", e, LogOptions.PauseGame | LogOptions.LogToFile | LogOptions.ShowInGui);
 				return false;
 			}
 			bool result = false;
@@ -95,17 +95,17 @@ namespace SeltaVel.Modding
 			{
 				Version asVersionObject = Get.Game.GetAsVersionObject();
 				Version asLastCompatibleVersionObject = Get.Game.GetAsLastCompatibleVersionObject();
-				Version a = VersionConversion.ConvertToVersion(meta.gameversion);
-				if (a == new Version(6, 6, 6, 0))
+				Version pluginGameVersion = VersionConversion.ConvertToVersion(meta.gameversion);
+				if (pluginGameVersion == new Version(6, 6, 6, 0))
 				{
 					result = true;
 				}
-				else if (a < asLastCompatibleVersionObject)
+				else if (pluginGameVersion < asLastCompatibleVersionObject)
 				{
 					AdvLogger.LogWarning("'" + moddir + "' is obsolete, it is designed to work with game version '" + meta.gameversion + "' and may not work with game version '" + Get.Game.VersionString + "'", LogOptions.PauseGame | LogOptions.LogToFile | LogOptions.ShowInGui);
 					ModProblems.AddModProblem(meta, "Obsolete ('" + meta.gameversion + "')", true);
 				}
-				else if (a > asVersionObject)
+				else if (pluginGameVersion > asVersionObject)
 				{
 					AdvLogger.LogWarning("'" + moddir + "' is too recent, it is designed to work with game version '" + meta.gameversion + "' and may not work with game version '" + Get.Game.VersionString + "'", LogOptions.None);
 					ModProblems.AddModProblem(meta, "Too recent ('" + meta.gameversion + "')", true);
