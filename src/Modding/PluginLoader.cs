@@ -50,7 +50,7 @@ namespace SeltaVel.Modding
             List<PluginMeta> unvalidatedPlugins = new List<PluginMeta>();
 
             FindPlugins(Get.PermanentPaths.RootModDir().ToString(), unvalidatedPlugins);
-            FindPlugins(Get.PermanentPaths.CoreModDir().ToString(), (unvalidatedPlugins));
+            FindPlugins(Get.PermanentPaths.CoreModDir().ToString(), unvalidatedPlugins);
             
             List<PluginMeta> validPlugins = new List<PluginMeta>();
 
@@ -72,9 +72,9 @@ namespace SeltaVel.Modding
 
         private void ImportCurrentAssemblies()
         {
-            Assembly[] appDomains = AppDomain.CurrentDomain.GetAssemblies();
+            Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
 
-            foreach (Assembly assembly in appDomains)
+            foreach (Assembly assembly in assemblies)
             {
                 string name = assembly.GetName().Name;
 
