@@ -73,9 +73,9 @@ namespace SeltaVel.Modding.Managing
             materials.Flush();
         }
 
-        public Modification AddNewMod(string ModName)
+        public Modification AddNewMod(string modName)
         {
-            var mod = new Modification(ModName, Core.Constants.Get.PermanentPaths.GetSpecificModDir(ModName).ToString(), Linker);
+            var mod = new Modification(modName, Core.Constants.Get.PermanentPaths.GetSpecificModDir(modName).ToString(), Linker);
             InstallMod(mod);
 
             return mod;
@@ -156,7 +156,7 @@ namespace SeltaVel.Modding.Managing
             Linker.ClearAll();
 
             BootProfiler.Next("load core mod");
-            LoadModsInFolder(((ImportantPaths)Core.Constants.Get.ProfilePaths).CoreModDir().ToString(), true);
+            LoadModsInFolder(Core.Constants.Get.ProfilePaths.CoreModDir().ToString(), true);
 
             BootProfiler.Next("load player mods");
             LoadModsInFolder(Core.Constants.Get.PermanentPaths.RootModDir().ToString(), false);

@@ -19,7 +19,7 @@ namespace SeltaVel.Modding.Managing
         ConcurrentBag<IModification> Modifications { get; }
 
 
-        Modification AddNewMod(string modeName);
+        Modification AddNewMod(string modName);
 
 
         Modification LoadMod(string modDirectory, bool core);
