@@ -70,14 +70,13 @@ namespace SeltaVel.Modding
 
         public MaterialCustomiser AddMaterial(ComponentId materialId, ModSource source, string root, string ext = "")
         {
-            TextureDefinition item = AddTexture(new ComponentId("Base_Color", Guid.NewGuid()), source, Path.Combine(root, "T_Base_Color" + ext));
-            TextureDefinition item2 = AddTexture(new ComponentId("Normal", Guid.NewGuid()), source, Path.Combine(root, "T_Normal" + ext));
-            TextureDefinition item3 = AddTexture(new ComponentId("Height", Guid.NewGuid()), source, Path.Combine(root, "T_Height" + ext));
-            TextureDefinition item4 = AddTexture(new ComponentId("AO", Guid.NewGuid()), source, Path.Combine(root, "T_Ambient_Occlusion" + ext));
-            TextureDefinition item5 = AddTexture(new ComponentId("Metal", Guid.NewGuid()), source, Path.Combine(root, "T_Metal" + ext));
-            TextureDefinition item6 = AddTexture(new ComponentId("Smoothness", Guid.NewGuid()), source, Path.Combine(root, "T_Smoothness" + ext));
-            MaterialCustomiser materialCustomiser = AddMaterial(materialId, item.ComponentId, item2.ComponentId, item3.ComponentId, item4.ComponentId, item5.ComponentId, item6.ComponentId);
-            return materialCustomiser;
+            TextureDefinition baseColor = AddTexture(new ComponentId("Base_Color", Guid.NewGuid()), source, Path.Combine(root, "T_Base_Color" + ext));
+            TextureDefinition normal = AddTexture(new ComponentId("Normal", Guid.NewGuid()), source, Path.Combine(root, "T_Normal" + ext));
+            TextureDefinition height = AddTexture(new ComponentId("Height", Guid.NewGuid()), source, Path.Combine(root, "T_Height" + ext));
+            TextureDefinition ao = AddTexture(new ComponentId("AO", Guid.NewGuid()), source, Path.Combine(root, "T_Ambient_Occlusion" + ext));
+            TextureDefinition metal = AddTexture(new ComponentId("Metal", Guid.NewGuid()), source, Path.Combine(root, "T_Metal" + ext));
+            TextureDefinition smoothness = AddTexture(new ComponentId("Smoothness", Guid.NewGuid()), source, Path.Combine(root, "T_Smoothness" + ext));
+            return AddMaterial(materialId, baseColor.ComponentId, normal.ComponentId, height.ComponentId, ao.ComponentId, metal.ComponentId, smoothness.ComponentId);
         }
 
         public void DeleteUnusedAssets()
