@@ -46,21 +46,21 @@ namespace SeltaVel.Modding {
         if (index == 0) {
           BootProfiler.Add("Create flush tasks", true);
 
-          List<Task> task1 = new List<Task>();
-          List<Task> task2 = new List<Task>();
+          List<Task> mustCompleteTasks = new List<Task>();
+          List<Task> leaveRunningTasks = new List<Task>();
 
           foreach (IComponentContainer componentContainer in TypeDictionary.Values) {
             if ((int)componentContainer.FlushingRun == index) {
               if (componentContainer.CanFlushParallel == FlushParallelism.ParallelMustComplete)
-                task1.Add(new Task(componentContainer.Flush));
+                mustCompleteTasks.Add(new Task(componentContainer.Flush));
               else if (componentContainer.CanFlushParallel == FlushParallelism.ParallelLeaveRunning)
-                task2.Add(new Task(componentContainer.Flush));
+                leaveRunningTasks.Add(new Task(componentContainer.Flush));
             }
           }
 
           BootProfiler.Next("Create thread pool", true);
-          TaskThreadPool taskThreadPool = new TaskThreadPool(task1, false);
-          TaskThreadPool threadPool = new TaskThreadPool(task2, false);
+          TaskThreadPool mustCompletePool = new TaskThreadPool(mustCompleteTasks, false);
+          new TaskThreadPool(leaveRunningTasks, false);
           BootProfiler.Next("Main thread flush", true);
 
           foreach (IComponentContainer componentContainer in TypeDictionary.Values) {
@@ -72,7 +72,7 @@ namespace SeltaVel.Modding {
           }
 
           BootProfiler.Next("Complete thread pool", true);
-          taskThreadPool.Complete();
+          mustCompletePool.Complete();
           BootProfiler.StopLast();
         }
         else {
@@ -89,20 +89,20 @@ namespace SeltaVel.Modding {
     }
 
     public GameObject GenerateGameObject(Guid meshGuid, Guid materialGuid) {
-      GameObject instantiateACopy = R_Core.EmptyMeshFilterWithRenderer.InstantiateACopy(null);
+      GameObject gameObject = R_Core.EmptyMeshFilterWithRenderer.InstantiateACopy(null);
       bool found;
 
-      MaterialDefinition resource = TypeDictionary.Get<Materials>().Find(materialGuid, out found);
+      MaterialDefinition materialDefinition = TypeDictionary.Get<Materials>().Find(materialGuid, out found);
 
       if (found)
-        instantiateACopy.GetComponent<MeshRenderer>().sharedMaterial = resource.Material;
+        gameObject.GetComponent<MeshRenderer>().sharedMaterial = materialDefinition.Material;
 
-      MeshDefinition resource1 = TypeDictionary.Get<Meshes>().Find(meshGuid, out found);
+      MeshDefinition meshDefinition = TypeDictionary.Get<Meshes>().Find(meshGuid, out found);
 
       if (found)
-        instantiateACopy.GetComponent<MeshFilter>().mesh = resource1.SafeMesh.GetMesh();
+        gameObject.GetComponent<MeshFilter>().mesh = meshDefinition.SafeMesh.GetMesh();
 
-      return instantiateACopy;
+      return gameObject;
     }
   }
 }
