@@ -9,7 +9,7 @@ using System.Linq;
 namespace SeltaVel.Modding {
   public class AssetDeleter {
     public static ILocFile _locFile;
-    private List<AssetDeleter.Asset> Assets = new List<AssetDeleter.Asset>();
+    private List<Asset> Assets = new List<Asset>();
 
     static AssetDeleter() {
       _locFile = Loc.GetFile("Modding_AssetDeleter");
@@ -17,7 +17,7 @@ namespace SeltaVel.Modding {
 
     public AssetDeleter(string[] allFiles) {
       foreach (string filePath in allFiles)
-        Assets.Add(new AssetDeleter.Asset(filePath));
+        Assets.Add(new Asset(filePath));
     }
 
     public void DontDelete(string fileName, string reason) {
@@ -25,15 +25,13 @@ namespace SeltaVel.Modding {
     }
 
     public void DeleteUnsaved() {
-      foreach (AssetDeleter.Asset fileCpy in Assets.Where(t => !t.Saved)) {
-        GuiPopUp instance = GuiPopUp.Instance;
-        PopupConfirmation confirmation = new PopupConfirmation(_locFile.Format("Popup_Delete", "Delete {0}", fileCpy.FileName), _locFile.Format("Popup_Delete_Tip", "Are you sure you want to delete {0}?", fileCpy.File.FullName), b => {
-          if (!b)
+      foreach (Asset asset in Assets.Where(t => !t.Saved)) {
+        GuiPopUp.Instance.Add(new PopupConfirmation(_locFile.Format("Popup_Delete", "Delete {0}", asset.FileName), _locFile.Format("Popup_Delete_Tip", "Are you sure you want to delete {0}?", asset.File.FullName), confirmed => {
+          if (!confirmed)
             return;
 
-          fileCpy.File.Delete();
-        }, _locFile.Get("Popup_Delete_Delete", "Delete"), _locFile.Get("Popup_Delete_LeaveItAlone", "Leave it alone"));
-        instance.Add(confirmation);
+          asset.File.Delete();
+        }, _locFile.Get("Popup_Delete_Delete", "Delete"), _locFile.Get("Popup_Delete_LeaveItAlone", "Leave it alone")));
       }
     }
 
