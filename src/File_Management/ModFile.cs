@@ -13,7 +13,7 @@ namespace SeltaVel.Modding.FilesAndFolders
 		{
 			if (_fileSource.Exists)
 			{
-				Header = _fileSource.LoadData<ModificationHeader>((PreserveReferencesHandling)0);
+				Header = _fileSource.LoadData<ModificationHeader>(PreserveReferencesHandling.None);
 			}
 		}
 		public void CopyTo(ModFolder folder)
@@ -27,10 +27,10 @@ namespace SeltaVel.Modding.FilesAndFolders
 			Directory.CreateDirectory(folderPath);
 			CopyDir.CopyAll(new DirectoryInfo(TempGetFileFolder()), new DirectoryInfo(folderPath));
 		}
-		public void CopyTo(ModFile newF)
+		public void CopyTo(ModFile target)
 		{
-			Directory.CreateDirectory(newF.TempGetFileFolder());
-			CopyDir.CopyAll(new DirectoryInfo(TempGetFileFolder()), new DirectoryInfo(newF.TempGetFileFolder()));
+			Directory.CreateDirectory(target.TempGetFileFolder());
+			CopyDir.CopyAll(new DirectoryInfo(TempGetFileFolder()), new DirectoryInfo(target.TempGetFileFolder()));
 		}
 	}
 }
