@@ -17,16 +17,16 @@ namespace SeltaVel.Modding.Helper {
 
 		public static TreeSelectorGuiElement<ModFile, ModFolder> GetFileBrowserFor(ModFolder root) {
 			TreeSelectorGuiElement<ModFile, ModFolder> treeSelector;
-			TreeSelectorGuiElement<ModFile, ModFolder> el;
+			TreeSelectorGuiElement<ModFile, ModFolder> cached;
 
 			// cache results
-			if (ModFileSelectors.TryGetValue(root.CacheKey, out el)) return el;
+			if (ModFileSelectors.TryGetValue(root.CacheKey, out cached)) return cached;
 
 			treeSelector = new TreeSelectorGuiElement<ModFile, ModFolder>(root,
 				GetDisplayStringFor,
 				fo => fo.Name,
 				fo => fo.GetFiles(),
-				fo => ((System.Collections.IEnumerable)fo.GetFolders()).Cast<ModFolder>(),
+				fo => fo.GetFolders().Cast<ModFolder>(),
 				t => t.Sort((x, y) => y.ModifiedTime.CompareTo(x.ModifiedTime)));
 
 			// Add the ability to make new folders by connecting up the text action to the tree selector's events.
