@@ -12,8 +12,8 @@ namespace SeltaVel.Modding.Helper
 
 		public static void Check(string assetFolder, string filenameOrUrl)
 		{
-			bool flag = PathCaseSensitivity.HasExactPathName(Path.Combine(assetFolder, filenameOrUrl), out var result);
-			if (!flag && result != CaseCheckReturn.Error)
+			bool exact = PathCaseSensitivity.HasExactPathName(Path.Combine(assetFolder, filenameOrUrl), out var result);
+			if (!exact && result != CaseCheckReturn.Error)
 			{
 				if (result == CaseCheckReturn.Partial)
 				{
