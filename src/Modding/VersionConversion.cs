@@ -7,7 +7,7 @@ namespace SeltaVel.Modding
     {
         public static Version ConvertToVersion(string VersionString)
         {
-            if (VersionString == null || string.IsNullOrEmpty(VersionString) || string.IsNullOrWhiteSpace(VersionString)) return null;
+            if (string.IsNullOrWhiteSpace(VersionString)) return null;
 
             string builder = string.Empty;
             string[] portions = VersionString.TrimStart('v','V').Split('.');
