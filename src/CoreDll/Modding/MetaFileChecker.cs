@@ -56,7 +56,7 @@ namespace SeltaVel.Modding
 		{
 			meta = null;
 			string path = Path.Combine(moddir, "plugin.json");
-			string fileName = Path.GetFileName(moddir.TrimEnd(new char[]
+			string folderName = Path.GetFileName(moddir.TrimEnd(new char[]
 			{
 				'\\',
 				'/'
@@ -75,7 +75,7 @@ namespace SeltaVel.Modding
 			}
 			catch (Exception e)
 			{
-                ModProblems.AddModProblem(fileName, moddir, "Fatal error loading checking fields of 'plugin.json' file. The JSON syntax must be incorrect.", false);
+                ModProblems.AddModProblem(folderName, moddir, "Fatal error loading checking fields of 'plugin.json' file. The JSON syntax must be incorrect.", false);
 				AdvLogger.LogException("Exception while parsing json file '" + path, e, LogOptions.PauseGame | LogOptions.LogToFile | LogOptions.ShowInGui);
 				return false;
 			}
@@ -86,7 +86,7 @@ namespace SeltaVel.Modding
 			}
 			catch (Exception e)
 			{
-                ModProblems.AddModProblem(fileName, moddir, "Fatal error loading 'plugin.json' file. The JSON syntax must be incorrect.", false);
+                ModProblems.AddModProblem(folderName, moddir, "Fatal error loading 'plugin.json' file. The JSON syntax must be incorrect.", false);
 				AdvLogger.LogException("Exception while parsing json file '" + path + "'", e, LogOptions.PauseGame | LogOptions.LogToFile | LogOptions.ShowInGui);
 				return false;
 			}
