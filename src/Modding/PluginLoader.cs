@@ -302,13 +302,13 @@ namespace SeltaVel.Modding
 
                 foreach (GamePlugin plugin in meta.CustomPlugins.Where(t => t != null))
                 {
-                    if (plugin is GamePlugin_PostLoad pLoad)
+                    if (plugin is GamePlugin_PostLoad postLoadPlugin)
                     {
                         try
                         {
                             m_PluginCurrentlyLoading = plugin.name;
 
-                            if (!pLoad.AfterAllPluginsLoaded())
+                            if (!postLoadPlugin.AfterAllPluginsLoaded())
                             {
                                 AdvLogger.Log(LogPriority.Error,
                                     "Error while post-initializing plugin '" + meta.filename + "'",
@@ -331,7 +331,7 @@ namespace SeltaVel.Modding
                             m_PluginCurrentlyLoading = string.Empty;
 
                             AdvLogger.LogException(
-                                "Exception while post-initializing plugin " + pLoad.name + " of " + meta.filename, e,
+                                "Exception while post-initializing plugin " + postLoadPlugin.name + " of " + meta.filename, e,
                                 LogOptions.AlsoDisplayAsPopup);
 
                             ModProblems.AddModProblem(meta, "Fatal error while post-initializing");
