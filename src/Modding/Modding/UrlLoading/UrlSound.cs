@@ -13,7 +13,7 @@ namespace SeltaVel.Modding.UrlLoading
     /// </summary>
     public class UrlSound : UrlBase<AudioClip>
     {
-        private static readonly string DEFAULT_IMAGES_IN_GAME_URL = Get.PermanentPaths.StreamingDir().Append("BPPictures").ToString();
+        private static readonly string DEFAULT_SOUNDS_IN_GAME_URL = Get.PermanentPaths.StreamingDir().Append("BPPictures").ToString();
 
         protected override void ProcessGuid(Guid guid)
         {
@@ -40,7 +40,7 @@ namespace SeltaVel.Modding.UrlLoading
 
         internal override object FormHDDFilePath(string url)
         {
-            return Path.Combine(DEFAULT_IMAGES_IN_GAME_URL, Path.GetFileName(url));
+            return Path.Combine(DEFAULT_SOUNDS_IN_GAME_URL, Path.GetFileName(url));
         }
     }
 }
