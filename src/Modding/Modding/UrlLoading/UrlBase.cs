@@ -48,12 +48,12 @@ namespace SeltaVel.Modding.UrlLoading
         /// <summary>
         /// Use this to change the url to be loaded and trigger the fetch
         /// </summary>
-        /// <param name="str"></param>
-        public void SetUrl(string str)
+        /// <param name="url"></param>
+        public void SetUrl(string url)
         {
-            if (str != this.Url)
+            if (url != this.Url)
             {
-                this.Url = str;
+                this.Url = url;
                 CoroutineLaunch.StartThisCoroutine(this.Fetch(this.Url));
             }
         }

@@ -17,8 +17,8 @@ namespace SeltaVel.Modding.UrlLoading
 
         protected override void ProcessGuid(Guid guid)
         {
-            var texture = Configured.i.Textures.Find(guid, out bool @out);
-            if (@out && texture != null && texture.Texture != null)
+            var texture = Configured.i.Textures.Find(guid, out bool found);
+            if (found && texture != null && texture.Texture != null)
             {
                 this.Asset = texture.Texture.GetTexture();
             }

@@ -17,10 +17,10 @@ namespace SeltaVel.Modding.UrlLoading
 
         protected override void ProcessGuid(Guid guid)
         {
-            var texture = Configured.i.AudioClips.Find(guid, out bool @out);
-            if (@out && texture != null && null != texture.AudioClip)
+            var clip = Configured.i.AudioClips.Find(guid, out bool found);
+            if (found && clip != null && clip.AudioClip != null)
             {
-                this.Asset = texture.AudioClip;
+                this.Asset = clip.AudioClip;
             }
         }
 
