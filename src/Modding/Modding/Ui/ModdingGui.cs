@@ -188,13 +188,13 @@ namespace SeltaVel.Modding.Ui
         private void Gui_ModSelect()
         {
             MapEditorGuiCommon.BeginPanel(this._s.R_ModSelectionPanel.Unscale(), new GUIContent(_locFile.Get("Panel_Select", "Select your mod")));
-            this._modSelectScroll = GUILayout.BeginScrollView(_modSelectScroll, Array.Empty<GUILayoutOption>());
+            this._modSelectScroll = GUILayout.BeginScrollView(_modSelectScroll);
             foreach (var mod in ConfigurationManager.Instance.Modifications.OrderBy(x => x.Header.ComponentId.Name))
             {
-                bool flag = mod == this.Selection.Mod;
-                if (MapEditorGuiCommon.ObjectForSelection(mod.Header.ComponentId.Name, new ToolTip(mod.Header.Description.ToString()), flag, mod.Header.Disabled, false))
+                bool selected = mod == this.Selection.Mod;
+                if (MapEditorGuiCommon.ObjectForSelection(mod.Header.ComponentId.Name, new ToolTip(mod.Header.Description.ToString()), selected, mod.Header.Disabled, false))
                 {
-                    this.Selection.Mod = flag ? null : mod;
+                    this.Selection.Mod = selected ? null : mod;
                 }
             }
 
@@ -223,7 +223,7 @@ namespace SeltaVel.Modding.Ui
         private void Gui_ComponentTypeSelect()
         {
             MapEditorGuiCommon.BeginPanel(this._s.R_ComponentTypeSelectPanel.Unscale(), new GUIContent(_locFile.Get("Panel_ComponentType", "Select your component type")));
-            this._componentTypeSelectScroll = GUILayout.BeginScrollView(_componentTypeSelectScroll, Array.Empty<GUILayoutOption>());
+            this._componentTypeSelectScroll = GUILayout.BeginScrollView(_componentTypeSelectScroll);
             GuiCommon.SubTabButton(_locFile.Get("Button_ModSettings", "Mod Settings"), Selection.Container == null, () => { Selection.Container = null; }, new ToolTip(_locFile.Get("Button_ModSettings_Tip", "View and edit mod information")));
 
             foreach (var item in this.Selection.Mod.TypeDictionary.Values)
@@ -244,15 +244,15 @@ namespace SeltaVel.Modding.Ui
                 return;
             }
             MapEditorGuiCommon.BeginPanel(this._s.R_ComponentSelectPanel.Unscale(), new GUIContent(_locFile.Get("Panel_Select2", "Select a component to edit")));
-            this._componentSelectScroll = GUILayout.BeginScrollView(_componentSelectScroll, Array.Empty<GUILayoutOption>());
+            this._componentSelectScroll = GUILayout.BeginScrollView(_componentSelectScroll);
             List<IModComponent> components = this.Selection.Container.IComponents;
             for (int i = 0; i < components.Count; i++)
             {
                 var item = components[i];
-                bool flag = item == this.Selection.Component;
-                if (MapEditorGuiCommon.ObjectForSelection(item.ComponentId.Name, new ToolTip(item.Description.ToString()), flag, false, false))
+                bool selected = item == this.Selection.Component;
+                if (MapEditorGuiCommon.ObjectForSelection(item.ComponentId.Name, new ToolTip(item.Description.ToString()), selected, false, false))
                 {
-                    this.Selection.Component = flag ? null : item;
+                    this.Selection.Component = selected ? null : item;
                 }
             }
 
@@ -300,7 +300,7 @@ namespace SeltaVel.Modding.Ui
         private void Gui_ComponentEditing()
         {
             MapEditorGuiCommon.BeginPanel(this._s.R_ComponentEditPanel.Unscale(), new GUIContent(_locFile.Format("Panel_Editor", "{0} Editor", this.Selection.Component.ComponentId.Name)));
-            this._componentEditScroll = GUILayout.BeginScrollView(_componentEditScroll, Array.Empty<GUILayoutOption>());
+            this._componentEditScroll = GUILayout.BeginScrollView(_componentEditScroll);
 
             this.Selection.Component.GuiEditor();
 
