@@ -30,9 +30,9 @@ namespace SeltaVel.Modding.Ui
 
         public override void OnDeactivateGui()
         {
-            if ((UnityEngine.Object)OurItem != (UnityEngine.Object)null)
+            if (OurItem != null)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object)OurItem);
+                UnityEngine.Object.Destroy(OurItem);
             }
         }
 
