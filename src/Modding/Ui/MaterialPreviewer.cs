@@ -21,20 +21,20 @@ namespace SeltaVel.Modding.Ui
 			_focus.Flush();
 
 
-			bool G;
+			bool found;
 			{
-				var mr = Configured.i.Get<Meshes>().Find(this._focus.PreviewMeshReference.Reference, out G);
-				if (G)
+				var previewMesh = Configured.i.Get<Meshes>().Find(this._focus.PreviewMeshReference.Reference, out found);
+				if (found)
 				{
-					mr.Flush();
-					meshFilter.mesh = mr.SafeMesh.GetMesh();
+					previewMesh.Flush();
+					meshFilter.mesh = previewMesh.SafeMesh.GetMesh();
 
 				}
 				else
 				{
-					var mr2 = Configured.i.Meshes.Components[0];
-					mr2.Flush();
-					meshFilter.mesh = mr2.SafeMesh.GetMesh();
+					var firstMesh = Configured.i.Meshes.Components[0];
+					firstMesh.Flush();
+					meshFilter.mesh = firstMesh.SafeMesh.GetMesh();
 				}
 			}
 			meshRenderer.sharedMaterial = _focus.Material;

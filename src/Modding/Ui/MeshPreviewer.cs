@@ -18,12 +18,12 @@ namespace SeltaVel.Modding.Ui
             var meshRenderer = OurItem.AddComponent<MeshRenderer>();
             meshFilter.mesh = _focus.SafeMesh.GetMesh();
 
-            bool G;
-            var M = Configured.i.Materials.Find(this._focus.DefaultMaterialForDisplayReference.Reference, out G);
-            if (M != null)
+            bool found;
+            var material = Configured.i.Materials.Find(this._focus.DefaultMaterialForDisplayReference.Reference, out found);
+            if (material != null)
             {
-                M.Flush();
-                meshRenderer.sharedMaterial = M.Material;
+                material.Flush();
+                meshRenderer.sharedMaterial = material.Material;
             }
             ObjViewer.GetSingleton().BeginDisplay(OurItem.transform, new Rect(0f, 0f, 1280f, 800f), () => !MenuActive);
         }
