@@ -101,33 +101,33 @@ namespace SeltaVel.Modding.Types
     public override void GuiEditor()
     {
       base.GuiEditor();
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_MaterialReference", "Material Reference", true), this.ComponentId, true, (System.Action<ComponentId>) null, new ToolTip(MaterialDefinition._locFile.Get("Display_MaterialReference_Tip", "Copy and paste this into an item definition to apply this material to the item.", true), 200f), (System.Action) null);
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_ColorMapTextureId", "Color map texture ID", true), this.ColorTextureReference.Reference, false, (System.Action<ComponentId>) (t => this.ColorTextureReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_ColorMapTextureId_Tip", "The identifier of the color map texture you want to use", true), 200f), (System.Action) (() => this.ColorTextureReference.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_BumpMapTextureId", "Bump map texture ID", true), this.BumpTextureReference.Reference, false, (System.Action<ComponentId>) (t => this.BumpTextureReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_BumpMapTextureId_Tip", "The identifier of the bump map texture you want to use", true), 200f), (System.Action) (() => this.BumpTextureReference.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_AmbientOcculsionMapTextureId", "Ambient occlusion map texture ID", true), this.AoReference.Reference, false, (System.Action<ComponentId>) (t => this.AoReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_AmbientOcculsionMapTextureId_Tip", "The identifier of the ambient occlusion map.", true), 200f), (System.Action) (() => this.AoReference.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_PaintMapTextureId", "Paint map texture ID", true), this.PaintTextureReference.Reference, false, (System.Action<ComponentId>) (t => this.PaintTextureReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_PaintMapTextureId_Tip", "The identifier of the paint map texture you want to use", true), 200f), (System.Action) (() => this.PaintTextureReference.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_HeightMapTextureId", "Height map texture ID", true), this.HeightReference.Reference, false, (System.Action<ComponentId>) (t => this.HeightReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_HeightMapTextureId_Tip", "The height map reference", true), 200f), (System.Action) (() => this.HeightReference.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_DamageTextureId", "Damage texture ID", true), this.DamageTextureReference.Reference, false, (System.Action<ComponentId>) (t => this.DamageTextureReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_DamageTextureId_Tip", "The identifier of the damage texture map you want to use", true), 200f), (System.Action) (() => this.DamageTextureReference.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_MetallicTextureId", "Metallic texture ID", true), this.MetallicReference.Reference, false, (System.Action<ComponentId>) (t => this.MetallicReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_MetallicTextureId_Tip", "The identifier of the metallic texture map you want to use", true), 200f), (System.Action) (() => this.MetallicReference.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_SmoothnessTextureId", "Smoothness texture ID", true), this.RoughnessReference.Reference, false, (System.Action<ComponentId>) (t => this.RoughnessReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_SmoothnessTextureId_Tip", "The identifier of the smoothness texture map you want to use", true), 200f), (System.Action) (() => this.RoughnessReference.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_EmissionTextureId", "Emission texture ID", true), this.EmissionReference.Reference, false, (System.Action<ComponentId>) (t => this.EmissionReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_EmissionTextureId_Tip", "The identifier of the emission texture map you want to use", true), 200f), (System.Action) (() => this.EmissionReference.ClearReference()));
-      if (MapEditorGuiCommon.ColorEditButton(MaterialDefinition._locFile.Get("Button_HighlightColor", "Highlight Color", true), new ToolTip(MaterialDefinition._locFile.Get("Button_HighlightColor_Tip", "The highlight color (main color)", true), 200f), this.HighlightColor, false, new GUILayoutOption[0]))
-        GuiPopUp.Instance.Add((IPopup) new PopupColor(MaterialDefinition._locFile.Get("Popup_HighlightColor", "Highlight color", true), this.HighlightColor, (System.Action<Color>) (c => this.HighlightColor = c), false, (ICamoFlagControl) null));
-      MapEditorGuiCommon.EditAttributePlusMinus(MaterialDefinition._locFile.Get("Option_HeightScalar", "Height Scalar", true), this.HeightScalar, 2, (Func<float, float>) (t => t -= 0.01f), (Func<float, float>) (t => t += 0.01f), (Func<StringToNumConversion, float>) (s => s.ReturnIfSuccess(0.1f)), (Func<float, float>) (t => Mathf.Clamp(t, 0.01f, 1f)), (Action<float>) (t => this.HeightScalar = t), new ToolTip(MaterialDefinition._locFile.Get("Option_HeightScalar_Tip", "Scale the height", true), 200f), false);
-      MapEditorGuiCommon.EditAttributePlusMinus(MaterialDefinition._locFile.Get("Option_OcculsionScalar", "Occlusion Scalar", true), this.OcculsionScalar, 2, (Func<float, float>) (t => t -= 0.01f), (Func<float, float>) (t => t += 0.01f), (Func<StringToNumConversion, float>) (s => s.ReturnIfSuccess(0.1f)), (Func<float, float>) (t => Mathf.Clamp(t, 0.01f, 1f)), (Action<float>) (t => this.OcculsionScalar = t), new ToolTip(MaterialDefinition._locFile.Get("Option_OcculsionScalar_Tip", "Scale the ambient occlusion", true), 200f), false);
-      MapEditorGuiCommon.EditAttributePlusMinus(MaterialDefinition._locFile.Get("Option_NormalScalar", "Normal Scalar", true), this.BumpScalar, 2, (Func<float, float>) (t => t -= 0.01f), (Func<float, float>) (t => t += 0.01f), (Func<StringToNumConversion, float>) (s => s.ReturnIfSuccess(0.1f)), (Func<float, float>) (t => Mathf.Clamp(t, 0.01f, 1f)), (Action<float>) (t => this.BumpScalar = t), new ToolTip(MaterialDefinition._locFile.Get("Option_NormalScalar_Tip", "Scale the bump / normal mapping occlusion", true), 200f), false);
-      MapEditorGuiCommon.EditAttributePlusMinus(MaterialDefinition._locFile.Get("Option_TextureScale", "Texture Scale", true), this.TextureScale, 2, (Func<float, float>) (t => t -= 0.01f), (Func<float, float>) (t => t += 0.01f), (Func<StringToNumConversion, float>) (s => s.ReturnIfSuccess(0.1f)), (Func<float, float>) (t => Mathf.Clamp(t, 0.01f, 1f)), (Action<float>) (t => this.TextureScale = t), new ToolTip(MaterialDefinition._locFile.Get("Option_TextureScale_Tip", "Scale the display of all textures", true), 200f), false);
-      MapEditorGuiCommon.EditAttributePlusMinus(MaterialDefinition._locFile.Get("Option_MetallicScale", "Metallic Scale", true), this.MetallicScalar, 2, (Func<float, float>) (t => t -= 0.01f), (Func<float, float>) (t => t += 0.01f), (Func<StringToNumConversion, float>) (s => s.ReturnIfSuccess(0.1f)), (Func<float, float>) (t => Mathf.Clamp(t, 0.01f, 2f)), (Action<float>) (t => this.MetallicScalar = t), new ToolTip(MaterialDefinition._locFile.Get("Option_MetallicScale_Tip", "Scale the metallic nature map", true), 200f), false);
-      MapEditorGuiCommon.EditAttributePlusMinus(MaterialDefinition._locFile.Get("Option_SmoothnessScale", "Smoothness Scale", true), this.SmoothnessScalar, 2, (Func<float, float>) (t => t -= 0.01f), (Func<float, float>) (t => t += 0.01f), (Func<StringToNumConversion, float>) (s => s.ReturnIfSuccess(0.1f)), (Func<float, float>) (t => Mathf.Clamp(t, 0.01f, 2f)), (Action<float>) (t => this.SmoothnessScalar = t), new ToolTip(MaterialDefinition._locFile.Get("Option_SmoothnessScale_Tip", "Scale smoothness map", true), 200f), false);
-      this.RemapUvsInChunkMesh = MapEditorGuiCommon.BoolEditor(MaterialDefinition._locFile.Get("Toggle_RemapUvsInChunk", "Remap UVs in chunk", true), this.RemapUvsInChunkMesh, new ToolTip(MaterialDefinition._locFile.Get("Toggle_RemapUvsInChunk_Tip", "For seemless tiling (usually structual) materials this can be set to true.", true), 200f));
-      this.Instanced = MapEditorGuiCommon.BoolEditor(MaterialDefinition._locFile.Get("Toggle_Instanced", "Is instanced", true), this.Instanced, new ToolTip(MaterialDefinition._locFile.Get("Toggle_Instanced_Tip", "Materials with camo are instanced, toggle this true to make sure they load in first and are ready for when things start spawning.", true), 200f));
-      DDM_ShaderSelection.List((Func<ShaderType, bool>) (t => this.ShaderType == t), (Action<ShaderType>) (t => this.ShaderType = t), new GUILayoutOption[0]);
-      if (MapEditorGuiCommon.StandardButton(MaterialDefinition._locFile.Get("Button_Flush", "Flush", true), new ToolTip(MaterialDefinition._locFile.Get("Button_Flush_Tip", "Apply these changes to the material", true), 200f)))
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MaterialReference", "Material Reference", true), this.ComponentId, true, null, new ToolTip(_locFile.Get("Display_MaterialReference_Tip", "Copy and paste this into an item definition to apply this material to the item.", true), 200f), null);
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_ColorMapTextureId", "Color map texture ID", true), this.ColorTextureReference.Reference, false, t => this.ColorTextureReference.Reference = t, new ToolTip(_locFile.Get("Display_ColorMapTextureId_Tip", "The identifier of the color map texture you want to use", true), 200f), () => this.ColorTextureReference.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_BumpMapTextureId", "Bump map texture ID", true), this.BumpTextureReference.Reference, false, t => this.BumpTextureReference.Reference = t, new ToolTip(_locFile.Get("Display_BumpMapTextureId_Tip", "The identifier of the bump map texture you want to use", true), 200f), () => this.BumpTextureReference.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_AmbientOcculsionMapTextureId", "Ambient occlusion map texture ID", true), this.AoReference.Reference, false, t => this.AoReference.Reference = t, new ToolTip(_locFile.Get("Display_AmbientOcculsionMapTextureId_Tip", "The identifier of the ambient occlusion map.", true), 200f), () => this.AoReference.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_PaintMapTextureId", "Paint map texture ID", true), this.PaintTextureReference.Reference, false, t => this.PaintTextureReference.Reference = t, new ToolTip(_locFile.Get("Display_PaintMapTextureId_Tip", "The identifier of the paint map texture you want to use", true), 200f), () => this.PaintTextureReference.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_HeightMapTextureId", "Height map texture ID", true), this.HeightReference.Reference, false, t => this.HeightReference.Reference = t, new ToolTip(_locFile.Get("Display_HeightMapTextureId_Tip", "The height map reference", true), 200f), () => this.HeightReference.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_DamageTextureId", "Damage texture ID", true), this.DamageTextureReference.Reference, false, t => this.DamageTextureReference.Reference = t, new ToolTip(_locFile.Get("Display_DamageTextureId_Tip", "The identifier of the damage texture map you want to use", true), 200f), () => this.DamageTextureReference.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MetallicTextureId", "Metallic texture ID", true), this.MetallicReference.Reference, false, t => this.MetallicReference.Reference = t, new ToolTip(_locFile.Get("Display_MetallicTextureId_Tip", "The identifier of the metallic texture map you want to use", true), 200f), () => this.MetallicReference.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_SmoothnessTextureId", "Smoothness texture ID", true), this.RoughnessReference.Reference, false, t => this.RoughnessReference.Reference = t, new ToolTip(_locFile.Get("Display_SmoothnessTextureId_Tip", "The identifier of the smoothness texture map you want to use", true), 200f), () => this.RoughnessReference.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_EmissionTextureId", "Emission texture ID", true), this.EmissionReference.Reference, false, t => this.EmissionReference.Reference = t, new ToolTip(_locFile.Get("Display_EmissionTextureId_Tip", "The identifier of the emission texture map you want to use", true), 200f), () => this.EmissionReference.ClearReference());
+      if (MapEditorGuiCommon.ColorEditButton(_locFile.Get("Button_HighlightColor", "Highlight Color", true), new ToolTip(_locFile.Get("Button_HighlightColor_Tip", "The highlight color (main color)", true), 200f), this.HighlightColor, false))
+        GuiPopUp.Instance.Add(new PopupColor(_locFile.Get("Popup_HighlightColor", "Highlight color", true), this.HighlightColor, c => this.HighlightColor = c, false, null));
+      MapEditorGuiCommon.EditAttributePlusMinus(_locFile.Get("Option_HeightScalar", "Height Scalar", true), this.HeightScalar, 2, t => t -= 0.01f, t => t += 0.01f, s => s.ReturnIfSuccess(0.1f), t => Mathf.Clamp(t, 0.01f, 1f), t => this.HeightScalar = t, new ToolTip(_locFile.Get("Option_HeightScalar_Tip", "Scale the height", true), 200f), false);
+      MapEditorGuiCommon.EditAttributePlusMinus(_locFile.Get("Option_OcculsionScalar", "Occlusion Scalar", true), this.OcculsionScalar, 2, t => t -= 0.01f, t => t += 0.01f, s => s.ReturnIfSuccess(0.1f), t => Mathf.Clamp(t, 0.01f, 1f), t => this.OcculsionScalar = t, new ToolTip(_locFile.Get("Option_OcculsionScalar_Tip", "Scale the ambient occlusion", true), 200f), false);
+      MapEditorGuiCommon.EditAttributePlusMinus(_locFile.Get("Option_NormalScalar", "Normal Scalar", true), this.BumpScalar, 2, t => t -= 0.01f, t => t += 0.01f, s => s.ReturnIfSuccess(0.1f), t => Mathf.Clamp(t, 0.01f, 1f), t => this.BumpScalar = t, new ToolTip(_locFile.Get("Option_NormalScalar_Tip", "Scale the bump / normal mapping occlusion", true), 200f), false);
+      MapEditorGuiCommon.EditAttributePlusMinus(_locFile.Get("Option_TextureScale", "Texture Scale", true), this.TextureScale, 2, t => t -= 0.01f, t => t += 0.01f, s => s.ReturnIfSuccess(0.1f), t => Mathf.Clamp(t, 0.01f, 1f), t => this.TextureScale = t, new ToolTip(_locFile.Get("Option_TextureScale_Tip", "Scale the display of all textures", true), 200f), false);
+      MapEditorGuiCommon.EditAttributePlusMinus(_locFile.Get("Option_MetallicScale", "Metallic Scale", true), this.MetallicScalar, 2, t => t -= 0.01f, t => t += 0.01f, s => s.ReturnIfSuccess(0.1f), t => Mathf.Clamp(t, 0.01f, 2f), t => this.MetallicScalar = t, new ToolTip(_locFile.Get("Option_MetallicScale_Tip", "Scale the metallic nature map", true), 200f), false);
+      MapEditorGuiCommon.EditAttributePlusMinus(_locFile.Get("Option_SmoothnessScale", "Smoothness Scale", true), this.SmoothnessScalar, 2, t => t -= 0.01f, t => t += 0.01f, s => s.ReturnIfSuccess(0.1f), t => Mathf.Clamp(t, 0.01f, 2f), t => this.SmoothnessScalar = t, new ToolTip(_locFile.Get("Option_SmoothnessScale_Tip", "Scale smoothness map", true), 200f), false);
+      this.RemapUvsInChunkMesh = MapEditorGuiCommon.BoolEditor(_locFile.Get("Toggle_RemapUvsInChunk", "Remap UVs in chunk", true), this.RemapUvsInChunkMesh, new ToolTip(_locFile.Get("Toggle_RemapUvsInChunk_Tip", "For seemless tiling (usually structual) materials this can be set to true.", true), 200f));
+      this.Instanced = MapEditorGuiCommon.BoolEditor(_locFile.Get("Toggle_Instanced", "Is instanced", true), this.Instanced, new ToolTip(_locFile.Get("Toggle_Instanced_Tip", "Materials with camo are instanced, toggle this true to make sure they load in first and are ready for when things start spawning.", true), 200f));
+      DDM_ShaderSelection.List(t => this.ShaderType == t, t => this.ShaderType = t);
+      if (MapEditorGuiCommon.StandardButton(_locFile.Get("Button_Flush", "Flush", true), new ToolTip(_locFile.Get("Button_Flush_Tip", "Apply these changes to the material", true), 200f)))
         this.Flush();
-      MapEditorGuiCommon.GuidDisplayer(MaterialDefinition._locFile.Get("Display_PreviewMeshReference", "Preview mesh reference", true), this.PreviewMeshReference.Reference, false, (System.Action<ComponentId>) (t => this.PreviewMeshReference.Reference = t), new ToolTip(MaterialDefinition._locFile.Get("Display_PreviewMeshReference_Tip", "Set a mesh reference to be used during the preview", true), 200f), (System.Action) (() => this.PreviewMeshReference.ClearReference()));
-      if (!MapEditorGuiCommon.StandardButton(MaterialDefinition._locFile.Get("Button_Preview", "Preview", true), new ToolTip(MaterialDefinition._locFile.Get("Button_Preview_Tip", "Preview the mesh using the mesh preview provided", true), 200f)))
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_PreviewMeshReference", "Preview mesh reference", true), this.PreviewMeshReference.Reference, false, t => this.PreviewMeshReference.Reference = t, new ToolTip(_locFile.Get("Display_PreviewMeshReference_Tip", "Set a mesh reference to be used during the preview", true), 200f), () => this.PreviewMeshReference.ClearReference());
+      if (!MapEditorGuiCommon.StandardButton(_locFile.Get("Button_Preview", "Preview", true), new ToolTip(_locFile.Get("Button_Preview_Tip", "Preview the mesh using the mesh preview provided", true), 200f)))
         return;
-      new MaterialPreviewer().ActivateGui((ModComponentAbstract) this, GuiActivateType.drill);
+      new MaterialPreviewer().ActivateGui(this, GuiActivateType.drill);
     }
 
     public override void PostLoadInitiate(ConfigurationManagerComponentLinker linker)
@@ -151,9 +151,9 @@ namespace SeltaVel.Modding.Types
       {
         MaterialCreator materialCreator = new MaterialCreator()
         {
-          Color = MaterialDefinition.GetTexImporter(this.ColorTextureReference),
-          Normal = MaterialDefinition.GetTexImporter(this.BumpTextureReference),
-          Paint = MaterialDefinition.GetTexImporter(this.PaintTextureReference)
+          Color = GetTexImporter(this.ColorTextureReference),
+          Normal = GetTexImporter(this.BumpTextureReference),
+          Paint = GetTexImporter(this.PaintTextureReference)
         };
         ShaderType shaderType = this.ShaderType;
         float textureScale = this.TextureScale;
@@ -167,15 +167,15 @@ namespace SeltaVel.Modding.Types
       {
         MaterialCreator materialCreator = new MaterialCreator()
         {
-          Color = MaterialDefinition.GetTexImporter(this.ColorTextureReference),
-          Normal = MaterialDefinition.GetTexImporter(this.BumpTextureReference),
-          Paint = MaterialDefinition.GetTexImporter(this.PaintTextureReference),
-          Damage = MaterialDefinition.GetTexImporter(this.DamageTextureReference),
-          Parallax = MaterialDefinition.GetTexImporter(this.HeightReference),
-          Ao = MaterialDefinition.GetTexImporter(this.AoReference),
-          Metallic = MaterialDefinition.GetTexImporter(this.MetallicReference),
-          Smoothness = MaterialDefinition.GetTexImporter(this.RoughnessReference),
-          Emission = MaterialDefinition.GetTexImporter(this.EmissionReference)
+          Color = GetTexImporter(this.ColorTextureReference),
+          Normal = GetTexImporter(this.BumpTextureReference),
+          Paint = GetTexImporter(this.PaintTextureReference),
+          Damage = GetTexImporter(this.DamageTextureReference),
+          Parallax = GetTexImporter(this.HeightReference),
+          Ao = GetTexImporter(this.AoReference),
+          Metallic = GetTexImporter(this.MetallicReference),
+          Smoothness = GetTexImporter(this.RoughnessReference),
+          Emission = GetTexImporter(this.EmissionReference)
         };
         if (Get.IsUnitTesting)
           return;
@@ -189,10 +189,10 @@ namespace SeltaVel.Modding.Types
       {
         bool found;
         TextureDefinition textureDefinition = Configured.i.Get<Containers.Textures>().Find(reference.Reference, out found);
-        if (found && (object) textureDefinition.Texture != null)
-          return (ITexImporter) textureDefinition.Texture;
+        if (found && textureDefinition.Texture != null)
+          return textureDefinition.Texture;
       }
-      return (ITexImporter) null;
+      return null;
     }
   }
 }

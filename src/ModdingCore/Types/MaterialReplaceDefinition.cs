@@ -12,8 +12,8 @@ namespace SeltaVel.Modding.Types
 
     public override void GuiEditor()
     {
-      MapEditorGuiCommon.GuidDisplayer(MaterialReplaceDefinition._locFile.Get("Display_MaterialToReplace", "Material to replace", true), this.GuidToReplace.Reference, false, (System.Action<ComponentId>) (t => this.GuidToReplace.Reference = t), new ToolTip(MaterialReplaceDefinition._locFile.Get("Display_MaterialToReplace_Tip", "The identifier of the material you want to replace", true), 200f), (System.Action) (() => this.GuidToReplace.ClearReference()));
-      MapEditorGuiCommon.GuidDisplayer(MaterialReplaceDefinition._locFile.Get("Display_MaterialToReplaceWith", "Material to replace it with", true), this.GuidToReplaceWith.Reference, false, (System.Action<ComponentId>) (t => this.GuidToReplaceWith.Reference = t), new ToolTip(MaterialReplaceDefinition._locFile.Get("Display_MaterialToReplaceWith_Tip", "The identifier of the material you want to use as the replacement", true), 200f), (System.Action) (() => this.GuidToReplaceWith.ClearReference()));
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MaterialToReplace", "Material to replace", true), this.GuidToReplace.Reference, false, t => this.GuidToReplace.Reference = t, new ToolTip(_locFile.Get("Display_MaterialToReplace_Tip", "The identifier of the material you want to replace", true), 200f), () => this.GuidToReplace.ClearReference());
+      MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MaterialToReplaceWith", "Material to replace it with", true), this.GuidToReplaceWith.Reference, false, t => this.GuidToReplaceWith.Reference = t, new ToolTip(_locFile.Get("Display_MaterialToReplaceWith_Tip", "The identifier of the material you want to use as the replacement", true), 200f), () => this.GuidToReplaceWith.ClearReference());
       base.GuiEditor();
     }
   }
