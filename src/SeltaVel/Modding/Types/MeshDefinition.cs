@@ -76,36 +76,36 @@ namespace SeltaVel.Modding.Types
 
 		public override void GuiEditor()
 		{
-			MapEditorGuiCommon.GuidDisplayer(MeshDefinition._locFile.Get("Display_MeshIdentifier", "Mesh Identifier", true), this.ComponentId, true, null, new ToolTip(MeshDefinition._locFile.Get("Display_MeshIdentifier_Tip", "Copy this and paste it into an Item Definition to use this mesh on an item", true), 200f), null);
+			MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MeshIdentifier", "Mesh Identifier", true), this.ComponentId, true, null, new ToolTip(_locFile.Get("Display_MeshIdentifier_Tip", "Copy this and paste it into an Item Definition to use this mesh on an item", true), 200f), null);
 			base.GuiEditor();
-			this.FilenameOrUrl = MapEditorGuiCommon.StringEditor(MeshDefinition._locFile.Get("Input_MeshFilename", "Mesh filename", true), this.FilenameOrUrl, new ToolTip(MeshDefinition._locFile.Get("Input_MeshFilename_Tip", "The filename of the mesh. Should be <color=cyan>x.obj</color>. Ignore the path. The file should be in the assets folder of your mod.", true), 200f));
+			this.FilenameOrUrl = MapEditorGuiCommon.StringEditor(_locFile.Get("Input_MeshFilename", "Mesh filename", true), this.FilenameOrUrl, new ToolTip(_locFile.Get("Input_MeshFilename_Tip", "The filename of the mesh. Should be <color=cyan>x.obj</color>. Ignore the path. The file should be in the assets folder of your mod.", true), 200f));
 			CaseSense.Check(this.AssetsFolderWithSlash, this.FilenameOrUrl);
-			MapEditorGuiCommon.GuidDisplayer(MeshDefinition._locFile.Get("Display_DefaultMaterial", "Default material for display", true), this.DefaultMaterialForDisplayReference.Reference, true, delegate(ComponentId t)
+			MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_DefaultMaterial", "Default material for display", true), this.DefaultMaterialForDisplayReference.Reference, true, delegate(ComponentId t)
 			{
 				this.DefaultMaterialForDisplayReference.Reference = t;
-			}, new ToolTip(MeshDefinition._locFile.Get("Display_DefaultMaterial_Tip", "Paste in a material reference and it will be used for displaying the preview.", true), 200f), delegate()
+			}, new ToolTip(_locFile.Get("Display_DefaultMaterial_Tip", "Paste in a material reference and it will be used for displaying the preview.", true), 200f), delegate()
 			{
 				this.DefaultMaterialForDisplayReference.ClearReference();
 			});
-			this.XImportScaleFactor = MapEditorGuiCommon.EditAttribute(MeshDefinition._locFile.Get("Attribute_XImportScaleFactor", "X (right left) import scale factor", true), this.XImportScaleFactor, (StringToNumConversion s) => s.ReturnIfSuccess(1f), new ToolTip(MeshDefinition._locFile.Get("Attribute_XImportScaleFactor_Tip", "Change the x scale at import time", true), 200f));
-			this.YImportScaleFactor = MapEditorGuiCommon.EditAttribute(MeshDefinition._locFile.Get("Attribute_YImportScaleFactor", "Y (up down) import scale factor", true), this.YImportScaleFactor, (StringToNumConversion s) => s.ReturnIfSuccess(1f), new ToolTip(MeshDefinition._locFile.Get("Attribute_YImportScaleFactor_Tip", "Change the y scale at import time", true), 200f));
-			this.ZImportScaleFactor = MapEditorGuiCommon.EditAttribute(MeshDefinition._locFile.Get("Attribute_ZImportScaleFactor", "Z (forwards back) import scale factor", true), this.ZImportScaleFactor, (StringToNumConversion s) => s.ReturnIfSuccess(1f), new ToolTip(MeshDefinition._locFile.Get("Attribute_ZImportScaleFactor_Tip", "Change the z scale at import time", true), 200f));
-			if (MapEditorGuiCommon.StandardButton(MeshDefinition._locFile.Get("Button_Reload", "Reload", true), new ToolTip(MeshDefinition._locFile.Get("Button_Reload_Tip", "Tell this mesh to reimport", true), 200f)))
+			this.XImportScaleFactor = MapEditorGuiCommon.EditAttribute(_locFile.Get("Attribute_XImportScaleFactor", "X (right left) import scale factor", true), this.XImportScaleFactor, (StringToNumConversion s) => s.ReturnIfSuccess(1f), new ToolTip(_locFile.Get("Attribute_XImportScaleFactor_Tip", "Change the x scale at import time", true), 200f));
+			this.YImportScaleFactor = MapEditorGuiCommon.EditAttribute(_locFile.Get("Attribute_YImportScaleFactor", "Y (up down) import scale factor", true), this.YImportScaleFactor, (StringToNumConversion s) => s.ReturnIfSuccess(1f), new ToolTip(_locFile.Get("Attribute_YImportScaleFactor_Tip", "Change the y scale at import time", true), 200f));
+			this.ZImportScaleFactor = MapEditorGuiCommon.EditAttribute(_locFile.Get("Attribute_ZImportScaleFactor", "Z (forwards back) import scale factor", true), this.ZImportScaleFactor, (StringToNumConversion s) => s.ReturnIfSuccess(1f), new ToolTip(_locFile.Get("Attribute_ZImportScaleFactor_Tip", "Change the z scale at import time", true), 200f));
+			if (MapEditorGuiCommon.StandardButton(_locFile.Get("Button_Reload", "Reload", true), new ToolTip(_locFile.Get("Button_Reload_Tip", "Tell this mesh to reimport", true), 200f)))
 			{
-				List<Task> list = new List<Task>();
-				this.Flush(list);
-				new TaskThreadPool(list, true);
+				List<Task> tasks = new List<Task>();
+				this.Flush(tasks);
+				new TaskThreadPool(tasks, true);
 			}
-			if (MapEditorGuiCommon.StandardButton(MeshDefinition._locFile.Get("Button_PreviewThisMesh", "Preview this mesh", true), new ToolTip(MeshDefinition._locFile.Get("Button_PreviewThisMesh_Tip", "View the mesh with it's default material. Causes the mesh to reimport and then display.", true), 200f)))
+			if (MapEditorGuiCommon.StandardButton(_locFile.Get("Button_PreviewThisMesh", "Preview this mesh", true), new ToolTip(_locFile.Get("Button_PreviewThisMesh_Tip", "View the mesh with it's default material. Causes the mesh to reimport and then display.", true), 200f)))
 			{
 				new MeshPreviewer().ActivateGui(this, GuiActivateType.NonModal);
 			}
 			if (SafeMesh.GetMesh() != null)
 			{
-				GUILayout.Box(MeshDefinition._locFile.Format("Box_VertexCount", "Vertex count: {0}", new object[]
+				GUILayout.Box(_locFile.Format("Box_VertexCount", "Vertex count: {0}", new object[]
 				{
 					SafeMesh.GetMesh().vertexCount
-				}), new GUILayoutOption[0]);
+				}));
 			}
 		}
 
@@ -123,10 +123,10 @@ namespace SeltaVel.Modding.Types
 				};
 				tasks.Add(new Task(delegate()
 				{
-					SafeMeshObjFile[] array = objReader.ConvertFile(path);
-					if (array.Length > 0)
+					SafeMeshObjFile[] meshes = objReader.ConvertFile(path);
+					if (meshes.Length > 0)
 					{
-						SafeMeshObjFile safeMesh = array[0];
+						SafeMeshObjFile safeMesh = meshes[0];
 						this.SafeMesh = safeMesh;
 						safeMesh._meshName = this.ComponentId.Name;
 						if (safeMesh.RecalculateTheNormals)

@@ -25,7 +25,7 @@ namespace SeltaVel.Modding.Types
 
 		static ObjectDefinition()
 		{
-			ObjectDefinition._locFile = Loc.GetFile("Modding_Types_ObjectDefinition");
+			_locFile = Loc.GetFile("Modding_Types_ObjectDefinition");
 		}
 
 		protected override void CalledOnDeserialise()
@@ -52,20 +52,20 @@ namespace SeltaVel.Modding.Types
 
 		public override void GuiEditor()
 		{
-			MapEditorGuiCommon.GuidDisplayer(ObjectDefinition._locFile.Get("Display_Identifier", "Identifier", true), this.ComponentId, true, null, new ToolTip(ObjectDefinition._locFile.Get("Display_Identifier_Tip", "The unique identifier for this object", true), 200f), null);
+			MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_Identifier", "Identifier", true), this.ComponentId, true, null, new ToolTip(_locFile.Get("Display_Identifier_Tip", "The unique identifier for this object", true), 200f), null);
 			base.GuiEditor();
-			this.DisplayName.ScrapableEnglish = MapEditorGuiCommon.StringEditor(ObjectDefinition._locFile.Get("Input_DisplayName", "Display Name", true), this.DisplayName.ScrapableEnglish, new ToolTip(ObjectDefinition._locFile.Get("Input_DisplayName_Tip", "The name as seen in game.", true), 200f));
-			MapEditorGuiCommon.GuidDisplayer(ObjectDefinition._locFile.Get("Display_MeshReferenceId", "Mesh reference ID", true), this.MeshReference.Reference, true, delegate(ComponentId t)
+			this.DisplayName.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Get("Input_DisplayName", "Display Name", true), this.DisplayName.ScrapableEnglish, new ToolTip(_locFile.Get("Input_DisplayName_Tip", "The name as seen in game.", true), 200f));
+			MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MeshReferenceId", "Mesh reference ID", true), this.MeshReference.Reference, true, delegate(ComponentId t)
 			{
 				this.MeshReference.Reference = t;
-			}, new ToolTip(ObjectDefinition._locFile.Get("Display_MeshReferenceId_Tip", "The mesh reference", true), 200f), delegate()
+			}, new ToolTip(_locFile.Get("Display_MeshReferenceId_Tip", "The mesh reference", true), 200f), delegate()
 			{
 				this.MeshReference.ClearReference();
 			});
-			MapEditorGuiCommon.GuidDisplayer(ObjectDefinition._locFile.Get("Display_MaterialReferenceId", "Material reference ID", true), this.MaterialReference.Reference, true, delegate(ComponentId t)
+			MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MaterialReferenceId", "Material reference ID", true), this.MaterialReference.Reference, true, delegate(ComponentId t)
 			{
 				this.MaterialReference.Reference = t;
-			}, new ToolTip(ObjectDefinition._locFile.Get("Display_MaterialReferenceId_Tip", "The material reference", true), 200f), delegate()
+			}, new ToolTip(_locFile.Get("Display_MaterialReferenceId_Tip", "The material reference", true), 200f), delegate()
 			{
 				this.MaterialReference.ClearReference();
 			});
@@ -76,20 +76,20 @@ namespace SeltaVel.Modding.Types
 			GameObject gameObject = R_Core.EmptyMeshFilterWithRenderer.InstantiateACopy(Vector3.zero, Quaternion.identity, Vector3.zero, Quaternion.identity);
 			MeshFilter meshFilter = gameObject.GetComponent<MeshFilter>();
 			MeshRenderer meshRenderer = gameObject.GetComponent<MeshRenderer>();
-			bool flag;
-			MeshDefinition meshDefinition = Configured.i.Meshes.Find(this.MeshReference.Reference, out flag);
-			if (flag)
+			bool found;
+			MeshDefinition meshDefinition = Configured.i.Meshes.Find(this.MeshReference.Reference, out found);
+			if (found)
 			{
 				if (meshDefinition.SafeMesh.GetMesh() == null)
 				{
-					List<Task> list = new List<Task>();
-					meshDefinition.Flush(list);
-					new TaskThreadPool(list, true);
+					List<Task> tasks = new List<Task>();
+					meshDefinition.Flush(tasks);
+					new TaskThreadPool(tasks, true);
 				}
 				meshFilter.sharedMesh = meshDefinition.SafeMesh.GetMesh();
 			}
-			MaterialDefinition materialDefinition = Configured.i.Materials.Find(this.MaterialReference.Reference, out flag);
-			if (flag)
+			MaterialDefinition materialDefinition = Configured.i.Materials.Find(this.MaterialReference.Reference, out found);
+			if (found)
 			{
 				meshRenderer.sharedMaterial = materialDefinition.Material;
 			}
