@@ -78,18 +78,14 @@ namespace SeltaVel.Modding.Types
 						{
 							texture.Destroy();
 						}
-						ITexImporter texture2;
 						if (!this.WaitUntilRequired)
 						{
-							ITexImporter texImporter = new TexImportExternal(path);
-							texture2 = texImporter;
+							this.Texture = new TexImportExternal(path);
 						}
 						else
 						{
-							ITexImporter texImporter = new TexImportExternalDelayed(path);
-							texture2 = texImporter;
+							this.Texture = new TexImportExternalDelayed(path);
 						}
-						this.Texture = texture2;
 						return;
 					}
 					this.Texture = new TexImportFake();
@@ -97,18 +93,14 @@ namespace SeltaVel.Modding.Types
 				}
 				else if (this.Source == ModSource.Resources)
 				{
-					ITexImporter texture3;
 					if (!this.WaitUntilRequired)
 					{
-						ITexImporter texImporter = new TexImportResourcesAsync(this.FilenameOrUrl, this.Instanced);
-						texture3 = texImporter;
+						this.Texture = new TexImportResourcesAsync(this.FilenameOrUrl, this.Instanced);
 					}
 					else
 					{
-						ITexImporter texImporter = new TexImportResourcesDelayed(this.FilenameOrUrl);
-						texture3 = texImporter;
+						this.Texture = new TexImportResourcesDelayed(this.FilenameOrUrl);
 					}
-					this.Texture = texture3;
 					return;
 				}
 			}
@@ -126,20 +118,10 @@ namespace SeltaVel.Modding.Types
 			ModdingDropDowns.DDM_ModSourceTextures.List((ModSource t) => t == this.Source, delegate(ModSource t)
 			{
 				this.Source = t;
-			}, new GUILayoutOption[0]);
-			ITexImporter texture = this.Texture;
-			Texture texture2;
-			if (texture == null)
+			});
+			if (this.Texture?.GetTexture() != null)
 			{
-				texture2 = null;
-			}
-			else
-			{
-				texture2 = texture.GetTexture();
-			}
-			if (texture2 != null)
-			{
-				GUILayout.Box(new GUIContent(TextureDefinition._locFile.Get("Box_Texture", "Texture", true), this.Texture.GetTexture()), R_Ui.SO_MapEditor.Get().STYLE_Texture, new GUILayoutOption[0]);
+				GUILayout.Box(new GUIContent(_locFile.Get("Box_Texture", "Texture", true), this.Texture.GetTexture()), R_Ui.SO_MapEditor.Get().STYLE_Texture);
 			}
 			this.LoadIt = MapEditorGuiCommon.BoolEditor(TextureDefinition._locFile.Get("Toggle_IsRequired", "Is required and will be loaded", true), this.LoadIt, new ToolTip(TextureDefinition._locFile.Get("Toggle_IsRequired_Tip", "Untick if you don't want to bother loading it", true), 200f));
 			this.WaitUntilRequired = MapEditorGuiCommon.BoolEditor(TextureDefinition._locFile.Get("Toggle_Wait", "Wait until needed?", true), this.WaitUntilRequired, new ToolTip(TextureDefinition._locFile.Get("Toggle_Wait_Tip", "Tick if you want to load the texture at the point it is required, not on initialisation of the game.", true), 200f));
