@@ -56,9 +56,9 @@ namespace SeltaVel.Modding.Types
 		{
 			get
 			{
-				string text = Path.Combine(this.ModDirectoryWithSlash, "Assets/");
-				Directory.CreateDirectory(text);
-				return text;
+				string folder = Path.Combine(this.ModDirectoryWithSlash, "Assets/");
+				Directory.CreateDirectory(folder);
+				return folder;
 			}
 		}
 

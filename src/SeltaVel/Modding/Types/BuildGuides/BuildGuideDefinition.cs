@@ -50,30 +50,30 @@ namespace SeltaVel.Modding.Types.BuildGuides
 			GUILayout.Space(30f);
 			DisplayName.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Get("Input_DisplayName", "Display name"), DisplayName.ScrapableEnglish, new ToolTip(_locFile.Get("Input_DisplayName_Tip", "The localisable display name shown in game"), 200f));
 			VoiceOverLocation = MapEditorGuiCommon.StringEditor("Voice over", VoiceOverLocation, new ToolTip("Define the path to the voice over clip (developers only)", 200f));
-			int num = 0;
-			int num2 = GuideStages.Count;
+			int step = 0;
+			int stepCount = GuideStages.Count;
 			GuideElement guideElement;
-			for (num = 0; num < num2; num++)
+			for (step = 0; step < stepCount; step++)
 			{
-				guideElement = GuideStages[num];
-				guideElement.Name.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Format("Input_StepTitle", "Step {0} title: ", num), guideElement.Name.ScrapableEnglish, new ToolTip(_locFile.Get("Input_StepTitle_Tip", "The title could relate to the compenent being placed during this step of the build guide. i.e. 'The Firing Piece'"), 200f));
-				guideElement.Description.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Format("Input_StepTextBody", "Step {0} text body: ", num), guideElement.Description.ScrapableEnglish, new ToolTip(_locFile.Get("Input_StepTextBody_Tip", "The text body could relate to the description of the compenent being placed during this step of the build guide"), 200f));
-				guideElement.ExtraNote.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Format("Input_StepExtraNote", "Step {0} extra note : ", num), guideElement.ExtraNote.ScrapableEnglish, new ToolTip(_locFile.Get("Input_StepExtraNote_Tip", "Any additional information. Displayed in a smaller font size and should not be crucial to the understanding of the guide."), 200f));
+				guideElement = GuideStages[step];
+				guideElement.Name.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Format("Input_StepTitle", "Step {0} title: ", step), guideElement.Name.ScrapableEnglish, new ToolTip(_locFile.Get("Input_StepTitle_Tip", "The title could relate to the compenent being placed during this step of the build guide. i.e. 'The Firing Piece'"), 200f));
+				guideElement.Description.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Format("Input_StepTextBody", "Step {0} text body: ", step), guideElement.Description.ScrapableEnglish, new ToolTip(_locFile.Get("Input_StepTextBody_Tip", "The text body could relate to the description of the compenent being placed during this step of the build guide"), 200f));
+				guideElement.ExtraNote.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Format("Input_StepExtraNote", "Step {0} extra note : ", step), guideElement.ExtraNote.ScrapableEnglish, new ToolTip(_locFile.Get("Input_StepExtraNote_Tip", "Any additional information. Displayed in a smaller font size and should not be crucial to the understanding of the guide."), 200f));
 				if (MapEditorGuiCommon.StandardButton(_locFile.Format("Button_OpenEditorForStep", "Open the editor for this step (which currently contains {0} blocks)", guideElement.BlocksToPlace.Count), new ToolTip(_locFile.Get("Button_OpenEditorForStep_Tip", "Brings up a sub GUI that allows editing of the components and where they are placed"), 200f)))
 				{
 					new BuildGuideSegmentGui().ActivateGui(guideElement, GuiActivateType.Stack);
 				}
 				if (MapEditorGuiCommon.NewButton(_locFile.Get("Button_NewStep", "Insert a new step here- copy the last step"), new ToolTip(_locFile.Get("Button_NewStep_Tip", "Copies the step above and inserts it below"), 200f)))
 				{
-					GuideStages.Insert(num, guideElement.DeepCopy());
-					num++;
-					num2++;
+					GuideStages.Insert(step, guideElement.DeepCopy());
+					step++;
+					stepCount++;
 				}
 				if (MapEditorGuiCommon.DeleteButton(_locFile.Get("Button_DeleteThisElement", "Delete this element."), new ToolTip(_locFile.Get("Button_DeleteThisElement_Tip", "Permanently deletes this stage."), 200f)))
 				{
-					GuideStages.RemoveAt(num);
-					num--;
-					num2--;
+					GuideStages.RemoveAt(step);
+					step--;
+					stepCount--;
 				}
 			}
 			if (MapEditorGuiCommon.NewButton(_locFile.Get("Button_BlankOneOn", "Add a blank one on the end"), new ToolTip(_locFile.Get("Button_BlankOneOn_Tip", "Inserts a blank stage here."), 200f)))

@@ -46,12 +46,12 @@ namespace SeltaVel.Modding.Types.BuildGuides
 		{
 			GUILayout.BeginArea(new Rect(140f, 0f, 1000f, 800f), _locFile.Get("Area_ThisStage", "Blocks placed at this stage"), GUI.skin.window);
 			_scroll = GUILayout.BeginScrollView(_scroll);
-			int num = 0;
-			int num2 = _focus.BlocksToPlace.Count;
-			for (num = 0; num < num2; num++)
+			int blockIndex = 0;
+			int blockCount = _focus.BlocksToPlace.Count;
+			for (blockIndex = 0; blockIndex < blockCount; blockIndex++)
 			{
-				GuideElement.GE blockToPlace = _focus.BlocksToPlace[num];
-				GUILayout.BeginVertical(_locFile.Format("GUI_Block", "Block {0}", num), R_Ui.SO_MapEditor.Get().STYLE_Panel);
+				GuideElement.GE blockToPlace = _focus.BlocksToPlace[blockIndex];
+				GUILayout.BeginVertical(_locFile.Format("GUI_Block", "Block {0}", blockIndex), R_Ui.SO_MapEditor.Get().STYLE_Panel);
 				if (blockToPlace.ChangeType != GuideElement.GuideChangeType.Remove)
 				{
 					MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_BlockReference", "Block Reference"), blockToPlace.ItemReference.Reference, can_edit: true, delegate(ComponentId t)
@@ -75,7 +75,7 @@ namespace SeltaVel.Modding.Types.BuildGuides
 				blockToPlace.LocalPosition = (Vector3i)localPosition;
 				if (blockToPlace.ChangeType != GuideElement.GuideChangeType.Remove)
 				{
-					ModdingDropDowns.DDM_LocalRotations[num].List((Quaternion t) => blockToPlace.LocalRotation == t, delegate(Quaternion t)
+					ModdingDropDowns.DDM_LocalRotations[blockIndex].List((Quaternion t) => blockToPlace.LocalRotation == t, delegate(Quaternion t)
 					{
 						blockToPlace.LocalRotation = t;
 					});
@@ -83,8 +83,8 @@ namespace SeltaVel.Modding.Types.BuildGuides
 				if (MapEditorGuiCommon.DeleteButton(_locFile.Get("Button_DeleteThisBlock", "Delete this block"), new ToolTip(_locFile.Get("Button_DeleteThisBlock_Tip", "Remove this block"), 200f)))
 				{
 					_focus.BlocksToPlace.Remove(blockToPlace);
-					num--;
-					num2--;
+					blockIndex--;
+					blockCount--;
 				}
 				GUILayout.EndVertical();
 			}

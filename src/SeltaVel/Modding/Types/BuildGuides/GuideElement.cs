@@ -42,12 +42,12 @@ namespace SeltaVel.Modding.Types.BuildGuides
 
 		public GuideElement DeepCopy()
 		{
-			GuideElement obj = this.UseJsonToDeepCopy(Newtonsoft.Json.PreserveReferencesHandling.None);
-			obj.Name.TagAndKey = "";
-			obj.Description.TagAndKey = "";
-			obj.ExtraNote.TagAndKey = "";
-			obj.LocalisationIdentifier = Guid.Empty;
-			return obj;
+			GuideElement copy = this.UseJsonToDeepCopy(Newtonsoft.Json.PreserveReferencesHandling.None);
+			copy.Name.TagAndKey = "";
+			copy.Description.TagAndKey = "";
+			copy.ExtraNote.TagAndKey = "";
+			copy.LocalisationIdentifier = Guid.Empty;
+			return copy;
 		}
 
 		public class GE

@@ -29,16 +29,16 @@ namespace SeltaVel.Modding.Types.BuildGuides
 			{
 				I.Name.ScrapableEnglish = s;
 			}));
-			SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts.TextInput<GuideElement> textInput = screenSegmentStandard.AddInterpretter(SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts.TextInput<GuideElement>.Quick(base._focus, M.m((GuideElement I) => I.Description.ScrapableEnglish), _locFile.Get("Input_Content", "Content"), new ToolTip(_locFile.Get("Input_Content_Tip", "Set the main piece of content"), 200f), delegate(GuideElement I, string s)
+			SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts.TextInput<GuideElement> contentInput = screenSegmentStandard.AddInterpretter(SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts.TextInput<GuideElement>.Quick(base._focus, M.m((GuideElement I) => I.Description.ScrapableEnglish), _locFile.Get("Input_Content", "Content"), new ToolTip(_locFile.Get("Input_Content_Tip", "Set the main piece of content"), 200f), delegate(GuideElement I, string s)
 			{
 				I.Description.ScrapableEnglish = s;
 			}));
-			SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts.TextInput<GuideElement> textInput2 = screenSegmentStandard.AddInterpretter(SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts.TextInput<GuideElement>.Quick(base._focus, M.m((GuideElement I) => I.ExtraNote.ScrapableEnglish), _locFile.Get("Input_ExtraNote", "Extra note"), new ToolTip(_locFile.Get("Input_ExtraNote_Tip", "Add an additional note, displayed in a smaller size"), 200f), delegate(GuideElement I, string s)
+			SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts.TextInput<GuideElement> extraNoteInput = screenSegmentStandard.AddInterpretter(SeltaVel.Ui.Consoles.Interpretters.Subjective.Texts.TextInput<GuideElement>.Quick(base._focus, M.m((GuideElement I) => I.ExtraNote.ScrapableEnglish), _locFile.Get("Input_ExtraNote", "Extra note"), new ToolTip(_locFile.Get("Input_ExtraNote_Tip", "Add an additional note, displayed in a smaller size"), 200f), delegate(GuideElement I, string s)
 			{
 				I.ExtraNote.ScrapableEnglish = s;
 			}));
-			textInput.UseTextArea = true;
-			textInput2.UseTextArea = true;
+			contentInput.UseTextArea = true;
+			extraNoteInput.UseTextArea = true;
 			return consoleWindow;
 		}
 	}
