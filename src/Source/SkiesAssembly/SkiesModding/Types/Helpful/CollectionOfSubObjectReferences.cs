@@ -55,13 +55,13 @@ namespace SeltaVel.Modding.Types.Helpful
 
             if (ViewTheseOptions)
             {
-                foreach (SubObjectReference use in SubObjects)
+                foreach (SubObjectReference subObject in SubObjects)
                 {
-                    use.GuiEntry();
+                    subObject.GuiEntry();
 
                     if (MapEditorGuiCommon.DeleteButton(_locFile.Get("Button_DeleteThisReference", "Delete this reference to a sub object!"), new ToolTip(_locFile.Get("Button_DeleteThisReference_Tip", "Perminenently remove this sub object"), 200f)))
                     {
-                        SubObjects.Remove(use);
+                        SubObjects.Remove(subObject);
                         break;
                     }
                 }
