@@ -17,17 +17,17 @@ namespace SeltaVel.Modding.Types
 
 		public override void GuiEditor()
 		{
-			MapEditorGuiCommon.GuidDisplayer(MeshReplaceDefinition._locFile.Get("Display_MeshToReplace", "Mesh to replace", true), this.GuidToReplace.Reference, false, delegate(ComponentId t)
+			MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MeshToReplace", "Mesh to replace", true), this.GuidToReplace.Reference, false, delegate(ComponentId t)
 			{
 				this.GuidToReplace.Reference = t;
-			}, new ToolTip(MeshReplaceDefinition._locFile.Get("Display_MeshToReplace_Tip", "The identifier of the mesh you want to replace", true), 200f), delegate()
+			}, new ToolTip(_locFile.Get("Display_MeshToReplace_Tip", "The identifier of the mesh you want to replace", true), 200f), delegate()
 			{
 				this.GuidToReplace.ClearReference();
 			});
-			MapEditorGuiCommon.GuidDisplayer(MeshReplaceDefinition._locFile.Get("Display_MeshToReplaceWith", "Mesh to replace it with", true), this.GuidToReplaceWith.Reference, false, delegate(ComponentId t)
+			MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_MeshToReplaceWith", "Mesh to replace it with", true), this.GuidToReplaceWith.Reference, false, delegate(ComponentId t)
 			{
 				this.GuidToReplaceWith.Reference = t;
-			}, new ToolTip(MeshReplaceDefinition._locFile.Get("Display_MeshToReplaceWith_Tip", "The identifier of the mesh you want to use as the replacement", true), 200f), delegate()
+			}, new ToolTip(_locFile.Get("Display_MeshToReplaceWith_Tip", "The identifier of the mesh you want to use as the replacement", true), 200f), delegate()
 			{
 				this.GuidToReplaceWith.ClearReference();
 			});

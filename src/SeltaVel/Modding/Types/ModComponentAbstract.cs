@@ -29,7 +29,7 @@ namespace SeltaVel.Modding.Types
 
 		static ModComponentAbstract()
 		{
-			ModComponentAbstract._locFile = Loc.GetFile("Modding_Types_ModComponentAbstract");
+			_locFile = Loc.GetFile("Modding_Types_ModComponentAbstract");
 		}
 
 		public virtual void GuiAfterwardsOutOfBox()
@@ -44,8 +44,8 @@ namespace SeltaVel.Modding.Types
 
 		public virtual void GuiEditor()
 		{
-			this.ComponentId.Name = MapEditorGuiCommon.StringEditor(ModComponentAbstract._locFile.Get("Input_Name", "Component name (not localised, not displayed, avoid changing this)", true), this.ComponentId.Name, new ToolTip(ModComponentAbstract._locFile.Get("Input_Name_Tip", "Edit the name of this component. These names are not used in game. Changing this name will change the file name of your saved component which may disrupt version control software so avoid changing it.", true), 200f));
-			this.Description.ScrapableEnglish = MapEditorGuiCommon.StringEditor(ModComponentAbstract._locFile.Get("Input_Description", "Description", true), this.Description.ScrapableEnglish, new ToolTip(ModComponentAbstract._locFile.Get("Input_Description_Tip", "Edit the description of this component", true), 200f));
+			this.ComponentId.Name = MapEditorGuiCommon.StringEditor(_locFile.Get("Input_Name", "Component name (not localised, not displayed, avoid changing this)", true), this.ComponentId.Name, new ToolTip(_locFile.Get("Input_Name_Tip", "Edit the name of this component. These names are not used in game. Changing this name will change the file name of your saved component which may disrupt version control software so avoid changing it.", true), 200f));
+			this.Description.ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Get("Input_Description", "Description", true), this.Description.ScrapableEnglish, new ToolTip(_locFile.Get("Input_Description_Tip", "Edit the description of this component", true), 200f));
 		}
 
 		/// <summary>

@@ -21,7 +21,7 @@ namespace SeltaVel.Modding.Types
 
 		static TextureDefinition()
 		{
-			TextureDefinition._locFile = Loc.GetFile("Modding_Types_TextureDefinition");
+			_locFile = Loc.GetFile("Modding_Types_TextureDefinition");
 		}
 
 		public string FilenameOrUrl { get; set; }
@@ -44,7 +44,7 @@ namespace SeltaVel.Modding.Types
 
 		public TextureDefinition()
 		{
-			this.FilenameOrUrl = TextureDefinition._locFile.Get("String_Filename", "Filename or URL goes here", true);
+			this.FilenameOrUrl = _locFile.Get("String_Filename", "Filename or URL goes here", true);
 			this.Source = ModSource.File;
 			this.LoadIt = true;
 		}
@@ -112,9 +112,9 @@ namespace SeltaVel.Modding.Types
 
 		public override void GuiEditor()
 		{
-			MapEditorGuiCommon.GuidDisplayer(TextureDefinition._locFile.Get("Display_Identifier", "Identifier", true), this.ComponentId, true, null, new ToolTip(TextureDefinition._locFile.Get("Display_Identifier_Tip", "The unique identifier for this texture. Copy and paste it into a material to create a working material.", true), 200f), null);
+			MapEditorGuiCommon.GuidDisplayer(_locFile.Get("Display_Identifier", "Identifier", true), this.ComponentId, true, null, new ToolTip(_locFile.Get("Display_Identifier_Tip", "The unique identifier for this texture. Copy and paste it into a material to create a working material.", true), 200f), null);
 			base.GuiEditor();
-			this.FilenameOrUrl = MapEditorGuiCommon.StringEditor(TextureDefinition._locFile.Get("Input_Filename&Extension", "Filename&Extension or Url", true), this.FilenameOrUrl, new ToolTip(TextureDefinition._locFile.Get("Input_Filename&Extension_Tip", "Set the filename (if in filename mode) or URL (if in url mode) of the texture. Literally just the filename and extension- no path information needed", true), 200f));
+			this.FilenameOrUrl = MapEditorGuiCommon.StringEditor(_locFile.Get("Input_Filename&Extension", "Filename&Extension or Url", true), this.FilenameOrUrl, new ToolTip(_locFile.Get("Input_Filename&Extension_Tip", "Set the filename (if in filename mode) or URL (if in url mode) of the texture. Literally just the filename and extension- no path information needed", true), 200f));
 			ModdingDropDowns.DDM_ModSourceTextures.List((ModSource t) => t == this.Source, delegate(ModSource t)
 			{
 				this.Source = t;
@@ -123,11 +123,11 @@ namespace SeltaVel.Modding.Types
 			{
 				GUILayout.Box(new GUIContent(_locFile.Get("Box_Texture", "Texture", true), this.Texture.GetTexture()), R_Ui.SO_MapEditor.Get().STYLE_Texture);
 			}
-			this.LoadIt = MapEditorGuiCommon.BoolEditor(TextureDefinition._locFile.Get("Toggle_IsRequired", "Is required and will be loaded", true), this.LoadIt, new ToolTip(TextureDefinition._locFile.Get("Toggle_IsRequired_Tip", "Untick if you don't want to bother loading it", true), 200f));
-			this.WaitUntilRequired = MapEditorGuiCommon.BoolEditor(TextureDefinition._locFile.Get("Toggle_Wait", "Wait until needed?", true), this.WaitUntilRequired, new ToolTip(TextureDefinition._locFile.Get("Toggle_Wait_Tip", "Tick if you want to load the texture at the point it is required, not on initialisation of the game.", true), 200f));
-			this.HashTag = MapEditorGuiCommon.StringEditor(TextureDefinition._locFile.Get("Input_Hashtag", "HashTag", true), this.HashTag, new ToolTip(TextureDefinition._locFile.Get("Input_Hashtag_Tip", "Put a hashtag here so that the projector and poster holder can use the image easily. No need to include the hash. An example would be MapOfNeter for a chart table.", true), 200f));
-			this.Instanced = MapEditorGuiCommon.BoolEditor(TextureDefinition._locFile.Get("Toggle_Instanced", "Is instanced", true), this.Instanced, new ToolTip(TextureDefinition._locFile.Get("Toggle_Instanced_Tip", "Materials with camo are instanced, toggle this true to make sure they load in first and are ready for when things start spawning.", true), 200f));
-			if (MapEditorGuiCommon.StandardButton(TextureDefinition._locFile.Get("Button_Flush", "Flush", true), new ToolTip(TextureDefinition._locFile.Get("Button_Flush_Tip", "Reload the image from the path it is currently at", true), 200f)))
+			this.LoadIt = MapEditorGuiCommon.BoolEditor(_locFile.Get("Toggle_IsRequired", "Is required and will be loaded", true), this.LoadIt, new ToolTip(_locFile.Get("Toggle_IsRequired_Tip", "Untick if you don't want to bother loading it", true), 200f));
+			this.WaitUntilRequired = MapEditorGuiCommon.BoolEditor(_locFile.Get("Toggle_Wait", "Wait until needed?", true), this.WaitUntilRequired, new ToolTip(_locFile.Get("Toggle_Wait_Tip", "Tick if you want to load the texture at the point it is required, not on initialisation of the game.", true), 200f));
+			this.HashTag = MapEditorGuiCommon.StringEditor(_locFile.Get("Input_Hashtag", "HashTag", true), this.HashTag, new ToolTip(_locFile.Get("Input_Hashtag_Tip", "Put a hashtag here so that the projector and poster holder can use the image easily. No need to include the hash. An example would be MapOfNeter for a chart table.", true), 200f));
+			this.Instanced = MapEditorGuiCommon.BoolEditor(_locFile.Get("Toggle_Instanced", "Is instanced", true), this.Instanced, new ToolTip(_locFile.Get("Toggle_Instanced_Tip", "Materials with camo are instanced, toggle this true to make sure they load in first and are ready for when things start spawning.", true), 200f));
+			if (MapEditorGuiCommon.StandardButton(_locFile.Get("Button_Flush", "Flush", true), new ToolTip(_locFile.Get("Button_Flush_Tip", "Reload the image from the path it is currently at", true), 200f)))
 			{
 				this.Flush();
 			}

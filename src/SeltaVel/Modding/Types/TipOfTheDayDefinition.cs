@@ -13,7 +13,7 @@ namespace SeltaVel.Modding.Types
 
 		static TipOfTheDayDefinition()
 		{
-			TipOfTheDayDefinition._locFile = Loc.GetFile("Modding_Types_TipOfTheDayDefinition");
+			_locFile = Loc.GetFile("Modding_Types_TipOfTheDayDefinition");
 		}
 
 		public override void GuiEditor()
@@ -25,15 +25,15 @@ namespace SeltaVel.Modding.Types
 				{
 					this.Tips.Tips[i].ScrapableEnglish = "";
 				}
-				this.Tips.Tips[i].ScrapableEnglish = MapEditorGuiCommon.StringEditor(TipOfTheDayDefinition._locFile.Get("Input_Tip", "Tip", true), this.Tips.Tips[i].ScrapableEnglish, new ToolTip(TipOfTheDayDefinition._locFile.Get("Input_Tip_Tip", "Edit this tip...", true), 200f));
+				this.Tips.Tips[i].ScrapableEnglish = MapEditorGuiCommon.StringEditor(_locFile.Get("Input_Tip", "Tip", true), this.Tips.Tips[i].ScrapableEnglish, new ToolTip(_locFile.Get("Input_Tip_Tip", "Edit this tip...", true), 200f));
 			}
-			if (MapEditorGuiCommon.NewButton(TipOfTheDayDefinition._locFile.Get("Button_NewTip", "Add a new tip", true), new ToolTip(TipOfTheDayDefinition._locFile.Get("Button_NewTip_Tip", "Add a tip", true), 200f)))
+			if (MapEditorGuiCommon.NewButton(_locFile.Get("Button_NewTip", "Add a new tip", true), new ToolTip(_locFile.Get("Button_NewTip_Tip", "Add a tip", true), 200f)))
 			{
 				this.Tips.Tips.Add(new LocalStringScraped("New tip"));
 			}
 		}
 
-		public TipOfTheDayDefinition.TipOfTheDayCollection Tips { get; set; } = new TipOfTheDayDefinition.TipOfTheDayCollection();
+		public TipOfTheDayCollection Tips { get; set; } = new TipOfTheDayCollection();
 
 		public class TipOfTheDayCollection
 		{
