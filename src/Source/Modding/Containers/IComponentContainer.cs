@@ -336,32 +336,32 @@ namespace SeltaVel.Modding.Containers
 
         public T Replace(ConfigurationManagerComponentLinker linker, Guid guid, Guid guidToReplaceWith)
         {
-            var t = Find(guid, out bool flag);
-            if (flag)
+            var replaced = Find(guid, out bool found);
+            if (found)
             {
-                var t2 = Find(guidToReplaceWith, out flag);
-                if (flag)
+                var replacement = Find(guidToReplaceWith, out found);
+                if (found)
                 {
-                    RemoveComponent(t);
-                    var t3 = t2.DeepCopy<T>();
-                    t3.ModDirectoryWithSlash = t2.ModDirectoryWithSlash;
-                    t3.ComponentId = t.ComponentId;
-                    AddComponent(t3);
-                    t3.PostLoadInitiate(linker);
-                    return t3;
+                    RemoveComponent(replaced);
+                    var copy = replacement.DeepCopy<T>();
+                    copy.ModDirectoryWithSlash = replacement.ModDirectoryWithSlash;
+                    copy.ComponentId = replaced.ComponentId;
+                    AddComponent(copy);
+                    copy.PostLoadInitiate(linker);
+                    return copy;
                 }
             }
             else
             {
-                var t4 = Find(guidToReplaceWith, out flag);
-                if (flag)
+                var replacement = Find(guidToReplaceWith, out found);
+                if (found)
                 {
-                    var t5 = t4.DeepCopy<T>();
-                    t5.ModDirectoryWithSlash = t4.ModDirectoryWithSlash;
-                    t5.ComponentId.Guid = guid;
-                    AddComponent(t5);
-                    t5.PostLoadInitiate(linker);
-                    return t5;
+                    var copy = replacement.DeepCopy<T>();
+                    copy.ModDirectoryWithSlash = replacement.ModDirectoryWithSlash;
+                    copy.ComponentId.Guid = guid;
+                    AddComponent(copy);
+                    copy.PostLoadInitiate(linker);
+                    return copy;
                 }
             }
 
