@@ -384,31 +384,31 @@ namespace SeltaVel.Modding.Containers
                 var path = System.IO.Path.Combine(ModDirectoryWithSlash, DirName);
                 if (!System.IO.Directory.Exists(path)) System.IO.Directory.CreateDirectory(path);
                 var files = System.IO.Directory.GetFiles(path);
-                foreach (var text in files)
-                    if (text.EndsWith(".tmp"))
-                        System.IO.File.Delete(text);
+                foreach (var file in files)
+                    if (file.EndsWith(".tmp"))
+                        System.IO.File.Delete(file);
 
-                var dictionary = new Dictionary<string, string>();
+                var renames = new Dictionary<string, string>();
                 foreach (var t in this.Components)
                 {
-                    var text2 = t.ComponentId.Guid.ToString();
-                    text2 = text2.Substring(0, 7);
-                    var text3 = t.ComponentId.Name;
-                    if (text3.Length > 40) text3 = text3.Substring(0, 40);
-                    var text4 = string.Format("{0}_{1}{2}", text3, text2, FileExtension);
-                    text4 = Strings.CleanStringFilename(text4);
-                    var text5 = System.IO.Path.Combine(path, text4);
-                    Core.JsonPlus.Helper.Write(text5 + ".tmp", t, TypeNameHandling.Auto, Formatting.Indented,
+                    var shortGuid = t.ComponentId.Guid.ToString();
+                    shortGuid = shortGuid.Substring(0, 7);
+                    var name = t.ComponentId.Name;
+                    if (name.Length > 40) name = name.Substring(0, 40);
+                    var fileName = string.Format("{0}_{1}{2}", name, shortGuid, FileExtension);
+                    fileName = Strings.CleanStringFilename(fileName);
+                    var filePath = System.IO.Path.Combine(path, fileName);
+                    Core.JsonPlus.Helper.Write(filePath + ".tmp", t, TypeNameHandling.Auto, Formatting.Indented,
                         PreserveReferencesHandling.None, DefaultValueHandling.Include);
-                    dictionary[text5 + ".tmp"] = text5;
+                    renames[filePath + ".tmp"] = filePath;
                 }
 
-                var files2 = System.IO.Directory.GetFiles(path);
-                foreach (var text in files2)
-                    if (text.EndsWith(FileExtension))
-                        System.IO.File.Delete(text);
+                var oldFiles = System.IO.Directory.GetFiles(path);
+                foreach (var file in oldFiles)
+                    if (file.EndsWith(FileExtension))
+                        System.IO.File.Delete(file);
 
-                foreach (var keyValuePair in dictionary) RenameFile(keyValuePair.Key, keyValuePair.Value);
+                foreach (var keyValuePair in renames) RenameFile(keyValuePair.Key, keyValuePair.Value);
             }
         }
 
@@ -428,10 +428,10 @@ namespace SeltaVel.Modding.Containers
             if (System.IO.Directory.Exists(path))
             {
                 var files = System.IO.Directory.GetFiles(path, "*" + FileExtension);
-                foreach (var text in files)
+                foreach (var file in files)
                     try
                     {
-                        var t = Core.JsonPlus.Helper.Convert<T>(text, TypeNameHandling.Auto,
+                        var t = Core.JsonPlus.Helper.Convert<T>(file, TypeNameHandling.Auto,
                             PreserveReferencesHandling.None,
                             null);
                         AddComponent(t);
@@ -439,7 +439,7 @@ namespace SeltaVel.Modding.Containers
                     catch (Exception ex)
                     {
                         if (Get.IsInGame)
-                            AdvLogger.LogException("Unhandled exception JSON deserializing '" + text + "'", ex,
+                            AdvLogger.LogException("Unhandled exception JSON deserializing '" + file + "'", ex,
                                 LogOptions.FeedbackLink);
                         else
                             throw;
