@@ -250,18 +250,18 @@ namespace SeltaVel.Modding.Containers
 
         public ComponentId FindComponentId(Guid searchGuid)
         {
-            bool flag;
-            var t = Find(searchGuid, out flag);
-            if (flag) return t.ComponentId;
+            bool found;
+            var t = Find(searchGuid, out found);
+            if (found) return t.ComponentId;
             return new ComponentId();
         }
 
         public T Find(string itemName, out bool found)
         {
-            var flag =
+            var anyNamed =
                 this.Components.Any(t => t != null && t.ComponentId != null && t.ComponentId.Name.ToLower() == itemName.ToLower()
             );
-            if (flag)
+            if (anyNamed)
             {
                 found = true;
                 return this.Components.FirstOrDefault(t => t.ComponentId.Name.ToLower() == itemName.ToLower());
@@ -273,17 +273,17 @@ namespace SeltaVel.Modding.Containers
 
         public int FindTheRuntimeIdOrMinus1(Guid guid)
         {
-            bool flag;
-            var t = Find(guid, out flag);
-            if (flag) return t.ComponentId.RuntimeId;
+            bool found;
+            var t = Find(guid, out found);
+            if (found) return t.ComponentId.RuntimeId;
             return -1;
         }
 
         public int FindTheRuntimeId(Guid guid, out bool found)
         {
-            bool flag;
-            var t = Find(guid, out flag);
-            if (flag)
+            bool componentFound;
+            var t = Find(guid, out componentFound);
+            if (componentFound)
             {
                 found = true;
                 return t.ComponentId.RuntimeId;
