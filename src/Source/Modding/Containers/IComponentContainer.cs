@@ -49,19 +49,18 @@ namespace SeltaVel.Modding.Containers
 
         public void RemoveUnreferencedComponents()
         {
-            var enumerable = from t in Components
+            var unreferenced = from t in Components
                 where t.ComponentId.NumberOfReferencesToThis == 0
                 select t;
-            foreach (var component in enumerable)
+            foreach (var component in unreferenced)
             {
-                var copy = component;
                 GuiPopUp.Instance.Add(new PopupConfirmation(
-                    _locFile.Format("Popup_Remove", "Remove {0}?", copy.ComponentId.Name),
+                    _locFile.Format("Popup_Remove", "Remove {0}?", component.ComponentId.Name),
                     _locFile.Format("Popup_Remove_Tip",
-                        "Are you sure you want to remove {0} because it has no references to it?", copy.ComponentId.ToString()),
+                        "Are you sure you want to remove {0} because it has no references to it?", component.ComponentId.ToString()),
                     delegate(bool b)
                     {
-                        if (b) RemoveComponent(copy);
+                        if (b) RemoveComponent(component);
                     }, _locFile.Get("Popup_Remove_RemoveIt", "Remove it"),
                     _locFile.Get("Popup_Remove_LeaveIt", "Leave it")));
             }
