@@ -24,8 +24,8 @@ namespace SeltaVel.Modding.Containers
         {
             this.Components = new List<T>();
             this.ModDirectoryWithSlash = directoryWithTrailingSlash;
-            this.CreateUiContent(AbstractContainer<T>._locFile.Get("Section_Unnamed", "Unnamed"),
-                AbstractContainer<T>._locFile.Get("Section_Unnamed_Tip", "Undescribed"));
+            this.CreateUiContent(_locFile.Get("Section_Unnamed", "Unnamed"),
+                _locFile.Get("Section_Unnamed_Tip", "Undescribed"));
         }
 
         public static ILocFile _locFile = Loc.GetFile("Modding_Containers_AbstractContainer");
@@ -105,31 +105,31 @@ namespace SeltaVel.Modding.Containers
 
         public void CopyAComponent(IModComponent toCopy)
         {
-            AbstractContainer<T>.CopiedComponent = toCopy.DeepCopy<T>();
-            AbstractContainer<T>.CopiedComponent.ModDirectoryWithSlash = toCopy.ModDirectoryWithSlash;
+            CopiedComponent = toCopy.DeepCopy<T>();
+            CopiedComponent.ModDirectoryWithSlash = toCopy.ModDirectoryWithSlash;
         }
 
         public bool HasACopy()
         {
-            return AbstractContainer<T>.CopiedComponent != null;
+            return CopiedComponent != null;
         }
 
         public string GetCopiedComponentName()
         {
-            if (AbstractContainer<T>.CopiedComponent == null)
+            if (CopiedComponent == null)
             {
                 return null;
             }
 
-            return AbstractContainer<T>.CopiedComponent.ComponentId.Name;
+            return CopiedComponent.ComponentId.Name;
         }
 
         public virtual void PasteTheComponent()
         {
             if (this.HasACopy())
             {
-                var t = AbstractContainer<T>.CopiedComponent.DeepCopy<T>();
-                t.ModDirectoryWithSlash = AbstractContainer<T>.CopiedComponent.ModDirectoryWithSlash;
+                var t = CopiedComponent.DeepCopy<T>();
+                t.ModDirectoryWithSlash = CopiedComponent.ModDirectoryWithSlash;
                 t.ComponentId.Guid = Guid.NewGuid();
                 this.AddComponent(t);
             }
@@ -202,7 +202,7 @@ namespace SeltaVel.Modding.Containers
                 {
                     var value = this.DictionaryOfComponents[this.Components[i].ComponentId.Guid];
                     AdvLogger.LogError(
-                        AbstractContainer<T>._locFile.Format("Error_ComponentAlreadyAdded",
+                        _locFile.Format("Error_ComponentAlreadyAdded",
                             "Component {0}({1}) has already been added... it's {2}.", this.Components[i].ComponentId.Name,
                             this.Components[i].ComponentId.Guid, value.ComponentId.Name),
                         LogOptions._AlertDevInGame);
