@@ -459,7 +459,7 @@ namespace SeltaVel.Modding.Containers
 
             protected override void ApplyTo(AbstractContainer<T> obj, string displayName, string toolTip)
             {
-                obj.UiContent = new Content(_toApply, new ToolTip(_toApply2));
+                obj.UiContent = new Content(displayName, new ToolTip(toolTip));
             }
         }
     }
