@@ -72,11 +72,11 @@ namespace SeltaVel.Modding.Containers
 						materialDefinition.Flush();
 					}
 				}
-				foreach (MaterialDefinition materialDefinition2 in base.Components)
+				foreach (MaterialDefinition materialDefinition in base.Components)
 				{
-					if (!materialDefinition2.Instanced)
+					if (!materialDefinition.Instanced)
 					{
-						materialDefinition2.Flush();
+						materialDefinition.Flush();
 					}
 				}
 			}
@@ -95,13 +95,12 @@ namespace SeltaVel.Modding.Containers
 		public bool SetMaterialOrDisable(int id, MeshRenderer MR)
 		{
 			MaterialDefinition materialDefinition;
-			bool result;
-			materialDefinition = this.FindUsingTheRuntimeId(id, out result);
-			MaterialDefinition materialDefinition2 = materialDefinition;
-			if (result)
+			bool found;
+			materialDefinition = this.FindUsingTheRuntimeId(id, out found);
+			if (found)
 			{
-				MR.sharedMaterial = materialDefinition2.Material;
-				return materialDefinition2.RemapUvsInChunkMesh;
+				MR.sharedMaterial = materialDefinition.Material;
+				return materialDefinition.RemapUvsInChunkMesh;
 			}
 			MR.enabled = false;
 			return false;
@@ -112,12 +111,11 @@ namespace SeltaVel.Modding.Containers
 			if (GO != null)
 			{
 				MaterialDefinition materialDefinition;
-				bool flag;
-				materialDefinition = this.Find(materialReference, out flag);
-				MaterialDefinition materialDefinition2 = materialDefinition;
-				if (flag && materialDefinition2.Material != null)
+				bool found;
+				materialDefinition = this.Find(materialReference, out found);
+				if (found && materialDefinition.Material != null)
 				{
-					this.SetMaterialOnLevel(GO.transform, materialDefinition2.Material, 0, maxLevels);
+					this.SetMaterialOnLevel(GO.transform, materialDefinition.Material, 0, maxLevels);
 				}
 			}
 		}
@@ -128,21 +126,20 @@ namespace SeltaVel.Modding.Containers
 			{
 				return;
 			}
-			MeshRenderer component = Parent.GetComponent<MeshRenderer>();
-			if (component != null)
+			MeshRenderer meshRenderer = Parent.GetComponent<MeshRenderer>();
+			if (meshRenderer != null)
 			{
-				component.sharedMaterial = material;
+				meshRenderer.sharedMaterial = material;
 			}
-			SkinnedMeshRenderer component2 = Parent.GetComponent<SkinnedMeshRenderer>();
-			if (component2 != null)
+			SkinnedMeshRenderer skinnedMeshRenderer = Parent.GetComponent<SkinnedMeshRenderer>();
+			if (skinnedMeshRenderer != null)
 			{
-				component2.sharedMaterial = material;
+				skinnedMeshRenderer.sharedMaterial = material;
 			}
 			level++;
-			foreach (object obj in Parent)
+			foreach (Transform child in Parent)
 			{
-				Transform parent = (Transform)obj;
-				this.SetMaterialOnLevel(parent, material, level, maxLevels);
+				this.SetMaterialOnLevel(child, material, level, maxLevels);
 			}
 		}
 
