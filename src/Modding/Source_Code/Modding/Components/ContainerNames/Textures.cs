@@ -63,11 +63,11 @@ namespace SeltaVel.Modding.Containers
 						textureDefinition.Flush();
 					}
 				}
-				foreach (TextureDefinition textureDefinition2 in base.Components)
+				foreach (TextureDefinition textureDefinition in base.Components)
 				{
-					if (!textureDefinition2.Instanced)
+					if (!textureDefinition.Instanced)
 					{
-						textureDefinition2.Flush();
+						textureDefinition.Flush();
 					}
 				}
 			}
