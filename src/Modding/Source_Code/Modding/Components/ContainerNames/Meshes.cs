@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using SeltaVel.Core.Threading;
@@ -58,14 +57,14 @@ namespace SeltaVel.Modding.Containers
 		{
 			AbstractModule<ModdingProfiler>.Instance.FlushingMeshes.Start();
 			base.Flush();
-			List<Task> list = new List<Task>();
+			List<Task> tasks = new List<Task>();
 			foreach (MeshDefinition meshDefinition in base.Components)
 			{
-				meshDefinition.Flush(list);
+				meshDefinition.Flush(tasks);
 			}
-			list.Add(new Task(new Action(ButtonShape.ForceInit)));
-			list.Add(new Task(new Action(CustomShellModel.ForceInit)));
-			new TaskThreadPool(list, false);
+			tasks.Add(new Task(ButtonShape.ForceInit));
+			tasks.Add(new Task(CustomShellModel.ForceInit));
+			new TaskThreadPool(tasks, false);
 			AbstractModule<ModdingProfiler>.Instance.FlushingMeshes.Finish(-1f);
 		}
 
