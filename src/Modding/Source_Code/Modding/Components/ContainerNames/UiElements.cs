@@ -61,18 +61,18 @@ namespace SeltaVel.Modding.Containers
 
 		public UiElementDefinition GetRandom(Func<UiElementDefinition, bool> fnSearchCritieria)
 		{
-			IEnumerable<UiElementDefinition> enumerable = from t in base.Components
+			IEnumerable<UiElementDefinition> matching = from t in base.Components
 			where fnSearchCritieria.Invoke(t)
 			select t;
-			List<UiElementDefinition> list = enumerable.ToList<UiElementDefinition>();
-			return list[UnityEngine.Random.Range(0, list.Count)];
+			List<UiElementDefinition> candidates = matching.ToList<UiElementDefinition>();
+			return candidates[UnityEngine.Random.Range(0, candidates.Count)];
 		}
 
 		public UiElementDefinition GetTex(Guid guid)
 		{
-			bool flag;
-			UiElementDefinition result = base.Find(guid, out flag);
-			if (flag)
+			bool found;
+			UiElementDefinition result = base.Find(guid, out found);
+			if (found)
 			{
 				return result;
 			}
