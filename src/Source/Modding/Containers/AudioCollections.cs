@@ -36,9 +36,9 @@ namespace SeltaVel.Modding.Containers
 
         public AudioClipDefinition GetRandomClipByCollectionName(string name)
         {
-            var flag = false;
-            var audioCollectionMod = Find(name, out flag);
-            if (flag) return audioCollectionMod.SelectAClip();
+            var found = false;
+            var audioCollectionMod = Find(name, out found);
+            if (found) return audioCollectionMod.SelectAClip();
             return null;
         }
 
