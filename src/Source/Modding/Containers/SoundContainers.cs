@@ -14,10 +14,10 @@ namespace SeltaVel.Modding.Containers
 			this.Importer = importer;
 		}
 
-		public override bool GetBaseType(out AudioClip tex)
+		public override bool GetBaseType(out AudioClip clip)
 		{
-			tex = this.Importer.AudioClip;
-			return tex != null;
+			clip = this.Importer.AudioClip;
+			return clip != null;
 		}
 
         public AudioClipDefinition Importer { get; }

@@ -5,12 +5,12 @@ namespace SeltaVel.Modding.Containers
 {
 	public class SoundSourceMods : ISoundSource, ISource<ISound>
 	{
-		public void GetAssets(string tag, List<ISound> images)
+		public void GetAssets(string tag, List<ISound> sounds)
 		{
             var soundMod = Configured.i.AudioClips.FindHashTag(tag);
 			if (soundMod != null)
 			{
-				images.Add(new SoundMod(soundMod));
+				sounds.Add(new SoundMod(soundMod));
 			}
 		}
 
