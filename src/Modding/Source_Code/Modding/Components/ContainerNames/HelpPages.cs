@@ -18,7 +18,7 @@ namespace SeltaVel.Modding.Containers
 
 		public HelpPages(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new HelpPages.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -58,7 +58,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(HelpPages._locFile.Get("Section_HelpPages", "Help pages", true), new ToolTip(HelpPages._locFile.Get("Section_HelpPages_Tip", "View all help pages that have been defined in this mod.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_HelpPages", "Help pages", true), new ToolTip(_locFile.Get("Section_HelpPages_Tip", "View all help pages that have been defined in this mod.", true), 200f));
 			}
 
 			public HelpPages _this;

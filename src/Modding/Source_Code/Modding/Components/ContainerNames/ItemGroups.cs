@@ -19,7 +19,7 @@ namespace SeltaVel.Modding.Containers
 
 		public ItemGroups(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new ItemGroups.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -57,7 +57,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(ItemGroups._locFile.Get("Section_ItemGroups", "Item groups", true), new ToolTip(ItemGroups._locFile.Get("Section_ItemGroups_Tip", "Define your item groups- such as missiles, CRAM cannons, APS cannons, fuel engines etc.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_ItemGroups", "Item groups", true), new ToolTip(_locFile.Get("Section_ItemGroups_Tip", "Define your item groups- such as missiles, CRAM cannons, APS cannons, fuel engines etc.", true), 200f));
 			}
 
 			public ItemGroups _this;

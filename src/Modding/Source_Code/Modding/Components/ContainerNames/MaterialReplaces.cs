@@ -20,7 +20,7 @@ namespace SeltaVel.Modding.Containers
 
 		public MaterialReplaces(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new MaterialReplaces.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -67,7 +67,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(MaterialReplaces._locFile.Get("Section_MaterialReplacements", "Material Replacements", true), new ToolTip(MaterialReplaces._locFile.Get("Section_MaterialReplacements_Tip", "Tell a material to be replaced by another material.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_MaterialReplacements", "Material Replacements", true), new ToolTip(_locFile.Get("Section_MaterialReplacements_Tip", "Tell a material to be replaced by another material.", true), 200f));
 			}
 
 			public MaterialReplaces _this;

@@ -21,7 +21,7 @@ namespace SeltaVel.Modding.Containers
 
 		public Materials(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new Materials.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -149,7 +149,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(Materials._locFile.Get("Section_Materials", "Materials", true), new ToolTip(Materials._locFile.Get("Section_Materials_Tip", "Define a material which is a collection of textures and a shader.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_Materials", "Materials", true), new ToolTip(_locFile.Get("Section_Materials_Tip", "Define a material which is a collection of textures and a shader.", true), 200f));
 			}
 
 			public Materials _this;

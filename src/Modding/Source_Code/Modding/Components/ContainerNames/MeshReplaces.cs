@@ -20,7 +20,7 @@ namespace SeltaVel.Modding.Containers
 
 		public MeshReplaces(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new MeshReplaces.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -67,7 +67,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(MeshReplaces._locFile.Get("Section_MeshReplacements", "Mesh replacements", true), new ToolTip(MeshReplaces._locFile.Get("Section_MeshReplacements_Tip", "Tell a mesh to be replaced by another mesh.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_MeshReplacements", "Mesh replacements", true), new ToolTip(_locFile.Get("Section_MeshReplacements_Tip", "Tell a mesh to be replaced by another mesh.", true), 200f));
 			}
 
 			public MeshReplaces _this;

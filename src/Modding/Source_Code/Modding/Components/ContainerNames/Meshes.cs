@@ -21,7 +21,7 @@ namespace SeltaVel.Modding.Containers
 
 		public Meshes(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new Meshes.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -74,7 +74,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(Meshes._locFile.Get("Section_Meshes", "Meshes", true), new ToolTip(Meshes._locFile.Get("Section_Meshes_Tip", "View all meshes. Once these are created you can assign them to Items to give each item a unique appearance.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_Meshes", "Meshes", true), new ToolTip(_locFile.Get("Section_Meshes_Tip", "View all meshes. Once these are created you can assign them to Items to give each item a unique appearance.", true), 200f));
 			}
 
 			public Meshes _this;

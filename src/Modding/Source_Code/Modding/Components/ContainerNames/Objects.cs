@@ -17,7 +17,7 @@ namespace SeltaVel.Modding.Containers
 
 		public Objects(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new Objects.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -63,7 +63,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(Objects._locFile.Get("Section_Objects", "Objects", true), new ToolTip(Objects._locFile.Get("Section_Objects_Tip", "Create an object that you can later spawn in or associate to an item as a sub object.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_Objects", "Objects", true), new ToolTip(_locFile.Get("Section_Objects_Tip", "Create an object that you can later spawn in or associate to an item as a sub object.", true), 200f));
 			}
 
 			public Objects _this;

@@ -21,7 +21,7 @@ namespace SeltaVel.Modding.Containers
 
 		public TextureReplaces(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new TextureReplaces.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -70,7 +70,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(TextureReplaces._locFile.Get("Section_TextureReplacements", "Texture replacements", true), new ToolTip(TextureReplaces._locFile.Get("Section_TextureReplacements_Tip", "Tell a texture to be replaced by another texture.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_TextureReplacements", "Texture replacements", true), new ToolTip(_locFile.Get("Section_TextureReplacements_Tip", "Tell a texture to be replaced by another texture.", true), 200f));
 			}
 
 			public TextureReplaces _this;

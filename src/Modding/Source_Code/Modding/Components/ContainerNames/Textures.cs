@@ -21,7 +21,7 @@ namespace SeltaVel.Modding.Containers
 
 		public Textures(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new Textures.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -102,7 +102,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(Textures._locFile.Get("Section_Textures", "Textures", true), new ToolTip(Textures._locFile.Get("Section_Textures_Tip", "Define a texture which you can then use in a material", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_Textures", "Textures", true), new ToolTip(_locFile.Get("Section_Textures_Tip", "Define a texture which you can then use in a material", true), 200f));
 			}
 
 			public Textures _this;

@@ -17,7 +17,7 @@ namespace SeltaVel.Modding.Containers
 
 		public TipsOfTheDay(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new TipsOfTheDay.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -55,7 +55,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(TipsOfTheDay._locFile.Get("Section_TipsOfTheDay", "Tips of the day", true), new ToolTip(TipsOfTheDay._locFile.Get("Section_TipsOfTheDay_Tip", "Write tips about your mod that will appear in loading screens.", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_TipsOfTheDay", "Tips of the day", true), new ToolTip(_locFile.Get("Section_TipsOfTheDay_Tip", "Write tips about your mod that will appear in loading screens.", true), 200f));
 			}
 
 			public TipsOfTheDay _this;

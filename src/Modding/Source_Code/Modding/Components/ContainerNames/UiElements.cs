@@ -27,7 +27,7 @@ namespace SeltaVel.Modding.Containers
 
 		public UiElements(string directoryWithTrailingSlash) : base(directoryWithTrailingSlash)
 		{
-			GameEvents.Callbacks.DispatchToMainThread(new UiElements.UiCallback
+			GameEvents.Callbacks.DispatchToMainThread(new UiCallback
 			{
 				_this = this
 			});
@@ -115,7 +115,7 @@ namespace SeltaVel.Modding.Containers
 		{
 			public void Do()
 			{
-				this._this.UiContent = new Content(UiElements._locFile.Get("Section_UIElements", "UI Elements", true), new ToolTip(UiElements._locFile.Get("Section_UIElements_Tip", "Define UI elements which can be used for buttons", true), 200f));
+				this._this.UiContent = new Content(_locFile.Get("Section_UIElements", "UI Elements", true), new ToolTip(_locFile.Get("Section_UIElements_Tip", "Define UI elements which can be used for buttons", true), 200f));
 			}
 
 			public UiElements _this;
