@@ -6,9 +6,9 @@ namespace SeltaVel.Modding.FilesAndFolders
 	{
 		protected override string FileExtension => ".header";
 
-		protected override ModFile MakeFile(IFileSource path)
+		protected override ModFile MakeFile(IFileSource source)
 		{
-			return new ModFile(path);
+			return new ModFile(source);
 		}
 
 		protected override BaseFolder<ModFile> MakeAnotherOfUs(IFolderSource folder)

@@ -16,7 +16,7 @@ namespace SeltaVel.Core.FilesAndFolders
 
         protected abstract string FileExtension { get; }
 
-        protected abstract TFile MakeFile(IFileSource path);
+        protected abstract TFile MakeFile(IFileSource source);
 
         protected abstract BaseFolder<TFile> MakeAnotherOfUs(IFolderSource folder);
 
