@@ -31,7 +31,7 @@ namespace UnityEngine
             get => (Vector3[])_vertices.Clone();
             set
             {
-                if (indexFormat == IndexFormat.UInt16 && value.Length > 65535)
+                if (indexFormat == IndexFormat.UInt16 && value.Length > ushort.MaxValue)
                 {
                     Debug.LogWarning("Mesh.vertices is too large. A mesh may not have more than 65535 vertices.");
                     return;

@@ -46,7 +46,7 @@ namespace SeltaVel.Modding.Types
 			FilenameOrUrl = _locFile.Get("String_ObjFormat", "Filename or URL goes here. Must be .obj format.", true);
 			Source = ModSource.File;
 			DefaultMaterialForDisplayReference = new ReferenceToComponentId();
-			GameEvents.Callbacks.DispatchToMainThread(new MeshDefinition.EmptyMeshCallback
+			GameEvents.Callbacks.DispatchToMainThread(new EmptyMeshCallback
 			{
 				_this = this
 			});

@@ -53,7 +53,7 @@ namespace SeltaVel.Core.AssetReadWrite.Obj
                 {
                     Mesh mesh = new Mesh();
                     mesh.name = _meshName;
-                    if (_vertices.Length > 65535)
+                    if (_vertices.Length > ushort.MaxValue)
                     {
                         mesh.indexFormat = IndexFormat.UInt32;
                     }
