@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using SeltaVel.Core.CSharp;
 using SeltaVel.Core.Collections;
 using SeltaVel.Core.Logger;
-using SeltaVel.Core.Constants;
 using SeltaVel.Core.Id;
 using SeltaVel.Core.JsonPlus;
 using SeltaVel.Core.Threading;

@@ -1,4 +1,3 @@
-using System;
 using SeltaVel.Core.Constants;
 using SeltaVel.Core.Enumerations;
 using SeltaVel.Core.Help.Strings;
@@ -14,7 +13,6 @@ using SeltaVel.PlayerProfiles;
 using SeltaVel.Ui.Displayer;
 using SeltaVel.Ui.Layouts;
 using SeltaVel.Ui.Special.PopUps;
-using SeltaVel.Ui.Special.PopUps.Internal;
 using SeltaVel.Ui.Tips;
 using Newtonsoft.Json;
 using UnityEngine;

@@ -11,7 +11,6 @@ using SeltaVel.Ui.Displayer.Types;
 using SeltaVel.Ui.Layouts;
 using SeltaVel.Ui.Special.PopUps;
 using SeltaVel.Ui.Tips;
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
