@@ -1,6 +1,5 @@
 using SeltaVel.Core.Constants;
 using SeltaVel.Core.Enumerations;
-using SeltaVel.Core.Help.Strings;
 using SeltaVel.Core.Id;
 using SeltaVel.Core.ResourceAccess.Async.Materials;
 using SeltaVel.Core.ResourceAccess.Async.Textures;

@@ -1,4 +1,3 @@
-using SeltaVel.Core.Id;
 using SeltaVel.Localisation;
 using SeltaVel.Localisation.Runtime.FileManagers.Files;
 using SeltaVel.Ui.Layouts;
