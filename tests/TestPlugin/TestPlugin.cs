@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using SeltaVel.Core.Id;
-using SeltaVel.Modding;
 using SeltaVel.Modding.Types;
 
 namespace SeltaVel.Modding.TestPlugin
