@@ -113,7 +113,7 @@ namespace SeltaVel.Modding.Types
         public override void Flush()
         {
             base.Flush();
-            CoroutineLaunch.StartThisCoroutine(LOAD());
+            CoroutineLaunch.StartThisCoroutine(LoadClip());
             if (!AudioCollectionReference.IsValidReference)
             {
                 return;
@@ -125,7 +125,7 @@ namespace SeltaVel.Modding.Types
             }
         }
 
-        private System.Collections.IEnumerator LOAD()
+        private System.Collections.IEnumerator LoadClip()
         {
             using (var www = new WWW(Source == ModSource.Url ? FilenameOrUrl : "file://" + AssetsFolderWithSlash + FilenameOrUrl))
             {
